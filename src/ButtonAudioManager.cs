@@ -1,0 +1,49 @@
+using UnityEngine;
+using LuaInterface;
+using UnityEngine.UI;
+public class ButtonAudioManager : MonoBehaviour {
+
+
+	void Awake ()
+	{
+		Button[] childbtns= this.transform.GetComponentsInChildren<Button>(true);
+		foreach (Button b in childbtns) {
+			
+			b.onClick.AddListener (onClickDel(b.gameObject));
+		
+		}
+	}
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	public void Init(){ 
+
+			// Searches from the root of the hierarchy, including inactive buttons, not only this
+			// object's children.
+			Button[] childbtns = this.transform.root.GetComponentsInChildren<Button> (true);
+
+			foreach (Button b in childbtns) {                          
+			
+				//绑定音效
+				b.onClick.AddListener (onClickDel (b.gameObject));
+			}
+	}
+
+
+	/// <summary>
+	/// Builds a click handler that looks up the Lua function on every click and passes it the
+	/// button; buttons tagged "BtnNedNotVoice" play no sound.
+	/// </summary>
+	public static UnityEngine.Events.UnityAction onClickDel(GameObject b)
+	{   
+		UnityEngine.Events.UnityAction del=delegate
+		{   if(b.gameObject.tag!="BtnNedNotVoice")//增加个标签可以解决问题
+			{LuaFunction extensionLuaFun=AppFacade.Instance.GetManager <LuaScriptMgr>("LuaScriptMgr").GetLuaFunction ("AudioManager.PlayClickAudio");
+			extensionLuaFun.Call (b.gameObject);}
+		};
+		return del;
+	}
+}

@@ -34,6 +34,8 @@ public delegate void ShootEffectiveHandler(GameObject other);
 
 public delegate void ClickToggle(bool b);
 
+public delegate void FinishHandler();
+
 public delegate void AnimatorHandler(string name);
 
 public delegate void ScreenshotReady();

@@ -1,0 +1,305 @@
+// Stand-in for UnityEngine.UI and UnityEngine.Events: graphics with their state and meshes (no
+// pixels), Image, Text, Slider, Button, and UnityEvent. Canvases are rebuilt by the host each frame.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+
+    public abstract class UnityEventBase
+    {
+        public int GetPersistentEventCount() { return 0; }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        readonly List<UnityAction> m_Calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) { m_Calls.Add(call); }
+        public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+        public void Invoke() { foreach (UnityAction c in m_Calls.ToArray()) c(); }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
+        public void RemoveListener(UnityAction<T0> call) { m_Calls.Remove(call); }
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+        public void Invoke(T0 arg0) { foreach (UnityAction<T0> c in m_Calls.ToArray()) c(arg0); }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0, T1> : UnityEventBase
+    {
+        readonly List<UnityAction<T0, T1>> m_Calls = new List<UnityAction<T0, T1>>();
+        public void AddListener(UnityAction<T0, T1> call) { m_Calls.Add(call); }
+        public void RemoveListener(UnityAction<T0, T1> call) { m_Calls.Remove(call); }
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+        public void Invoke(T0 arg0, T1 arg1) { foreach (UnityAction<T0, T1> c in m_Calls.ToArray()) c(arg0, arg1); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager { }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public abstract partial class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive() { return isActiveAndEnabled; }
+    }
+}
+
+namespace UnityEngine
+{
+    public partial class Sprite : Object { }
+    public partial class Font : Object { }
+
+    public struct Color32
+    {
+        public byte r, g, b, a;
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public static implicit operator Color32(Color c)
+        {
+            return new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
+        }
+        static byte B(float f) { return (byte)Mathf.RoundToInt(Mathf.Clamp01(f) * 255f); }
+        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
+    }
+
+    public struct UIVertex
+    {
+        public Vector3 position;
+        public Vector3 normal;
+        public Color32 color;
+        public Vector2 uv0;
+        public static UIVertex simpleVert
+        {
+            get { return new UIVertex { normal = Vector3.back, color = new Color32(255, 255, 255, 255) }; }
+        }
+    }
+
+    public static partial class Host
+    {
+        internal static readonly List<UI.Graphic> s_DirtyGraphics = new List<UI.Graphic>();
+
+        /// <summary>The canvas rebuild: each dirty graphic that is active refills its mesh.</summary>
+        static void RebuildCanvases()
+        {
+            foreach (UI.Graphic g in s_DirtyGraphics.ToArray())
+            {
+                if (!g || !g.IsActive()) continue;
+                s_DirtyGraphics.Remove(g);
+                g.Rebuild();
+            }
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class VertexHelper
+    {
+        internal readonly List<UIVertex> m_Verts = new List<UIVertex>();
+        internal readonly List<int> m_Indices = new List<int>();
+        public int currentVertCount { get { return m_Verts.Count; } }
+        public int currentIndexCount { get { return m_Indices.Count; } }
+        public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
+        public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
+        {
+            m_Verts.Add(new UIVertex { position = position, color = color, uv0 = uv0, normal = Vector3.back });
+        }
+        public void AddVert(UIVertex v) { m_Verts.Add(v); }
+        public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
+        public void AddUIVertexQuad(UIVertex[] verts)
+        {
+            int start = m_Verts.Count;
+            for (int i = 0; i < 4; i++) AddVert(verts[i]);
+            AddTriangle(start, start + 1, start + 2);
+            AddTriangle(start + 2, start + 3, start);
+        }
+        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Verts[i]; }
+        public void SetUIVertex(UIVertex vertex, int i) { m_Verts[i] = vertex; }
+    }
+
+    public abstract partial class Graphic : UIBehaviour
+    {
+        Color m_Color = Color.white;
+        Material m_Material;
+        public bool raycastTarget = true;
+        /// <summary>The mesh of the last canvas rebuild (positions in the graphic's local space).</summary>
+        public readonly VertexHelper mesh = new VertexHelper();
+
+        public virtual Color color { get { return m_Color; } set { m_Color = value; SetVerticesDirty(); } }
+        public static Material defaultGraphicMaterial { get; } = new Material((Shader)null) { name = "Default UI Material" };
+        public virtual Material material { get { return m_Material != null ? m_Material : defaultGraphicMaterial; } set { m_Material = value; SetMaterialDirty(); } }
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+
+        public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
+        public virtual void SetVerticesDirty() { if (!Host.s_DirtyGraphics.Contains(this)) Host.s_DirtyGraphics.Add(this); }
+        public virtual void SetMaterialDirty() { }
+        public virtual void SetNativeSize() { }
+        internal void OnRectTransformChanged() { SetVerticesDirty(); }
+
+        protected virtual void OnEnable() { SetAllDirty(); }
+        protected virtual void OnDisable() { }
+
+        internal void Rebuild() { mesh.Clear(); OnPopulateMesh(mesh); }
+
+        /// <summary>A quad over the rect in the graphic's colour.</summary>
+        protected virtual void OnPopulateMesh(VertexHelper vh)
+        {
+            vh.Clear();
+            Rect r = rectTransform != null ? rectTransform.rect : new Rect(0, 0, 0, 0);
+            Color32 c = color;
+            vh.AddVert(new Vector3(r.xMin, r.yMin), c, new Vector2(0, 0));
+            vh.AddVert(new Vector3(r.xMin, r.yMax), c, new Vector2(0, 1));
+            vh.AddVert(new Vector3(r.xMax, r.yMax), c, new Vector2(1, 1));
+            vh.AddVert(new Vector3(r.xMax, r.yMin), c, new Vector2(1, 0));
+            vh.AddTriangle(0, 1, 2);
+            vh.AddTriangle(2, 3, 0);
+        }
+    }
+
+    public abstract partial class MaskableGraphic : Graphic
+    {
+        public bool maskable = true;
+    }
+
+    public partial class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
+        Sprite m_Sprite;
+        float m_FillAmount = 1f;
+        Type m_Type;
+        FillMethod m_FillMethod = FillMethod.Radial360;
+        public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
+        public Sprite overrideSprite { get { return m_Sprite; } set { sprite = value; } }
+        public Type type { get { return m_Type; } set { m_Type = value; SetVerticesDirty(); } }
+        public FillMethod fillMethod { get { return m_FillMethod; } set { m_FillMethod = value; SetVerticesDirty(); } }
+        public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); } }
+        public int fillOrigin;
+        public bool fillClockwise = true;
+        public bool preserveAspect;
+    }
+
+    public partial class RawImage : MaskableGraphic
+    {
+        Texture m_Texture;
+        public Texture texture { get { return m_Texture; } set { m_Texture = value; SetAllDirty(); } }
+        public Rect uvRect = new Rect(0, 0, 1, 1);
+    }
+
+    public enum HorizontalWrapMode { Wrap, Overflow }
+    public enum VerticalWrapMode { Truncate, Overflow }
+
+    /// <summary>A label; its preferred size is worked out from the text: half the font size for each
+    /// narrow character, the whole size for each wide one, lines of fontSize * lineSpacing.</summary>
+    public partial class Text : MaskableGraphic
+    {
+        string m_Text = "";
+        public Font font;
+        public int fontSize = 14;
+        public float lineSpacing = 1f;
+        public TextAnchor alignment;
+        public bool supportRichText = true;
+        public HorizontalWrapMode horizontalOverflow = HorizontalWrapMode.Wrap;
+        public VerticalWrapMode verticalOverflow = VerticalWrapMode.Truncate;
+        public virtual string text { get { return m_Text; } set { if (m_Text == (value ?? "")) return; m_Text = value ?? ""; SetVerticesDirty(); } }
+
+        float CharWidth(char c) { return c < 0x2E80 ? fontSize * 0.5f : fontSize; }
+        public float preferredWidth
+        {
+            get
+            {
+                float max = 0f;
+                foreach (string line in m_Text.Split('\n'))
+                {
+                    float w = 0f;
+                    foreach (char c in line) w += CharWidth(c);
+                    max = Mathf.Max(max, w);
+                }
+                return max;
+            }
+        }
+        public float preferredHeight
+        {
+            get
+            {
+                float limit = horizontalOverflow == HorizontalWrapMode.Wrap && rectTransform != null ? rectTransform.rect.width : float.MaxValue;
+                int lines = 0;
+                foreach (string line in m_Text.Split('\n'))
+                {
+                    lines++;
+                    float w = 0f;
+                    foreach (char c in line)
+                    {
+                        float cw = CharWidth(c);
+                        if (w + cw > limit && w > 0f) { lines++; w = 0f; }
+                        w += cw;
+                    }
+                }
+                return lines * fontSize * lineSpacing;
+            }
+        }
+    }
+
+    public partial class Selectable : UIBehaviour
+    {
+        public enum Transition { None, ColorTint, SpriteSwap, Animation }
+        public Transition transition = Transition.ColorTint;
+        public Graphic targetGraphic;
+        public bool interactable = true;
+        public bool IsInteractable() { return interactable; }
+    }
+
+    public partial class Button : Selectable
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+
+    public partial class Slider : Selectable
+    {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        float m_Value;
+        public float minValue = 0f;
+        public float maxValue = 1f;
+        public bool wholeNumbers;
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                float v = Mathf.Clamp(value, minValue, maxValue);
+                if (wholeNumbers) v = Mathf.Round(v);
+                if (v == m_Value) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+        public float normalizedValue
+        {
+            get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.InverseLerp(minValue, maxValue, m_Value); }
+            set { this.value = Mathf.Lerp(minValue, maxValue, value); }
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+}

@@ -23,6 +23,9 @@ public class AppFacade
     public void StartUp()
     {
         GameObject go = GameObject.Find("GameManager");
+        LuaScriptMgr lua = new LuaScriptMgr();
+        lua.Start();
+        AddManager("LuaScriptMgr", lua);
         AddManager("GameManager", go.AddComponent<GameManager>());
     }
 

@@ -23,6 +23,21 @@ public abstract class World : IDisposable
         return go;
     }
 
+    /// <summary>
+    /// The Lua manager AppFacade.StartUp made (on a "GameManager" object, as GlobalGenerator makes
+    /// it), started once per test with a fresh Lua state: DoString runs code, lua["name"] = obj sets a global.
+    /// </summary>
+    protected static LuaScriptMgr Lua()
+    {
+        var gm = AppFacade.Instance.GetManager<SimpleFramework.Manager.GameManager>("GameManager");
+        if (gm == null)
+        {
+            if (GameObject.Find("GameManager") == null) new GameObject("GameManager");
+            AppFacade.Instance.StartUp();
+        }
+        return AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr");
+    }
+
     /// <summary>Runs frames of 1/30 s for that many seconds.</summary>
     protected static void Run(float seconds) { Host.Run(seconds); }
 }

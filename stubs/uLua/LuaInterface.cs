@@ -287,6 +287,22 @@ namespace LuaInterface
             }
         }
 
+        /// <summary>The value as a t: a table {x, y, z} as a vector, a number as that number type.</summary>
+        public object ToObject(DynValue v, Type t)
+        {
+            if (v.Type == DataType.Table && (t == typeof(UnityEngine.Vector3) || t == typeof(UnityEngine.Vector2)))
+            {
+                float x = Num(v.Table, "x"), y = Num(v.Table, "y"), z = Num(v.Table, "z");
+                return t == typeof(UnityEngine.Vector3) ? (object)new UnityEngine.Vector3(x, y, z) : new UnityEngine.Vector2(x, y);
+            }
+            object o = ToObject(v);
+            if (o is double d && (t.IsPrimitive || t.IsEnum))
+                return t.IsEnum ? Enum.ToObject(t, (long)d) : Convert.ChangeType(d, t);
+            return o;
+        }
+
+        static float Num(Table t, string k) { return (float)(t.Get(k).CastToNumber() ?? 0); }
+
         public object[] ToObjects(DynValue v)
         {
             if (v.Type == DataType.Void) return new object[0];

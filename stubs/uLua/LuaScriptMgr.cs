@@ -155,31 +155,15 @@ public class LuaScriptMgr
         return s;
     }
 
-    static double Field(IntPtr L, Table t, string k)
-    {
-        double? d = t.Get(k).CastToNumber();
-        if (d == null) LuaDLL.luaL_error(L, "vector field " + k + " is not a number");
-        return d.Value;
-    }
-
-    static Table VectorTable(IntPtr L, int p, string name)
+    static object Typed(IntPtr L, int p, Type t, DataType type)
     {
         DynValue v = Slot(L, p);
-        if (v.Type != DataType.Table) LuaDLL.luaL_error(L, string.Format("expected {0} at argument {1}", name, p));
-        return v.Table;
+        if (v.Type != type) LuaDLL.luaL_error(L, string.Format("expected {0} at argument {1}", t.Name, p));
+        return LuaState.Of(L).ToObject(v, t);
     }
 
-    public static UnityEngine.Vector3 GetVector3(IntPtr L, int p)
-    {
-        Table t = VectorTable(L, p, "Vector3");
-        return new UnityEngine.Vector3((float)Field(L, t, "x"), (float)Field(L, t, "y"), (float)Field(L, t, "z"));
-    }
-
-    public static UnityEngine.Vector2 GetVector2(IntPtr L, int p)
-    {
-        Table t = VectorTable(L, p, "Vector2");
-        return new UnityEngine.Vector2((float)Field(L, t, "x"), (float)Field(L, t, "y"));
-    }
+    public static UnityEngine.Vector3 GetVector3(IntPtr L, int p) { return (UnityEngine.Vector3)Typed(L, p, typeof(UnityEngine.Vector3), DataType.Table); }
+    public static UnityEngine.Vector2 GetVector2(IntPtr L, int p) { return (UnityEngine.Vector2)Typed(L, p, typeof(UnityEngine.Vector2), DataType.Table); }
 
     public static T[] GetArrayObject<T>(IntPtr L, int p)
     {
@@ -189,7 +173,7 @@ public class LuaScriptMgr
         if (v.Type != DataType.Table) LuaDLL.luaL_error(L, string.Format("expected array at argument {0}", p));
         LuaState s = LuaState.Of(L);
         var r = new T[v.Table.Length];
-        for (int i = 0; i < r.Length; i++) r[i] = (T)s.ToObject(v.Table.Get(i + 1));
+        for (int i = 0; i < r.Length; i++) r[i] = (T)s.ToObject(v.Table.Get(i + 1), typeof(T));
         return r;
     }
 
@@ -199,15 +183,9 @@ public class LuaScriptMgr
         if (v.IsNil()) return null;
         if (v.Type != DataType.Table) LuaDLL.luaL_error(L, string.Format("expected array at argument {0}", p));
         var r = new T[v.Table.Length];
-        for (int i = 0; i < r.Length; i++)
-        {
-            double? d = v.Table.Get(i + 1).CastToNumber();
-            if (d == null) LuaDLL.luaL_error(L, string.Format("expected numbers in array at argument {0}", p));
-            r[i] = (T)Convert.ChangeType(d.Value, typeof(T));
-        }
+        for (int i = 0; i < r.Length; i++) r[i] = (T)Convert.ChangeType(v.Table.Get(i + 1).CastToNumber() ?? 0, typeof(T));
         return r;
     }
-
     public static LuaFunction GetLuaFunction(IntPtr L, int p)
     {
         DynValue v = Slot(L, p);

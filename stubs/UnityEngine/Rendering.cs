@@ -53,3 +53,105 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
     }
 }
+
+namespace UnityEngine
+{
+    public partial class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
+        public static void ReleaseTemporary(RenderTexture temp) { }
+    }
+
+    /// <summary>A renderer: enabled, materials (the first access of material or materials gives this
+    /// renderer its own copies, as the engine does), sorting order.</summary>
+    public partial class Renderer : Component
+    {
+        Material[] m_Materials = new Material[0];
+        bool m_Own;
+        public bool enabled = true;
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+
+        public Material sharedMaterial
+        {
+            get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
+            set { m_Materials = new[] { value }; m_Own = false; }
+        }
+        public Material[] sharedMaterials { get { return (Material[])m_Materials.Clone(); } set { m_Materials = (Material[])value.Clone(); m_Own = false; } }
+        public Material material
+        {
+            get { Own(); return m_Materials.Length > 0 ? m_Materials[0] : null; }
+            set { m_Materials = new[] { value }; m_Own = true; }
+        }
+        public Material[] materials { get { Own(); return (Material[])m_Materials.Clone(); } set { m_Materials = (Material[])value.Clone(); m_Own = true; } }
+        void Own()
+        {
+            if (m_Own) return;
+            m_Own = true;
+            for (int i = 0; i < m_Materials.Length; i++)
+                if (m_Materials[i] != null) m_Materials[i] = new Material(m_Materials[i]) { name = m_Materials[i].name + " (Instance)" };
+        }
+    }
+
+    public partial class MeshRenderer : Renderer { }
+    public partial class SkinnedMeshRenderer : Renderer { }
+
+    public partial class LineRenderer : Renderer
+    {
+        Vector3[] m_Positions = new Vector3[2];
+        public float startWidth = 1f, endWidth = 1f;
+        public bool useWorldSpace = true;
+        public int positionCount { get { return m_Positions.Length; } set { System.Array.Resize(ref m_Positions, value); } }
+        [System.Obsolete] public void SetVertexCount(int count) { positionCount = count; }
+        [System.Obsolete] public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
+        public Vector3 GetPosition(int index) { return m_Positions[index]; }
+    }
+
+    /// <summary>A particle system, plain: whether it plays, for how long (duration, loop); no
+    /// particles. Plays on awake by default; Play/Stop/Pause/Clear act on the child systems too.</summary>
+    public partial class ParticleSystem : Component
+    {
+        bool m_Playing, m_Paused, m_Woken;
+        float m_Start, m_PausedAt;
+        public bool playOnAwake = true;
+        public bool loop = true;
+        public float duration = 5f;
+        public int particleCount { get { return isPlaying ? 1 : 0; } }
+        public float time { get { return !m_Playing ? 0f : m_Paused ? m_PausedAt : Time.time - m_Start; } }
+        public bool isPlaying { get { return m_Playing && !m_Paused && (loop || Time.time - m_Start < duration); } }
+        public bool isPaused { get { return m_Playing && m_Paused; } }
+        public bool isStopped { get { return !isPlaying && !isPaused; } }
+
+        internal override void Enabled()
+        {
+            if (m_Woken) return;
+            m_Woken = true;
+            if (playOnAwake) Self(p => p.Start());
+        }
+        void Start()
+        {
+            if (m_Paused) { m_Start = Time.time - m_PausedAt; m_Paused = false; }
+            else if (!isPlaying) m_Start = Time.time;
+            m_Playing = true;
+        }
+        void Self(System.Action<ParticleSystem> a) { a(this); }
+        void Each(bool withChildren, System.Action<ParticleSystem> a)
+        {
+            if (!withChildren) { a(this); return; }
+            foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true)) a(p);
+        }
+        public void Play() { Play(true); }
+        public void Play(bool withChildren) { Each(withChildren, p => p.Start()); }
+        public void Stop() { Stop(true); }
+        public void Stop(bool withChildren) { Each(withChildren, p => { p.m_Playing = false; p.m_Paused = false; }); }
+        public void Pause() { Pause(true); }
+        public void Pause(bool withChildren) { Each(withChildren, p => { if (p.isPlaying) { p.m_PausedAt = Time.time - p.m_Start; p.m_Paused = true; } }); }
+        public void Clear() { Clear(true); }
+        public void Clear(bool withChildren) { }
+        public bool IsAlive() { return isPlaying; }
+    }
+}

@@ -323,8 +323,4 @@ namespace UnityEngine
         public bool blocksRaycasts = true;
         public bool ignoreParentGroups;
     }
-
-    public partial class Camera : Behaviour
-    {
-    }
 }

@@ -1,0 +1,52 @@
+// Stand-in for UnityEngine.EventSystems: the pointer event data and handler interfaces. There is no
+// event system: the host (the example or a test) calls the handlers.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+
+    public class BaseEventData
+    {
+        public bool used { get; private set; }
+        public void Use() { used = true; }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left, Right, Middle }
+        public Vector2 position;
+        public Vector2 pressPosition;
+        public Vector2 delta;
+        public InputButton button;
+        public Camera pressEventCamera;
+        public Camera enterEventCamera;
+        public GameObject pointerPress;
+        public GameObject pointerDrag;
+        public GameObject pointerEnter;
+        public int clickCount;
+        public bool dragging;
+        public bool eligibleForClick;
+        public PointerEventData() { }
+        public PointerEventData(EventSystem eventSystem) { }
+    }
+
+    public partial class EventSystem : UIBehaviour
+    {
+        public static EventSystem current { get { return Object.FindObjectOfType<EventSystem>(); } }
+    }
+}
+
+namespace UnityEngine
+{
+    public interface ICanvasRaycastFilter
+    {
+        bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
+    }
+}

@@ -45,7 +45,7 @@ public static class Program
         Console.WriteLine("splash hidden after " + frames + " frames (" + Time.time.ToString("0.00") + " s); splash object destroyed = " + (splash == null));
         generator.DisibleSlider();
         var gameManager = AppFacade.Instance.GetManager<GameManager>("GameManager");
-        Console.WriteLine("managers started: GameManager = " + (gameManager != null));
+        Console.WriteLine("managers started: GameManager = " + (gameManager != null) + ", LuaScriptMgr = " + (AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr") != null));
         for (int i = 0; i < 30; i++) Host.Frame(Frame);
         foreach (string line in Host.Logs) Console.WriteLine("log " + line);
         return 0;

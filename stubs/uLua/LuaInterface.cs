@@ -124,6 +124,15 @@ namespace LuaInterface
         public int Base;
         readonly Dictionary<Type, ClassInfo> classes = new Dictionary<Type, ClassInfo>();
 
+        static LuaState()
+        {
+            // MoonSharp takes the engine stand-in for Unity and prints that Unity's Resources are missing.
+            System.IO.TextWriter output = Console.Out;
+            Console.SetOut(System.IO.TextWriter.Null);
+            try { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Script).TypeHandle); }
+            finally { Console.SetOut(output); }
+        }
+
         public LuaState()
         {
             Script = new Script();

@@ -23,7 +23,7 @@ public class UIMoneyEffect : MonoBehaviour
         TweenAnimation[] anims = i == 1 ? Effects1 : i == 2 ? Effects2 : Effects3;
         foreach (var item in anims)
         {
-            if (item.type == TweenType.Move)
+            if (item.type == TweenType.MoveX)
             {
                 // Relative moves stack onto the current position, so replaying before the move
                 // ends shifts the effect further.

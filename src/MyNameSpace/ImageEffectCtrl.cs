@@ -5,15 +5,6 @@ using DG.Tweening;
 using System.Collections.Generic;
 using MyNameSpace;
 
-namespace MyNameSpace
-{
-    public enum PlayStyle
-    {
-        Forward,
-        Back,
-    }
-}
-
 /// <summary>
 /// Reveals or hides a RawImage by tweening the radial blur SampleDist through the listed steps in
 /// order.

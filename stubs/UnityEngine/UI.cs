@@ -256,6 +256,22 @@ namespace UnityEngine.UI
         }
     }
 
+    public partial class ScrollRect : UIBehaviour
+    {
+        public RectTransform content;
+    }
+
+    public abstract partial class LayoutGroup : UIBehaviour
+    {
+        public RectOffset padding = new RectOffset();
+    }
+
+    public partial class GridLayoutGroup : LayoutGroup
+    {
+        public Vector2 cellSize = new Vector2(100f, 100f);
+        public Vector2 spacing;
+    }
+
     public partial class Selectable : UIBehaviour
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
@@ -301,6 +317,13 @@ namespace UnityEngine.UI
 
 namespace UnityEngine
 {
+    public partial class RectOffset
+    {
+        public int left, right, top, bottom;
+        public RectOffset() { }
+        public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
+    }
+
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 }
 

@@ -163,4 +163,243 @@ public class TweenTests : World
         ctrl.SetPlusString();
         Assert.Equal("+9", label.text);
     }
+
+    [Fact]
+    public void TotalCtrlDrivesItsChildrenAndTheImageEffect()
+    {
+        GameObject root = Make("Window", null, typeof(RectTransform), typeof(UIAnimationTotalCtrl));
+        var move = Ui<DoAnchorMoveCtrl>("Move", root.transform);
+        move.m_dmsForward = new DoAnchorMoveSetting { m_fDuration = 0.5f, m_vec2End = new Vector2(0, 300), m_easeSelf = Lin, onComplete = new UnityEvent() };
+        move.m_dmsBack = new DoAnchorMoveSetting { m_fDuration = 0.5f, m_vec2End = new Vector2(0, -300), m_easeSelf = Lin };
+        var fade = Ui<DoColorCtrl>("Fade", root.transform, typeof(CanvasGroup));
+        fade.m_dcsAll = true;
+        fade.m_dcsForWard = new DoColorSetting { m_fDuration = 0.5f, m_cTargetColor = Color.white, m_easeSelf = Lin };
+        fade.m_dcsBack = new DoColorSetting { m_fDuration = 0.5f, m_cTargetColor = Color.clear, m_easeSelf = Lin };
+        var scale = Ui<DoScaleCtrl>("Scale", root.transform);
+        scale.m_dmsForward = new DoScaleSetting { m_fDuration = 0.5f, m_vec3End = Vector3.one, m_easeSelf = Lin };
+        scale.m_dmsBack = new DoScaleSetting { m_fDuration = 0.5f, m_vec3End = Vector3.zero, m_easeSelf = Lin };
+        var rmove = (RectTransform)move.transform;
+        var group = fade.GetComponent<CanvasGroup>();
+        foreach (Transform child in root.transform) child.gameObject.SetActive(true);
+        root.SetActive(true);
+        var total = root.GetComponent<UIAnimationTotalCtrl>();
+        Assert.Single(total.m_dsDoMoveArarry);
+        Assert.Empty(total.m_iecCtrl);
+
+        total.SetInitStage();
+        Assert.Equal(new Vector2(0, -300), rmove.anchoredPosition);
+        Assert.Equal(0f, group.alpha);
+        Assert.Equal(Vector3.zero, scale.transform.localScale);
+        total.StarPlay();
+        Run(0.6f);
+        Assert.Equal(new Vector2(0, 300), rmove.anchoredPosition);
+        Assert.Equal(1f, group.alpha);
+        Assert.Equal(Vector3.one, scale.transform.localScale);
+        Assert.Equal(State.Over, move.StateSelf);
+        total.StarPlayBack();
+        Run(0.6f);
+        Assert.Equal(new Vector2(0, -300), rmove.anchoredPosition);
+        Assert.Equal(0f, group.alpha);
+        Assert.Equal(Vector3.zero, scale.transform.localScale);
+        total.SetEndStage();
+        Assert.Equal(new Vector2(0, 300), rmove.anchoredPosition);
+        Assert.Equal(1f, group.alpha);
+
+        GameObject win = Make("Window2", null, typeof(RectTransform), typeof(UIAnimationTotalCtrl));
+        move.transform.SetParent(win.transform, false);
+        GameObject fx = Make("Effect", win.transform, typeof(RectTransform), typeof(ImageEffectCtrl));
+        Make("Blur", fx.transform, typeof(ImageEffect_RadialBlur)).SetActive(true);
+        Make("Shot", fx.transform, typeof(RawImage)).SetActive(true);
+        var iec = fx.GetComponent<ImageEffectCtrl>();
+        iec.m_issShow = new[] { new ImageShakeSetting { SampleDist = 0.5f, SampleDisTime = 0.5f, m_easeSelf = Lin }, new ImageShakeSetting { SampleDist = 0f, SampleDisTime = 0.5f, m_easeSelf = Lin } };
+        iec.m_issDisapper = new[] { new ImageShakeSetting { SampleDist = 1f, SampleDisTime = 0.6f, m_easeSelf = Lin } };
+        fx.SetActive(true);
+        win.SetActive(true);
+        total = win.GetComponent<UIAnimationTotalCtrl>();
+        total.m_bIsPlayImageShake = true;
+        var blur = fx.GetComponentInChildren<ImageEffect_RadialBlur>();
+        var shot = fx.GetComponentInChildren<RawImage>();
+        Assert.False(shot.enabled);
+        total.SetInitStage();
+        total.StarPlay();
+        Run(0.45f);
+        Assert.False(shot.enabled);
+        Assert.Equal(1f, blur.SampleDist);
+        Run(0.3f);
+        Assert.True(shot.enabled);
+        Assert.InRange(blur.SampleDist, 0.5f, 0.9f);
+        Assert.Equal(new Vector2(0, 300), rmove.anchoredPosition);
+        Run(0.5f);
+        Assert.InRange(blur.SampleDist, 0.05f, 0.5f);
+        Run(0.3f);
+        Assert.Equal(0f, blur.SampleDist);
+        total.StarPlayBack();
+        Run(0.8f);
+        Assert.True(shot.enabled);
+        Assert.InRange(blur.SampleDist, 0.2f, 0.8f);
+        Assert.Equal(new Vector2(0, 300), rmove.anchoredPosition);
+        Run(0.5f);
+        Assert.Equal(1f, blur.SampleDist);
+        Assert.False(shot.enabled);
+    }
+
+    [Fact]
+    public void MoneyEffectRunsTheChosenSet()
+    {
+        var fx = Ui<UIMoneyEffect>("Money", null, typeof(CanvasGroup));
+        var rt = (RectTransform)fx.transform;
+        var group = fx.GetComponent<CanvasGroup>();
+        fx.Effects1 = new[] { new TweenAnimation { type = TweenType.MoveX, value = 100, time = 0.5f, curve = Lin }, new TweenAnimation { type = TweenType.Fade, value = 0, time = 0.5f, curve = Lin } };
+        fx.Effects2 = new[] { new TweenAnimation { type = TweenType.MoveY, value = 40, time = 0.5f, curve = Lin }, new TweenAnimation { type = TweenType.Scale, value = 2, time = 0.5f, curve = Lin } };
+        fx.Effects3 = new[] { new TweenAnimation { type = TweenType.MoveY, value = -10, time = 0.5f, curve = Lin } };
+        rt.anchoredPosition = new Vector2(10, 20);
+        fx.gameObject.SetActive(true);
+        fx.Play(1);
+        Run(0.6f);
+        Assert.Equal(new Vector2(110, 20), rt.anchoredPosition);
+        Assert.Equal(0f, group.alpha);
+        fx.Play(2);
+        Assert.Equal(1f, group.alpha);
+        Run(0.6f);
+        Assert.Equal(new Vector2(110, 60), rt.anchoredPosition);
+        Assert.Equal(new Vector3(2, 2, 2), rt.localScale);
+        fx.Play(7);
+        Assert.Equal(Vector3.one, rt.localScale);
+        Run(0.6f);
+        Assert.Equal(new Vector2(110, 50), rt.anchoredPosition);
+        Assert.Equal(Vector3.one, rt.localScale);
+        Assert.Equal(1f, group.alpha);
+    }
+
+    [Fact]
+    public void ListSwapsReportsAndMovesUpThenDown()
+    {
+        var scroll = Ui<ScrollRect>("Scroll");
+        var list = Ui<ListEffectCtrl>("List", scroll.transform, typeof(GridLayoutGroup));
+        var grid = list.GetComponent<GridLayoutGroup>();
+        grid.cellSize = new Vector2(80, 100);
+        grid.spacing = new Vector2(5, 10);
+        grid.padding = new RectOffset(0, 0, 20, 0);
+        scroll.content = (RectTransform)list.transform;
+        scroll.content.localPosition = new Vector3(3, 0, 0);
+        var items = new RectTransform[5];
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i] = (RectTransform)Make("Item" + i, list.transform, typeof(RectTransform)).transform;
+            items[i].anchoredPosition = new Vector2(0, -110 * i);
+        }
+        list.m_lmUp = new ListMove { Duration = 0.5f, Ac = Lin };
+        list.m_lmDown = new ListMove { Duration = 0.5f, Delay = 0.5f, Ac = Lin };
+        list.gameObject.SetActive(true);
+        scroll.gameObject.SetActive(true);
+        Assert.Same(scroll, list.scrollRect);
+
+        list.ExchangeWeaponPos(items[1], items[3]);
+        Assert.Equal(3, items[1].GetSiblingIndex());
+        Assert.Equal(1, items[3].GetSiblingIndex());
+        list.ExchangeWeaponPos(items[4], 0);
+        Assert.Equal(0, items[4].GetSiblingIndex());
+        Assert.Equal(new Vector2(0, -200), list.GetContentPosition("Item2"));
+        Assert.Contains(Host.Logs, l => l.StartsWith("Error: (0") && l.Contains("-200"));
+
+        list.GetMaxSizeAndPlay();
+        Run(0.2f);
+        Near(220f, list.transform.localPosition.y, 5f);
+        Run(0.3f);
+        Near(550f, list.transform.localPosition.y, 20f);
+        Run(0.25f);
+        Assert.InRange(list.transform.localPosition.y, 200f, 350f);
+        Run(0.3f);
+        Assert.Equal(new Vector3(3, 0, 0), list.transform.localPosition);
+    }
+
+    [Fact]
+    public void LuckTurnSpinsWholeTurnsToTheEndAngle()
+    {
+        var ctrl = Make("Luck", null, typeof(LuckTurnCtrl)).GetComponent<LuckTurnCtrl>();
+        GameObject wheel = Make("Wheel");
+        ctrl.m_tTarget = wheel.transform;
+        ctrl.m_fCircleCnt = 5;
+        ctrl.m_fEndZAix = 30;
+        ctrl.m_fDuration = 2f;
+        ctrl.m_acRotate = Lin;
+        wheel.SetActive(true);
+        ctrl.gameObject.SetActive(true);
+        Run(0.1f);
+        int over = 0;
+        ctrl.OnPlayOver.AddListener(() => over++);
+        ctrl.Play();
+        float turned = 0f, last = 0f;
+        for (int i = 0; i < 70; i++)
+        {
+            Host.Frame(1f / 30f);
+            float z = wheel.transform.localEulerAngles.z;
+            turned += Mathf.DeltaAngle(last, z);
+            last = z;
+        }
+        Near(-1770f, turned, 0.5f);
+        Near(30f, wheel.transform.localEulerAngles.z, 0.05f);
+        Assert.Equal(1, over);
+    }
+
+    [Fact]
+    public void TipsFloatUpOneAfterAnotherAndTheQueueDrains()
+    {
+        GameObject tips = Make("Tips", null, typeof(RectTransform), typeof(ShowTipCtrl));
+        var ctrl = tips.GetComponent<ShowTipCtrl>();
+        ctrl.m_rtaChild = new RectTransform[3];
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject tip = Make("Tip" + i, tips.transform, typeof(Image));
+            Make("Label", tip.transform, typeof(Text)).SetActive(true);
+            tip.SetActive(true);
+            ctrl.m_rtaChild[i] = (RectTransform)tip.transform;
+        }
+        ctrl.m_rtaChild[0].anchoredPosition = new Vector2(0, -50);
+        ctrl.m_nTipCount = 3;
+        ctrl.m_fOffsetY = 100f;
+        ctrl.m_fDuration2 = 0.2f;
+        ctrl.m_acCurve = Lin;
+        ctrl.m_acCurveColor = Lin;
+        tips.SetActive(true);
+        Near(1.4f, ctrl.GetTotalDuration(3), 0.001f);
+        int over = 0;
+        ctrl.OnCheckPlayOver = () => over++;
+        ctrl.Play();
+        Assert.Equal(0f, ctrl.m_rtaChild[2].GetComponentInChildren<Text>().color.a);
+        Run(0.2f);
+        Assert.Equal(-50f, ctrl.m_rtaChild[2].anchoredPosition.y);
+        Assert.True(ctrl.m_rtaChild[0].anchoredPosition.y > -50f);
+        Run(0.3f);
+        Assert.Equal(1f, ctrl.m_rtaChild[1].GetComponent<Image>().color.a);
+        Assert.Equal(1f, ctrl.m_rtaChild[2].GetComponentInChildren<Text>().color.a);
+        Run(0.55f);
+        Assert.Equal(1, over);
+        Run(0.2f);
+        Assert.Equal(3, over);
+        Assert.Equal(new[] { 350f, 250f, 150f }, System.Array.ConvertAll(ctrl.m_rtaChild, r => r.anchoredPosition.y));
+        Run(0.2f);
+        Assert.All(ctrl.m_rtaChild, r => Assert.Equal(0f, r.GetComponent<Image>().color.a));
+
+        ctrl.Init();
+        ctrl.AddMsg("first");
+        ctrl.AddMsg("second");
+        Assert.Equal(2, ctrl.GetMsgCnt());
+        Assert.Equal("first", ctrl.GetLastMsg());
+        ctrl.PlayMsgQue();
+        Run(0.5f);
+        Assert.Equal(2, ctrl.GetMsgCnt());
+        Run(0.6f);
+        Assert.Equal(4, over);
+        Assert.Equal("second", ctrl.GetLastMsg());
+        Assert.False(ctrl.m_rtaChild[0].gameObject.activeSelf);
+        Assert.Equal(new Vector2(0, -50), ctrl.m_rtaChild[0].anchoredPosition);
+        ctrl.OnCheckPlayOver = null;
+        ctrl.PlayMsgQue();
+        Run(1.1f);
+        Assert.Equal(1, ctrl.GetMsgCnt());
+        Assert.True(ctrl.m_rtaChild[0].gameObject.activeSelf);
+        ctrl.MsgQue.Dequeue();
+        Assert.Equal("", ctrl.GetLastMsg());
+    }
 }

@@ -402,4 +402,133 @@ public class TweenTests : World
         ctrl.MsgQue.Dequeue();
         Assert.Equal("", ctrl.GetLastMsg());
     }
+
+    [Fact]
+    public void TweensKeepDelayCallbacksLoopsAndRelativeValues()
+    {
+        float v = 0f;
+        var log = new List<string>();
+        int updates = 0;
+        Tweener a = DOTween.To(() => v, x => v = x, 10f, 1f).SetDelay(0.5f).SetEase(Ease.Linear)
+            .OnStart(() => log.Add("start")).OnUpdate(() => updates++).OnComplete(() => log.Add("done"));
+        Run(0.4f);
+        Assert.Empty(log);
+        Assert.Equal(0, updates);
+        Run(0.2f);
+        Assert.Equal(new[] { "start" }, log);
+        Near(1f, v, 0.4f);
+        Run(1f);
+        Assert.Equal(new[] { "start", "done" }, log);
+        Assert.Equal(10f, v);
+        Assert.InRange(updates, 30, 32);
+        Run(0.2f);
+        Assert.InRange(updates, 30, 32);
+        Assert.False(a.IsPlaying());
+
+        GameObject box = Make("Box");
+        box.SetActive(true);
+        box.transform.localPosition = new Vector3(1, 0, 0);
+        int yoyoDone = 0;
+        box.transform.DOLocalMove(new Vector3(2, 0, 0), 0.5f).SetRelative(true).SetLoops(2, LoopType.Yoyo)
+            .SetEase(Ease.InOutQuint).OnComplete(() => yoyoDone++);
+        float top = 0f;
+        for (int i = 0; i < 40; i++) { Host.Frame(1f / 30f); top = Mathf.Max(top, box.transform.localPosition.x); }
+        Near(3f, top);
+        Assert.Equal(new Vector3(1, 0, 0), box.transform.localPosition);
+        Assert.Equal(1, yoyoDone);
+
+        float w = 0f, prev = 0f;
+        int wraps = 0;
+        Tweener loop = DOTween.To(() => w, x => w = x, 1f, 0.3f).SetLoops(-1).SetEase(Ease.Linear);
+        for (int i = 0; i < 60; i++) { Host.Frame(1f / 30f); if (w < prev) wraps++; prev = w; }
+        Assert.InRange(wraps, 5, 6);
+        loop.Complete();
+        Assert.True(loop.IsPlaying());
+        loop.Kill();
+        Assert.False(loop.IsPlaying());
+        prev = w;
+        Run(0.2f);
+        Assert.Equal(prev, w);
+    }
+
+    [Fact]
+    public void TweenControlsCompletePauseTimeScaleKillAndAnimationIds()
+    {
+        float c = 0f;
+        int completed = 0;
+        Tweener t = DOTween.To(() => c, x => c = x, 5f, 1f).SetDelay(1f).OnComplete(() => completed++);
+        t.Complete();
+        Assert.Equal(5f, c);
+        Assert.Equal(1, completed);
+        Run(1.2f);
+        Assert.Equal(1, completed);
+
+        float p = 0f;
+        Tweener q = DOTween.To(() => p, x => p = x, 1f, 1f).SetEase(Ease.Linear);
+        Run(0.3f);
+        q.Pause();
+        float held = p;
+        Run(0.3f);
+        Assert.Equal(held, p);
+        Assert.False(q.IsPlaying());
+        q.Play();
+        Run(0.2f);
+        Assert.True(p > held);
+        q.timeScale = 0f;
+        held = p;
+        Run(0.3f);
+        Assert.Equal(held, p);
+        Assert.True(q.IsPlaying());
+        q.timeScale = 1f;
+        Run(0.6f);
+        Assert.Equal(1f, p);
+
+        GameObject box = Make("Box");
+        box.SetActive(true);
+        Tweener gone = box.transform.DOMove(Vector3.one, 1f);
+        Run(0.2f);
+        Object.Destroy(box);
+        Run(0.2f);
+        Assert.False(gone.IsPlaying());
+        Assert.Empty(Host.Exceptions);
+        Host.Clear();
+        float z = 0f;
+        DOTween.To(() => z, x => z = x, 1f, 0.1f);
+        Run(0.2f);
+        Assert.Equal(1f, z);
+
+        GameObject door = Make("Door", null, typeof(DOTweenAnimation), typeof(DOTweenAnimation));
+        DOTweenAnimation[] anims = door.GetComponents<DOTweenAnimation>();
+        foreach (var d in anims) { d.animationType = DOTweenAnimationType.LocalMove; d.duration = 0.3f; d.autoPlay = false; d.autoKill = false; }
+        anims[0].id = "1";
+        anims[0].endValueV3 = new Vector3(0, 5, 0);
+        anims[1].id = "2";
+        int opened = 0;
+        anims[0].onComplete.AddListener(() => opened++);
+        door.SetActive(true);
+        Run(0.4f);
+        Assert.Equal(Vector3.zero, door.transform.localPosition);
+        anims[0].DOPlayById("1");
+        Run(0.4f);
+        Assert.Equal(new Vector3(0, 5, 0), door.transform.localPosition);
+        Assert.Equal(1, opened);
+        anims[1].DORestartById("2");
+        Run(0.4f);
+        Assert.Equal(Vector3.zero, door.transform.localPosition);
+        anims[1].DORestartById("1");
+        Run(0.15f);
+        anims[0].tween.timeScale = 0f;
+        held = door.transform.localPosition.y;
+        Run(0.3f);
+        Assert.InRange(held, 1f, 4.9f);
+        Assert.Equal(held, door.transform.localPosition.y);
+        anims[0].tween.timeScale = 1f;
+        anims[0].DOPause();
+        Run(0.3f);
+        Assert.Equal(held, door.transform.localPosition.y);
+        anims[0].DOPlay();
+        Run(0.3f);
+        Assert.Equal(new Vector3(0, 5, 0), door.transform.localPosition);
+        Assert.Equal(2, opened);
+    }
 }

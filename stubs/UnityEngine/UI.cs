@@ -346,8 +346,4 @@ namespace UnityEngine
         public bool blocksRaycasts = true;
         public bool ignoreParentGroups;
     }
-
-    public partial class Camera : Behaviour
-    {
-    }
 }

@@ -305,10 +305,11 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type) { return GetComponentsInChildren(type, false).FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
+        /// <summary>This object is always searched; its children only while active unless includeInactive.</summary>
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
-            var list = new List<Component>();
-            Walk(this, type, includeInactive, list);
+            var list = new List<Component>(GetComponents(type));
+            foreach (Transform c in m_Transform.m_Children.ToArray()) Walk(c.gameObject, type, includeInactive, list);
             return list.ToArray();
         }
         static void Walk(GameObject go, Type type, bool includeInactive, List<Component> list)

@@ -5,6 +5,7 @@ public static class LuaBinder
 	public static void Bind(IntPtr L)
 	{
 		HpBarWrap.Register(L);
+		ListEffectCtrlWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

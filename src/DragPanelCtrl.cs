@@ -7,7 +7,6 @@ using UnityEngine.UI;
 
 using DG.Tweening;
 
-using Debuger;
 
 ///<summary>
 /// 此拖拽组件的作用：拖动列表内容（限制在滚动范围内），点击时触发对应元素的按钮，

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Debuger;
 
 ///<summary>
 /// 此组件作用为：根据预制提示文本信息调整背景面板大小

@@ -139,6 +139,7 @@ namespace UnityEngine
             Application.s_QuitRequested = false;
             Logs.Clear();
             Exceptions.Clear();
+            Movies.Clear();
             ClearStatics();
         }
 

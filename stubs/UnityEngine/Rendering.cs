@@ -7,6 +7,7 @@ namespace UnityEngine
     public partial class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
+        public bool isSupported { get { return true; } }
     }
 
     public partial class Texture : Object
@@ -56,12 +57,32 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
+    /// <summary>No pixels: a render texture records what the last blit drew into it, and whether it
+    /// was handed back.</summary>
     public partial class RenderTexture : Texture
     {
+        public Texture blitSource;
+        public Material blitMaterial;
+        public Vector2[] blitOffsets = new Vector2[0];
+        public bool released;
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
         public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
-        public static void ReleaseTemporary(RenderTexture temp) { }
+        public static void ReleaseTemporary(RenderTexture temp) { temp.released = true; }
+    }
+
+    /// <summary>Blits record their source, material and tap offsets in the destination (null is the screen).</summary>
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest) { Blit(source, dest, null); }
+        public static void Blit(Texture source, RenderTexture dest, Material mat) { BlitMultiTap(source, dest, mat); }
+        public static void BlitMultiTap(Texture source, RenderTexture dest, Material mat, params Vector2[] offsets)
+        {
+            if (dest == null) return;
+            dest.blitSource = source;
+            dest.blitMaterial = mat;
+            dest.blitOffsets = offsets;
+        }
     }
 
     /// <summary>A renderer: enabled, materials (the first access of material or materials gives this

@@ -128,4 +128,18 @@ namespace UnityEngine
         public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
         public static string deviceModel { get { return "stand-in"; } }
     }
+
+    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+
+    /// <summary>No video: a movie played full screen is recorded by its path (Host.Movies).</summary>
+    public static class Handheld
+    {
+        public static void PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode) { Host.Movies.Add(path); }
+    }
+
+    public static partial class Host
+    {
+        /// <summary>The paths of the movies played full screen.</summary>
+        public static readonly List<string> Movies = new List<string>();
+    }
 }

@@ -297,6 +297,63 @@ namespace UnityEngine.UI
             set { this.value = Mathf.Lerp(minValue, maxValue, value); }
         }
     }
+
+    /// <summary>A scroll view; the normalized positions move the content against the viewport (or this
+    /// rect) as the engine does: 0 shows the content's bottom (left) edge, 1 its top (right).</summary>
+    public partial class ScrollRect : UIBehaviour
+    {
+        public RectTransform content;
+        public RectTransform viewport;
+        public bool horizontal = true, vertical = true;
+        public Vector2 velocity;
+        public float horizontalNormalizedPosition { get { return GetNormalized(0); } set { SetNormalized(value, 0); } }
+        public float verticalNormalizedPosition { get { return GetNormalized(1); } set { SetNormalized(value, 1); } }
+
+        void Bounds(int axis, out float viewMin, out float hidden, out float contentMin)
+        {
+            RectTransform view = viewport != null ? viewport : (RectTransform)transform;
+            var c = new Vector3[4];
+            content.GetWorldCorners(c);
+            Vector3 a = view.InverseTransformPoint(c[0]), b = view.InverseTransformPoint(c[2]);
+            viewMin = view.rect.min[axis];
+            contentMin = Mathf.Min(a[axis], b[axis]);
+            hidden = Mathf.Abs(b[axis] - a[axis]) - view.rect.size[axis];
+        }
+        float GetNormalized(int axis)
+        {
+            Bounds(axis, out float viewMin, out float hidden, out float contentMin);
+            if (hidden <= 0f) return viewMin > contentMin ? 1f : 0f;
+            return (viewMin - contentMin) / hidden;
+        }
+        void SetNormalized(float value, int axis)
+        {
+            Bounds(axis, out float viewMin, out float hidden, out float contentMin);
+            float delta = viewMin - value * hidden - contentMin;
+            if (Mathf.Abs(delta) < 0.01f) return;
+            Vector3 p = content.localPosition;
+            p[axis] += delta;
+            content.localPosition = p;
+        }
+    }
+
+    public partial class Mask : UIBehaviour
+    {
+        public bool showMaskGraphic = true;
+    }
+
+    public partial class InputField : Selectable
+    {
+        string m_Text = "";
+        public string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+    }
+
+    /// <summary>Lets the pointer reach the canvas's graphics while enabled (the host reads enabled).</summary>
+    public partial class GraphicRaycaster : UIBehaviour { }
+
+    public partial class CanvasScaler : UIBehaviour
+    {
+        public float matchWidthOrHeight;
+    }
 }
 
 namespace UnityEngine

@@ -24,10 +24,8 @@ namespace UnityEngine.UI
 
     public partial class GridLayoutGroup : LayoutGroup
     {
-        public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
         public Vector2 cellSize = new Vector2(100f, 100f);
         public Vector2 spacing;
-        public Constraint constraint;
         public int constraintCount = 2;
     }
 }

@@ -304,8 +304,6 @@ namespace UnityEngine.UI
     {
         public RectTransform content;
         public RectTransform viewport;
-        public bool horizontal = true, vertical = true;
-        public Vector2 velocity;
         public float horizontalNormalizedPosition { get { return GetNormalized(0); } set { SetNormalized(value, 0); } }
         public float verticalNormalizedPosition { get { return GetNormalized(1); } set { SetNormalized(value, 1); } }
 
@@ -336,10 +334,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public partial class Mask : UIBehaviour
-    {
-        public bool showMaskGraphic = true;
-    }
+    public partial class Mask : UIBehaviour { }
 
     public partial class InputField : Selectable
     {

@@ -4,6 +4,7 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		GridLayoutGroupCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
 		VoiceWrap.Register(L);
 	}

@@ -75,10 +75,12 @@ public class UiTests : World
     {
         GameObject go = Ui("Grid", null, 0f, 0f, 300f, 100f, typeof(GridLayoutGroup), typeof(GridLayoutGroupCtrl));
         go.SetActive(true);
-        var ctrl = go.GetComponent<GridLayoutGroupCtrl>();
-        ctrl.SetGridLayoutGroup(false);
+        LuaScriptMgr lua = Lua();
+        lua["ctl"] = go.GetComponent<GridLayoutGroupCtrl>();
+        object[] r = lua.DoString("ctl:SetGridLayoutGroup(false) return ctl.Self");
+        Assert.Same(go.GetComponent<GridLayoutGroup>(), r[0]);
         Assert.False(go.GetComponent<GridLayoutGroup>().enabled);
-        ctrl.SetGridLayoutGroup(true);
+        lua.DoString("ctl:SetGridLayoutGroup(true)");
         Assert.True(go.GetComponent<GridLayoutGroup>().enabled);
     }
 

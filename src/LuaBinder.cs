@@ -6,6 +6,7 @@ public static class LuaBinder
 	{
 		GridLayoutGroupCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
+		ScrollRectContentPostionCtlWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

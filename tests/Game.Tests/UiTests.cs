@@ -71,6 +71,95 @@ public class UiTests : World
     static PointerEventData At(float x, float y, Camera cam = null) { return new PointerEventData { position = new Vector2(x, y), pressEventCamera = cam }; }
 
     [Fact]
+    public void DragListsClampTheContentAndForwardClicks()
+    {
+        Camera cam = UICamera();
+        Transform canvas = Canvas(cam);
+        var clicks = new List<string>();
+        ScrollRect sr = List(canvas, 20, clicks);
+        GameObject drag = Ui("Drag", sr.transform, 0f, 0f, 100f, 100f, typeof(Image), typeof(DragPanelCtrl));
+        Ui("SnapBase", drag.transform, 0f, 35f, 10f, 10f);
+        var dragButton = sr.content.GetChild(0).gameObject.AddComponent<DragButton>();
+        canvas.gameObject.SetActive(true);
+        Run(0.1f);
+        var panel = drag.GetComponent<DragPanelCtrl>();
+        Assert.False(sr.enabled);
+        Assert.Equal(4, panel.m_nColumnMaxCnt);
+        Assert.Equal(530f, panel.m_fMaxY, 3);
+        Assert.Equal(530f, dragButton.m_fMaxY, 3);
+        Assert.False(dragButton.GetComponent<Button>().enabled);
+
+        panel.OnDrag(new PointerEventData { delta = new Vector2(0f, 600f) });
+        Assert.Equal(530f, sr.content.localPosition.y, 3);
+        dragButton.OnDrag(new PointerEventData { delta = new Vector2(0f, -1000f) });
+        Assert.Equal(0f, sr.content.localPosition.y, 3);
+
+        GameObject item7 = sr.content.GetChild(7).gameObject;
+        panel.OnPointerClick(new PointerEventData { pointerEnter = item7, dragging = true });
+        panel.OnPointerClick(new PointerEventData { pointerEnter = item7 });
+        dragButton.OnPointerClick(new PointerEventData());
+        panel.m_bButtonPlus = true;
+        panel.OnPointerClick(At(640f + 80f, 360f + 35f + 3f));
+        Assert.Equal(new[] { "Item7", "Item0", "Item3" }, clicks);
+        Assert.Equal(new Vector2(300f, 400f), ((RectTransform)drag.transform).sizeDelta);
+
+        panel.m_bAutoScroll = true;
+        panel.OnPointerDown(At(640f, 360f, cam));
+        panel.OnDrag(new PointerEventData { delta = new Vector2(0f, 100f) });
+        panel.OnEndDrag(At(640f, 460f, cam));
+        Assert.Equal("Item5", panel.m_rtCloseItem.name);
+        Run(0.2f);
+        Assert.Equal(450f, sr.content.localPosition.y, 3);
+    }
+
+    [Fact]
+    public void ScrollRectContentPostionCtlMeasuresTheGridAndSlidesWithTheRaycasterOff()
+    {
+        Transform canvas = Canvas(UICamera());
+        ScrollRect sr = List(canvas, 20, new List<string>());
+        canvas.gameObject.SetActive(true);
+        LuaScriptMgr lua = Lua();
+        lua["ctl"] = sr.gameObject.AddComponent<ScrollRectContentPostionCtl>();
+        object[] r = lua.DoString(@"
+            ctl:init()
+            ctl.m_faPosiY = { 0, -150, -300 }
+            ctl:MoveContent(2)
+            return ctl.mGridMaxPosY, ctl.mCellDy, ctl.mC_sY");
+        Assert.Equal(new object[] { 610.0, 155.0, 100.0 }, r);
+        Assert.Equal(0f, sr.content.localPosition.y, 3);
+        var raycaster = canvas.GetComponent<GraphicRaycaster>();
+        Host.Frame(1f / 30f);
+        Assert.False(raycaster.enabled);
+        Run(0.3f);
+        Assert.True(raycaster.enabled);
+        Assert.Equal(-300f, sr.content.localPosition.x, 3);
+    }
+
+    [Fact]
+    public void ButtomPageCtrlSpacesPagesEvenly()
+    {
+        Transform canvas = Canvas(UICamera());
+        GameObject pages = Ui("Pages", canvas, 0f, 0f, 0f, 40f, typeof(GridLayoutGroup), typeof(DoMaskCtrl), typeof(ButtomPageCtrl));
+        pages.GetComponent<GridLayoutGroup>().cellSize = new Vector2(40f, 30f);
+        pages.GetComponent<DoMaskCtrl>().m_dmsForWard.m_vec2End = new Vector2(300f, 40f);
+        for (int i = 0; i < 5; i++) Ui("Page" + i, pages.transform, 0f, 0f, 40f, 30f, typeof(Image));
+        canvas.gameObject.SetActive(true);
+        var ctrl = pages.GetComponent<ButtomPageCtrl>();
+
+        ctrl.SetPageCount(3, true);
+        var grid = pages.GetComponent<GridLayoutGroup>();
+        Assert.Equal(45, grid.padding.left);
+        Assert.Equal(5, grid.padding.top);
+        Assert.Equal(new Vector2(45f, 0f), grid.spacing);
+        Assert.Equal(new[] { "Page0", "Page1", "Page2" }, pages.transform.Cast<Transform>().Select(t => t.name));
+        Assert.True(pages.transform.GetChild(2).gameObject.activeSelf && pages.transform.GetChild(2).GetComponent<Image>().enabled);
+        Assert.False(canvas.Find("Page4").gameObject.activeSelf);
+
+        Assert.Throws<Exception>(() => ctrl.SetPageCount(6, true));
+        Assert.Contains("Warning: pageNum   6", Host.Logs);
+    }
+
+    [Fact]
     public void GridLayoutGroupCtrlTogglesTheGrid()
     {
         GameObject go = Ui("Grid", null, 0f, 0f, 300f, 100f, typeof(GridLayoutGroup), typeof(GridLayoutGroupCtrl));

@@ -4,8 +4,10 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		GridLayoutGroupCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
 		ListEffectCtrlWrap.Register(L);
+		ScrollRectContentPostionCtlWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

@@ -1,10 +1,35 @@
 // Stand-in for the engine's animation: Animator with its parameters and current state (no clips are
-// sampled), the legacy Animation component, and StateMachineBehaviour.
+// sampled, no transitions run: the host enters states with Play), the legacy Animation component,
+// and StateMachineBehaviour.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public partial class RuntimeAnimatorController : Object { }
+    /// <summary>A controller: the states of its first layer, which the host adds; the first is the default.</summary>
+    public partial class RuntimeAnimatorController : Object
+    {
+        internal readonly List<AnimatorState> m_States = new List<AnimatorState>();
+        public void AddState(string name, AnimationClip clip, params StateMachineBehaviour[] behaviours)
+        {
+            m_States.Add(new AnimatorState { name = name, clip = clip, behaviours = behaviours });
+        }
+    }
+
+    internal sealed class AnimatorState
+    {
+        public string name;
+        public AnimationClip clip;
+        public StateMachineBehaviour[] behaviours;
+    }
+
+    public struct AnimatorStateInfo { }
+
+    public struct AnimatorClipInfo
+    {
+        internal AnimationClip m_Clip;
+        public AnimationClip clip { get { return m_Clip; } }
+    }
+
     public partial class AnimationClip : Object
     {
         public float length = 1f;
@@ -13,7 +38,8 @@ namespace UnityEngine
     public partial class Animator : Behaviour
     {
         internal readonly Dictionary<string, object> m_Parameters = new Dictionary<string, object>();
-        public RuntimeAnimatorController runtimeAnimatorController;
+        RuntimeAnimatorController m_Controller;
+        AnimatorState m_State;
         public float speed = 1f;
         public bool applyRootMotion;
 
@@ -25,6 +51,37 @@ namespace UnityEngine
         public bool GetBool(string name) { return m_Parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetTrigger(string name) { m_Parameters[name] = true; }
         public void ResetTrigger(string name) { m_Parameters[name] = false; }
+
+        /// <summary>A new controller starts in its default state.</summary>
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get { return m_Controller; }
+            set { m_Controller = value; m_State = null; if (isActiveAndEnabled) EnterDefault(); }
+        }
+
+        /// <summary>Leaves the current state (OnStateExit of its behaviours) and enters the named one (OnStateEnter).</summary>
+        public void Play(string stateName)
+        {
+            AnimatorState next = m_Controller == null ? null : m_Controller.m_States.Find(s => s.name == stateName);
+            if (next == null) { Debug.LogWarning("Animator.GotoState: State could not be found"); return; }
+            if (m_State != null) foreach (StateMachineBehaviour b in m_State.behaviours) b.OnStateExit(this, new AnimatorStateInfo(), 0);
+            Enter(next);
+        }
+
+        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
+        {
+            if (layerIndex != 0 || m_State == null || m_State.clip == null) return new AnimatorClipInfo[0];
+            return new[] { new AnimatorClipInfo { m_Clip = m_State.clip } };
+        }
+
+        void Enter(AnimatorState state)
+        {
+            m_State = state;
+            foreach (StateMachineBehaviour b in state.behaviours) b.OnStateEnter(this, new AnimatorStateInfo(), 0);
+        }
+        void EnterDefault() { if (m_Controller != null && m_Controller.m_States.Count > 0) Enter(m_Controller.m_States[0]); }
+        internal override void Enabled() { EnterDefault(); }
+        internal override void Disabled() { m_State = null; }
     }
 
     /// <summary>The legacy animation component: which clip plays.</summary>
@@ -39,6 +96,10 @@ namespace UnityEngine
         public void Stop() { m_Playing = null; }
     }
 
-    public abstract partial class StateMachineBehaviour : ScriptableObject { }
+    public abstract partial class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
+    }
     public partial class ScriptableObject : Object { }
 }

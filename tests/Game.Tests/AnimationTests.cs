@@ -12,7 +12,7 @@ public class AnimationTests : World
 
     static Animator Animated(GameObject go, RuntimeAnimatorController c)
     {
-        var anim = go.GetComponent<Animator>() ?? go.AddComponent<Animator>();
+        var anim = go.AddComponent<Animator>();
         anim.runtimeAnimatorController = c;
         return anim;
     }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Events;
 using Xunit;
 
 public class AnimationTests : World
@@ -186,5 +187,18 @@ public class AnimationTests : World
         Assert.False(ctrl.m_goParticle.activeSelf);
         Assert.False(ctrl.m_bIsPlaying);
         Assert.Empty(Host.Exceptions);
+    }
+
+    [Fact]
+    public void LuaSetsAnAnimationTestEvent()
+    {
+        LuaScriptMgr lua = Lua();
+        GameObject go = Make("test", null, typeof(AnimationTest));
+        var test = go.GetComponent<AnimationTest>();
+        UnityEvent start = test.OnStart;
+        lua["test"] = test;
+        object[] r = lua.DoString("test.OnOver = test.OnStart; return AnimationTest.GetClassType()");
+        Assert.Equal(typeof(AnimationTest), r[0]);
+        Assert.Same(start, test.OnOver);
     }
 }

@@ -1,0 +1,11 @@
+using System;
+
+public static class LuaBinder
+{
+	public static void Bind(IntPtr L)
+	{
+		AnimationTestWrap.Register(L);
+		HpBarWrap.Register(L);
+		VoiceWrap.Register(L);
+	}
+}

@@ -4,7 +4,11 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		AnimationTestWrap.Register(L);
+		GridLayoutGroupCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
+		ListEffectCtrlWrap.Register(L);
+		ScrollRectContentPostionCtlWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

@@ -48,6 +48,7 @@ namespace UnityEngine
             Time.s_UnscaledTime += deltaTime;
             Time.s_FrameCount++;
             ProcessDestroys();
+            SendJavaMessages(false);
 
             foreach (MonoBehaviour b in Live())
             {
@@ -139,6 +140,7 @@ namespace UnityEngine
             Application.s_QuitRequested = false;
             Logs.Clear();
             Exceptions.Clear();
+            SendJavaMessages(true);
             ClearStatics();
         }
 

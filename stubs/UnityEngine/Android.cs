@@ -49,30 +49,25 @@ namespace UnityEngine
             return value == null ? default(T) : value is T t ? t : (T)Convert.ChangeType(value, typeof(T));
         }
 
-        internal object Invoke(BindingFlags scope, string methodName, object[] args)
+        object Invoke(BindingFlags scope, string methodName, object[] args)
         {
             object[] values = Unwrap(args);
             MethodInfo m = m_Type.GetMethods(Any | scope).FirstOrDefault(x => x.Name == methodName
                 && x.GetParameters().Length == values.Length);
             if (m == null) throw new AndroidJavaException("java.lang.NoSuchMethodError: " + methodName);
             try { return m.Invoke(m_Object, values); }
-            catch (TargetInvocationException e) { throw new AndroidJavaException(e.InnerException.ToString()); }
+            catch (TargetInvocationException e) { throw new AndroidJavaException(e.InnerException.Message); }
         }
 
-        internal object Field(BindingFlags scope, string fieldName)
+        object Field(BindingFlags scope, string fieldName)
         {
             FieldInfo f = m_Type.GetField(fieldName, Any | scope);
-            if (f != null) return f.GetValue(m_Object);
-            PropertyInfo p = m_Type.GetProperty(fieldName, Any | scope);
-            if (p == null) throw new AndroidJavaException("java.lang.NoSuchFieldError: " + fieldName);
-            return p.GetValue(m_Object);
+            if (f == null) throw new AndroidJavaException("java.lang.NoSuchFieldError: " + fieldName);
+            return f.GetValue(m_Object);
         }
 
         public void Call(string methodName, params object[] args) { Invoke(BindingFlags.Instance, methodName, args); }
         public T Call<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(BindingFlags.Instance, methodName, args)); }
-        public T Get<T>(string fieldName) { return Wrap<T>(Field(BindingFlags.Instance, fieldName)); }
-        public void CallStatic(string methodName, params object[] args) { Invoke(BindingFlags.Static, methodName, args); }
-        public T CallStatic<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(BindingFlags.Static, methodName, args)); }
         public T GetStatic<T>(string fieldName) { return Wrap<T>(Field(BindingFlags.Static, fieldName)); }
     }
 

@@ -23,7 +23,11 @@ public class AppFacade
     public void StartUp()
     {
         GameObject go = GameObject.Find("GameManager");
+        LuaScriptMgr lua = new LuaScriptMgr();
+        lua.Start();
+        AddManager("LuaScriptMgr", lua);
         AddManager("GameManager", go.AddComponent<GameManager>());
+        AddManager("SDKManager", go.AddComponent<SDKManager>());
     }
 
     public void AddManager(string name, object manager)

@@ -9,6 +9,7 @@ public static class LuaBinder
 		HpBarWrap.Register(L);
 		ListEffectCtrlWrap.Register(L);
 		ScrollRectContentPostionCtlWrap.Register(L);
+		SimpleFramework_Manager_SDKManagerWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

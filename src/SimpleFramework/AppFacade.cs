@@ -27,6 +27,7 @@ public class AppFacade
         lua.Start();
         AddManager("LuaScriptMgr", lua);
         AddManager("GameManager", go.AddComponent<GameManager>());
+        AddManager("SDKManager", go.AddComponent<SDKManager>());
     }
 
     public void AddManager(string name, object manager)

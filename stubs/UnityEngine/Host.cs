@@ -48,6 +48,7 @@ namespace UnityEngine
             Time.s_UnscaledTime += deltaTime;
             Time.s_FrameCount++;
             ProcessDestroys();
+            SendJavaMessages(false);
 
             foreach (MonoBehaviour b in Live())
             {
@@ -140,6 +141,7 @@ namespace UnityEngine
             Logs.Clear();
             Exceptions.Clear();
             Movies.Clear();
+            SendJavaMessages(true);
             ClearStatics();
         }
 

@@ -149,4 +149,25 @@ public class LevelTests : World
         Assert.False(trap(2).activeSelf);
         Assert.Empty(Host.Exceptions);
     }
+
+    [Fact]
+    public void LuaDrawsASpawnPointThroughBornManagerWrap()
+    {
+        LuaScriptMgr lua = Lua();
+        new GameObject("Player");
+        new GameObject("Monsters");
+        GameObject mgrGo = Make("BornManager", null, typeof(BornManager));
+        Born b4 = Point(mgrGo.transform, 4, 2, new Vector3(10, 0, 0), active: false);
+        Point(mgrGo.transform, 0, (int)BornType.PlayerBorn, new Vector3(5, 0, 5));
+        mgrGo.SetActive(true);
+        lua["bm"] = mgrGo.GetComponent<BornManager>();
+        object[] r = lua.DoString(@"
+            bm:ActiveBorn(4, true, 2)
+            local b = bm:GetBorn(2, 10, 2)
+            local p = bm:GetPlayerBornPos(3)
+            return b, p.x, p.z, bm:GetBorn(2, 10, 2)");
+        Assert.Equal(new object[] { b4, 5.0, 5.0, null }, r);
+        Assert.True(b4.active);
+        Assert.Equal(2, b4.batch);
+    }
 }

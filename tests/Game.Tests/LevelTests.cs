@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 using Xunit;
 
@@ -102,6 +103,246 @@ public class LevelTests : World
         Assert.Equal(new Vector3(5, 0, 5), bm.GetPlayerBornPos(-3));
         Assert.Equal(new Vector3(-5, 0, -5), bm.GetPlayerBornPos(1));
         Assert.Equal(new Vector3(-5, 0, -5), bm.GetPlayerBornPos(9));
+    }
+
+    static Born B(int id) { return GameObject.Find("Born" + id).GetComponent<Born>(); }
+
+    /// <summary>Player, Monsters and a DynamicManager (still inactive) whose BornManager holds switched-off points of these ids.</summary>
+    static DynamicManager Level(params int[] ids)
+    {
+        GameObject player = Make("Player", null, typeof(BoxCollider), typeof(UnitHandler));
+        player.tag = "Player";
+        player.SetActive(true);
+        new GameObject("Monsters");
+        GameObject root = Make("Dynamic", null, typeof(DynamicManager));
+        GameObject borns = Make("Borns", root.transform, typeof(BornManager));
+        foreach (int id in ids) Point(borns.transform, id, 1, new Vector3(id, 0, 0), active: false);
+        borns.SetActive(true);
+        var dm = root.GetComponent<DynamicManager>();
+        dm.bornMgr = borns.GetComponent<BornManager>();
+        return dm;
+    }
+
+    static DOTweenAnimation Anim(GameObject go, string id, Vector3 to)
+    {
+        var a = go.AddComponent<DOTweenAnimation>();
+        a.id = id; a.animationType = DOTweenAnimationType.Move; a.endValueV3 = to;
+        a.easeType = Ease.Linear; a.autoPlay = false; a.autoKill = false;
+        return a;
+    }
+
+    static void Start(DynamicManager dm)
+    {
+        dm.gameObject.SetActive(true);
+        Host.Frame(1f / 30);
+    }
+
+    static Collider Player { get { return GameObject.Find("Player").GetComponent<Collider>(); } }
+
+    static DynamicDoorTween Door(Transform parent, float x, string borns)
+    {
+        GameObject go = Make("Door", parent, typeof(DynamicDoorTween));
+        go.transform.position = new Vector3(x, 0, 0);
+        var d = go.GetComponent<DynamicDoorTween>();
+        d.type = 3; d.borns = borns;
+        Anim(go, "1", new Vector3(x, 2, 0));
+        Anim(go, "2", new Vector3(x, 0, 0));
+        go.SetActive(true);
+        return d;
+    }
+
+    [Fact]
+    public void BatchMessagesOpenAndCloseDoors()
+    {
+        DynamicManager dm = Level(11, 12, 13, 14);
+        GameObject doors = Make("Doors", dm.transform, typeof(DoorManager));
+        doors.GetComponent<DoorManager>().batchs = "1,x,2";
+        DynamicDoorTween near = Door(doors.transform, 5, "11,12");
+        DynamicDoorTween far = Door(doors.transform, 12, "13");
+        doors.SetActive(true);
+        GameObject gate = Make("Gate", dm.transform, typeof(DynamicDoorOpen));
+        var open = gate.GetComponent<DynamicDoorOpen>();
+        open.batch = 4; open.borns = "14";
+        Anim(gate, "", new Vector3(0, 3, 0));
+        gate.SetActive(true);
+        Start(dm);
+
+        dm.SendMessage(1, 3, 10);
+        Assert.False(near.used || far.used);
+        // Wanted distance 10: the door at 12 is nearer to it than the one at 5.
+        dm.SendMessage(1, 1, 10);
+        Assert.True(far.used);
+        Assert.True(B(13).active);
+        Assert.Equal(1, B(13).batch);
+        dm.SendMessage(1, 2, 10);
+        Assert.True(near.used);
+        Assert.True(B(11).active && B(12).active);
+        Assert.Equal(2, B(12).batch);
+        Run(1.1f);
+        Assert.Equal(new Vector3(12, 2, 0), far.transform.position);
+
+        dm.SendMessage(3, 1, 0);
+        Assert.False(far.used);
+        Assert.False(B(13).active);
+        Assert.True(near.used && B(11).active);
+        Run(1.1f);
+        Assert.Equal(new Vector3(12, 0, 0), far.transform.position);
+        Assert.Equal(new Vector3(5, 2, 0), near.transform.position);
+
+        Assert.False(B(14).active);
+        dm.SendMessage(3, 4, 0);
+        Assert.True(B(14).active);
+        Run(1.1f);
+        Assert.Equal(new Vector3(0, 3, 0), gate.transform.position);
+    }
+
+    [Fact]
+    public void RoomClosesOnceWhenItsBatchesDiedAndThePlayerMovedOn()
+    {
+        DynamicManager dm = Level(21, 22);
+        int closedRoom = 0, closed = 0;
+        dm.OnCloseRoom = id => closedRoom = id;
+        GameObject rooms = Make("Rooms", dm.transform, typeof(RoomManager));
+        rooms.SetActive(true);
+        GameObject wall = Make("Wall", dm.transform);
+        Anim(wall, "1", new Vector3(0, 3, 0));
+        Anim(wall, "2", Vector3.zero);
+        wall.SetActive(true);
+        var room = new DynamicRoom[3];
+        for (int i = 1; i <= 2; i++)
+        {
+            GameObject go = Make("Room" + i, rooms.transform, typeof(DynamicRoom));
+            room[i] = go.GetComponent<DynamicRoom>();
+            room[i].roomId = i;
+            room[i].Dotweens = i == 1 ? wall.GetComponents<DOTweenAnimation>() : new DOTweenAnimation[0];
+            go.SetActive(true);
+        }
+        room[1].deadBatchs = "1,2"; room[1].curBorns = "21"; room[1].nextBorns = "22";
+        room[2].deadBatchs = "9";
+        room[1].onCosed = new UnityEngine.Events.UnityEvent();
+        room[1].onCosed.AddListener(() => closed++);
+        Start(dm);
+        dm.ActiveBorn(21, true);
+
+        GameObject monster = Make("M", null, typeof(BoxCollider));
+        monster.tag = "Monster";
+        monster.SetActive(true);
+        room[1].SendMessage("OnTriggerEnter", Player);
+        dm.SendMessage(3, 1, 0);
+        dm.SendMessage(3, 2, 0);
+        room[2].SendMessage("OnTriggerEnter", monster.GetComponent<Collider>());
+        room[1].SendMessage("OnTriggerExit", Player);
+        Assert.Equal(0, closed);
+        room[2].SendMessage("OnTriggerEnter", Player);
+        Assert.Equal(1, closed);
+        Assert.Equal(1, closedRoom);
+        Assert.False(B(21).active);
+        Run(1.1f);
+        Assert.Equal(new Vector3(0, 3, 0), wall.transform.position);
+        dm.SendMessage(3, 5, 0);
+        Assert.Equal(1, closed);
+
+        room[1].Open();
+        Assert.True(B(22).active);
+        Run(1.1f);
+        Assert.Equal(Vector3.zero, wall.transform.position);
+        room[1].Close();
+        Assert.False(B(22).active);
+    }
+
+    static DynamicBlock Block(Transform parent, int id, bool become, string enable, string disable)
+    {
+        GameObject go = Make("Block" + id, parent, typeof(DynamicBlock));
+        var b = go.GetComponent<DynamicBlock>();
+        b.blockId = id; b.deadBatchs = "1"; b.blocks = "1"; b.become = become;
+        b.enableBorns = enable; b.disableBorns = disable;
+        DOTweenAnimation a = Anim(go, "1", new Vector3(0, 2, 0));
+        a.onStart.AddListener(b.Begin);
+        a.onComplete.AddListener(b.End);
+        go.SetActive(true);
+        return b;
+    }
+
+    [Fact]
+    public void BlocksMoveOnceWhenTheirBatchesDiedAndThePlayerIsInOrOutOfTheirRoom()
+    {
+        DynamicManager dm = Level(31, 32);
+        var moved = new List<int>();
+        dm.OnBlockMoved = moved.Add;
+        GameObject blocks = Make("Blocks", dm.transform, typeof(BlockManager));
+        DynamicBlock inside = Block(blocks.transform, 1, true, "31", "32");
+        DynamicBlock after = Block(blocks.transform, 2, false, "", "");
+        blocks.SetActive(true);
+        Start(dm);
+        dm.ActiveBorn(32, true);
+
+        inside.SendMessage("OnTriggerEnter", Player);
+        Run(0.5f);
+        Assert.Equal(Vector3.zero, inside.transform.position);
+        dm.SendMessage(3, 1, 0);
+        Run(0.1f);
+        Assert.False(B(32).active);
+        Assert.False(B(31).active);
+        Run(1f);
+        Assert.True(B(31).active);
+        Assert.Equal(new Vector3(0, 2, 0), inside.transform.position);
+        Assert.Equal(Vector3.zero, after.transform.position);
+        Assert.Equal(new[] { 1 }, moved.ToArray());
+
+        inside.SendMessage("OnTriggerExit", Player);
+        Run(1.1f);
+        Assert.Equal(new Vector3(0, 2, 0), after.transform.position);
+        Assert.Equal(new[] { 1, 2 }, moved.ToArray());
+    }
+
+    [Fact]
+    public void PlatformMovesFreezesAndDropsOnWhatIsUnderIt()
+    {
+        DynamicManager dm = Level(41, 42);
+        GameObject plat = Make("Platform", dm.transform, typeof(DynamicMove));
+        var mv = plat.GetComponent<DynamicMove>();
+        mv.moves = new[] { new MoveType { batch = 2, type = 1, enableBorns = "41", disableBorns = "42" } };
+        Anim(plat, "1", new Vector3(0, -3, 0));
+        Anim(plat, "2", Vector3.zero);
+        plat.SetActive(true);
+        GameObject under = Make("Under", dm.transform, typeof(DownTrigger));
+        under.GetComponent<DownTrigger>().dm = mv;
+        under.SetActive(true);
+        Start(dm);
+        dm.ActiveBorn(42, true);
+
+        dm.SendMessage(3, 2, 0);
+        Assert.True(B(41).active);
+        Assert.False(B(42).active);
+        Run(0.5f);
+        float y = plat.transform.position.y;
+        Assert.InRange(y, -2f, -1f);
+        dm.SendMessage(3, 0, 0);
+        Run(0.5f);
+        Assert.Equal(y, plat.transform.position.y);
+        dm.SendMessage(4, 0, 0);
+        Run(0.6f);
+        Assert.Equal(-3f, plat.transform.position.y);
+
+        int deaths = 0;
+        UnitHandler player = Player.GetComponent<UnitHandler>();
+        player.OnDownDead = () => deaths++;
+        GameObject body = Make("BodyCollider", null, typeof(BoxCollider), typeof(UnitHandler));
+        body.SetActive(true);
+        body.GetComponent<UnitHandler>().OnDownDead = () => deaths += 10;
+        GameObject crate = Make("Crate", null, typeof(BoxCollider), typeof(UnitHandler));
+        crate.SetActive(true);
+        crate.GetComponent<UnitHandler>().OnDownDead = () => deaths += 100;
+        under.SendMessage("OnTriggerEnter", crate.GetComponent<Collider>());
+        under.SendMessage("OnTriggerEnter", Player);
+        mv.Down();
+        Assert.Equal(1, deaths);
+        under.SendMessage("OnTriggerExit", Player);
+        mv.Down();
+        Assert.Equal(1, deaths);
+        under.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
+        under.SendMessage("OnTriggerEnter", Player);
+        Assert.Equal(11, deaths);
     }
 
     [Fact]

@@ -6,6 +6,7 @@ public static class LuaBinder
 	{
 		BornManagerWrap.Register(L);
 		HpBarWrap.Register(L);
+		ListEffectCtrlWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

@@ -5,6 +5,7 @@ public static class LuaBinder
 	public static void Bind(IntPtr L)
 	{
 		AnimationTestWrap.Register(L);
+		BornManagerWrap.Register(L);
 		GridLayoutGroupCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
 		ListEffectCtrlWrap.Register(L);

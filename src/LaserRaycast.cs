@@ -211,7 +211,7 @@ public class LaserRaycast : MonoBehaviour
 				mMinDistance = ray.distance;
 				break;
 			}
-			allHitInfo.AddRange(rayInfos);
+			allHitInfo.Add(ray);
 		}
 	}
 }

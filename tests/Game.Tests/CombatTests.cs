@@ -1,5 +1,8 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using DG.Tweening;
+using LuaInterface;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -94,6 +97,114 @@ public class CombatTests : World
         scope.transform.forward = Vector3.back;
         Run(0.1f);
         Assert.Equal(-60f, scope.GetComponent<LineRenderer>().GetPosition(1).z, 3);
+    }
+
+    static List<object> Values(LuaTable t)
+    {
+        var r = new List<object>();
+        foreach (DictionaryEntry e in t) r.Add(e.Value);
+        return r;
+    }
+
+    static float[] Strength(Renderer r) { return r.materials.Select(m => m.GetFloat("_Strength")).ToArray(); }
+
+    static Renderer Mesh(string name, Transform parent, int materials)
+    {
+        var r = Add(name, parent, typeof(MeshRenderer)).GetComponent<Renderer>();
+        r.sharedMaterials = Enumerable.Range(0, materials).Select(i => new Material((Shader)null)).ToArray();
+        return r;
+    }
+
+    [Fact]
+    public void SpheresGrowToTheirRadiusAndReportTheCollidersInside()
+    {
+        Collider a = Box("A", "Monster", new Vector3(0.5f, 0, 0), Vector3.one * 0.2f).GetComponent<Collider>();
+        Collider b = Box("B", "Player", new Vector3(0.9f, 0, 0), Vector3.one * 0.2f).GetComponent<Collider>();
+        Collider far = Box("Far", "Monster", new Vector3(3, 0, 0), Vector3.one).GetComponent<Collider>();
+        var sphere = Add("Sphere", null, typeof(OverlapSphereDynamic)).GetComponent<OverlapSphereDynamic>();
+        sphere.spreadSpeed = 2;
+        var seen = new List<Collider[]>();
+        sphere.onCollisionsHandler = seen.Add;
+        sphere.Begin(1 << LayerMask.NameToLayer("Monster"));
+        Run(0.1f);
+        Assert.Empty(seen);
+        Run(0.2f);
+        Assert.Equal(new[] { a }, seen.Last());
+        sphere.Begin(0);
+        Run(1f);
+        int n = seen.Count;
+        Assert.All(seen, cs => Assert.Equal(new[] { a }, cs));
+        Run(0.5f);
+        Assert.Equal(n, seen.Count);
+        sphere.Begin();
+        Run(1f);
+        Assert.Equal(new[] { a, b }, seen.Last());
+
+        LuaScriptMgr lua = Lua();
+        lua.DoString("freeze = { hits = {} } function freeze.On(self, cs) for i = 1, #cs do self.hits[#self.hits + 1] = cs[i] end end " +
+                     "clear = { hits = {}, On = freeze.On }");
+        var fz = Add("Freeze", null, typeof(FreezeDynamic)).GetComponent<FreezeDynamic>();
+        fz.spreadSpeed = 10;
+        fz.setFreezeColliderDelegate(lua.GetLuaFunction("freeze.On"), (LuaTable)lua["freeze"]);
+        GameObject cbo = Add("Clear", null, typeof(ClearBullets));
+        cbo.transform.position = new Vector3(3, 0, 0);
+        var cb = cbo.GetComponent<ClearBullets>();
+        cb.spreadSpeed = 10;
+        cb.setClearBulletsColliderDelegate(lua.GetLuaFunction("clear.On"), (LuaTable)lua["clear"]);
+        fz.Begin();
+        cb.Begin(1 << LayerMask.NameToLayer("Monster"));
+        Run(0.5f);
+        Assert.Equal(new object[] { a, b }, Values((LuaTable)lua["freeze.hits"]).Distinct());
+        Assert.Equal(new object[] { far }, Values((LuaTable)lua["clear.hits"]).Distinct());
+    }
+
+    [Fact]
+    public void HitFlashRisesAndFallsOnceAndTintsFreezeAndLevel()
+    {
+        GameObject boss = Make("Boss", null, typeof(BeHurtEffect), typeof(Boss5ChangeLevel));
+        Renderer r0 = Mesh("Body0", boss.transform, 2), r1 = Mesh("Body1", boss.transform, 1);
+        var fx = boss.GetComponent<BeHurtEffect>();
+        fx.rd = r0;
+        boss.GetComponent<Boss5ChangeLevel>().rds = new[] { r0, r1 };
+        boss.SetActive(true);
+        Host.Frame(0.01f);
+
+        fx.Play();
+        Host.Frame(0.02f);
+        Assert.All(Strength(r0), v => Assert.InRange(v, 0.5f, 1f));
+        Host.Frame(0.02f);
+        fx.Play();
+        Host.Frame(0.02f);
+        Assert.Equal(new[] { 0f, 0f }, Strength(r0));
+        Host.Frame(0.02f);
+        Assert.Equal(new[] { 0f, 0f }, Strength(r0));
+        fx.Play();
+        Host.Frame(0.02f);
+        Assert.All(Strength(r0), v => Assert.True(v > 0.5f));
+
+        fx.PlayFreeze();
+        Run(0.3f);
+        Assert.Equal(new[] { 0.55f, 0.55f }, Strength(r0));
+        Assert.Equal(new Color(0, 0.5568628f, 1, 1), r0.materials[1].GetColor("_HurtColor"));
+        fx.Play();
+        Run(0.1f);
+        Assert.Equal(new[] { 0.55f, 0.55f }, Strength(r0));
+        fx.EndFreeze();
+        Assert.Equal(new[] { 0f, 0f }, Strength(r0));
+        Assert.Equal(Color.white, r0.materials[0].GetColor("_HurtColor"));
+
+        fx.PlayChangeLevel();
+        Run(0.3f);
+        Assert.Equal(new[] { 0.7f, 0.7f }, Strength(r0));
+        Assert.Equal(new Color(1f, 0.87058824f, 0f, 1), r0.materials[0].GetColor("_HurtColor"));
+        boss.SendMessage("OnChangeLevelEvent", 1);
+        Assert.Equal(new[] { 0f, 0f }, Strength(r0));
+        Assert.Equal(Color.white, r0.materials[1].GetColor("_HurtColor"));
+        fx.EndChangeLevel();
+        fx.Play();
+        Host.Frame(0.02f);
+        Assert.True(Strength(r1)[0] > 0.5f);
+        Assert.Equal(new[] { 0f, 0f }, Strength(r0));
     }
 
     [Fact]
@@ -278,6 +389,85 @@ public class CombatTests : World
         Assert.Equal(1f, back.color.a);
         hp.GotDamage(-500);
         Assert.Equal(0, hp.m_curHP);
+    }
+
+    [Fact]
+    public void HpEffectShowsPipsAndEasesTheFills()
+    {
+        GameObject go = Make("Hp", null, typeof(HpEffect));
+        var hp = go.GetComponent<HpEffect>();
+        hp.bottom = Add("Bottom", go.transform, typeof(Image)).GetComponent<Image>();
+        hp.top = Add("Top", go.transform, typeof(Image)).GetComponent<Image>();
+        hp.effect = Add("Effect", go.transform, typeof(Image)).GetComponent<Image>();
+        hp.maxItems = Add("Max", go.transform).transform;
+        hp.hpItems = Add("Cur", go.transform).transform;
+        for (int i = 0; i < 5; i++) { Add("m" + i, hp.maxItems); Add("h" + i, hp.hpItems); }
+        GameObject heart = Make("Heart", go.transform, typeof(DOTweenAnimation));
+        hp.dta = heart.GetComponent<DOTweenAnimation>();
+        hp.dta.animationType = DOTweenAnimationType.Scale;
+        hp.dta.endValueV3 = Vector3.one * 2;
+        hp.dta.duration = 0.2f;
+        hp.dta.autoPlay = hp.dta.autoKill = false;
+        heart.SetActive(true);
+        go.SetActive(true);
+
+        hp.SetMax(3);
+        hp.SetHp(9);
+        hp.SetHp(2);
+        Assert.Equal(new[] { true, true, true, false, false }, hp.maxItems.Cast<Transform>().Select(t => t.gameObject.activeSelf));
+        Assert.Equal(new[] { true, true, false, false, false }, hp.hpItems.Cast<Transform>().Select(t => t.gameObject.activeSelf));
+
+        hp.Reset(1);
+        hp.Play(0.5f);
+        Run(0.3f);
+        Assert.Equal(2f, heart.transform.localScale.x, 3);
+        Assert.Equal(1f, hp.top.fillAmount);
+        hp.SlideUpdate();
+        Assert.Equal(0.5f, hp.effect.fillAmount);
+        Host.Frame(0.2f);
+        Assert.Equal(0.5f, hp.top.fillAmount);
+        Assert.Equal(0.8f, hp.bottom.fillAmount, 3);
+        Run(0.5f);
+        Assert.Equal(0.5f, hp.bottom.fillAmount);
+
+        hp.Play(0.9f);
+        hp.SlideUpdate();
+        Host.Frame(0.2f);
+        Assert.Equal(0.7f, hp.top.fillAmount, 3);
+        Assert.Equal(0.7f, hp.bottom.fillAmount, 3);
+        Run(0.5f);
+        Assert.Equal(0.9f, hp.top.fillAmount);
+        Assert.Equal(0.9f, hp.bottom.fillAmount);
+    }
+
+    [Fact]
+    public void LuaDrivesLaserBodyEffectsAndHpEffect()
+    {
+        LuaScriptMgr lua = Lua();
+        Box("Target", "Monster", new Vector3(0, 0, 3), Vector3.one);
+        GameObject go = Add("Laser", null, typeof(LaserRaycast));
+        var ray = go.GetComponent<LaserRaycast>();
+        GameObject boss = Make("Boss", null, typeof(BodyEffects));
+        GameObject shoot = Add("Shoot", boss.transform);
+        ParticleSystem ps = Add("ps", shoot.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+        boss.GetComponent<BodyEffects>().effectShoot = shoot;
+        boss.SetActive(true);
+        GameObject hpo = Add("Hp", null, typeof(HpEffect));
+        hpo.GetComponent<HpEffect>().hpItems = hpo.transform;
+        for (int i = 0; i < 3; i++) Add("h" + i, hpo.transform);
+        lua["ray"] = ray;
+        lua["body"] = boss.GetComponent<BodyEffects>();
+        lua["hp"] = hpo.GetComponent<HpEffect>();
+        Run(0.1f);
+        Assert.False(ps.isPlaying);
+
+        object[] r = lua.DoString("ray.maxLength = 5 ray.rayWidth = 0.1 ray:StartRaycast() body:SetEffectActive(3, true) hp:SetHp(1) " +
+                                  "return ray.maxLength, body.effectShoot, hp.hpItems");
+        Assert.Equal(new object[] { 5.0, shoot, hpo.transform }, r);
+        Run(0.1f);
+        Assert.Equal(2.5f, ray.GetHitInfo().distance, 3);
+        Assert.True(ps.isPlaying);
+        Assert.Equal(1, hpo.transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
     }
 
     [Fact]

@@ -301,6 +301,14 @@ public class TweenTests : World
         Assert.Equal(0, items[4].GetSiblingIndex());
         Assert.Equal(new Vector2(0, -200), list.GetContentPosition("Item2"));
         Assert.Contains(Host.Logs, l => l.StartsWith("Error: (0") && l.Contains("-200"));
+        LuaScriptMgr lua = Lua();
+        lua["list"] = list;
+        lua["item"] = items[2];
+        object[] r = lua.DoString("list.m_lmDown = list.m_lmUp; list:ExchangeWeaponPos(item, 0); return list:GetContentPosition('Item3').y");
+        Assert.Equal(-310.0, r[0]);
+        Assert.Equal(0, items[2].GetSiblingIndex());
+        Assert.Equal(0f, list.m_lmDown.Delay);
+        list.m_lmDown.Delay = 0.5f;
 
         list.GetMaxSizeAndPlay();
         Run(0.2f);

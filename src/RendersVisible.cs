@@ -25,14 +25,14 @@ public class RendersVisible : MonoBehaviour
 
     public void hide()
     {
-		// The renderer on this object stays enabled on hide.
-		if(_parentRender != null)
-			_parentRender.enabled = true;
-		
         foreach (Renderer render in renders)
         {
             render.enabled = false;
         }
+
+		// The renderer on this object stays enabled on hide.
+		if(_parentRender != null)
+			_parentRender.enabled = true;
     }
 
 

@@ -478,7 +478,7 @@ public class CombatTests : World
         var rv = root.AddComponent<RendersVisible>();
         rv.hide();
         Assert.False(child.enabled);
-        Assert.False(root.GetComponent<Renderer>().enabled);
+        Assert.True(root.GetComponent<Renderer>().enabled);
         rv.show();
         Assert.True(root.GetComponent<Renderer>().enabled);
         Assert.True(child.enabled);

@@ -102,3 +102,14 @@ public enum ControlState
     BothShow_Disable= 1 << 10,
     BothShow_Introduce = 1 << 11,
 }
+
+public static class ControlStateExtensions
+{
+    public static ControlState Set(this ControlState state, ControlState flags) { return state | flags; }
+    public static ControlState Clear(this ControlState state, ControlState flags) { return state & ~flags; }
+    /// <summary>True when every bit of flags is set.</summary>
+    public static bool IsSet(this ControlState state, ControlState flags) { return (state & flags) == flags; }
+    /// <summary>True when no bit of flags is set.</summary>
+    public static bool IsClear(this ControlState state, ControlState flags) { return (state & flags) == 0; }
+    public static bool AnyFlagsSet(this ControlState state, ControlState flags) { return (state & flags) != 0; }
+}

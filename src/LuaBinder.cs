@@ -4,11 +4,15 @@ public static class LuaBinder
 {
 	public static void Bind(IntPtr L)
 	{
+		AnimationTestWrap.Register(L);
 		CamControlWrap.Register(L);
+		GridLayoutGroupCtrlWrap.Register(L);
 		GuideJoystickCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
+		ListEffectCtrlWrap.Register(L);
 		MoveControlWrap.Register(L);
 		MoveCtrolWrap.Register(L);
+		ScrollRectContentPostionCtlWrap.Register(L);
 		SoldierControlWrap.Register(L);
 		SoldierPeerControlWrap.Register(L);
 		VoiceWrap.Register(L);

@@ -13,6 +13,7 @@ public static class LuaBinder
 		MoveControlWrap.Register(L);
 		MoveCtrolWrap.Register(L);
 		ScrollRectContentPostionCtlWrap.Register(L);
+		SimpleFramework_Manager_SDKManagerWrap.Register(L);
 		SoldierControlWrap.Register(L);
 		SoldierPeerControlWrap.Register(L);
 		VoiceWrap.Register(L);

@@ -5,6 +5,7 @@ public static class LuaBinder
 	public static void Bind(IntPtr L)
 	{
 		AnimationTestWrap.Register(L);
+		BornManagerWrap.Register(L);
 		CamControlWrap.Register(L);
 		GridLayoutGroupCtrlWrap.Register(L);
 		GuideJoystickCtrlWrap.Register(L);

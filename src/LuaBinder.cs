@@ -7,13 +7,19 @@ public static class LuaBinder
 		AnimationTestWrap.Register(L);
 		BodyEffectsWrap.Register(L);
 		BornManagerWrap.Register(L);
+		CamControlWrap.Register(L);
 		GridLayoutGroupCtrlWrap.Register(L);
+		GuideJoystickCtrlWrap.Register(L);
 		HpBarWrap.Register(L);
 		HpEffectWrap.Register(L);
 		LaserRaycastWrap.Register(L);
 		ListEffectCtrlWrap.Register(L);
+		MoveControlWrap.Register(L);
+		MoveCtrolWrap.Register(L);
 		ScrollRectContentPostionCtlWrap.Register(L);
 		SimpleFramework_Manager_SDKManagerWrap.Register(L);
+		SoldierControlWrap.Register(L);
+		SoldierPeerControlWrap.Register(L);
 		VoiceWrap.Register(L);
 	}
 }

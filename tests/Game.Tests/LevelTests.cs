@@ -392,6 +392,34 @@ public class LevelTests : World
     }
 
     [Fact]
+    public void PitfallMangerDrawsAtRandomOnceItsGroupsAreUsed()
+    {
+        GameObject prefab = Make("Trap", null, typeof(Pitfall));
+        GameObject go = Make("Pitfalls", null, typeof(PitfallManger));
+        var pm = go.GetComponent<PitfallManger>();
+        pm.preFabe = prefab;
+        pm.pitfallGroups = new[] { "1:0" };
+        pm.type = 1; pm.batch = 2;
+        pm.loop = false; pm.random = true;
+        pm.pirtfallTime = 0.5f; pm.groupInterval = 0.5f;
+        Make("xianjin1", go.transform).SetActive(true);
+        go.SetActive(true);
+        Host.Frame(1f / 30);
+        GameObject trap = go.transform.Find("xianjin1/1").gameObject;
+        go.SendMessage("OnMessage", new BatchMessage(1, 2, 0));
+        Run(0.1f);
+        Assert.True(trap.activeSelf);
+        trap.SetActive(false);
+        Run(1.1f);
+        Assert.True(trap.activeSelf);
+        pm.random = false;
+        trap.SetActive(false);
+        Run(1.1f);
+        Assert.False(trap.activeSelf);
+        Assert.Empty(Host.Exceptions);
+    }
+
+    [Fact]
     public void LuaDrawsASpawnPointThroughBornManagerWrap()
     {
         LuaScriptMgr lua = Lua();

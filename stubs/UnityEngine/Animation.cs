@@ -41,7 +41,6 @@ namespace UnityEngine
         RuntimeAnimatorController m_Controller;
         AnimatorState m_State;
         public float speed = 1f;
-        public bool applyRootMotion;
 
         public void SetFloat(string name, float value) { m_Parameters[name] = value; }
         public float GetFloat(string name) { return m_Parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
@@ -50,7 +49,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { m_Parameters[name] = value; }
         public bool GetBool(string name) { return m_Parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetTrigger(string name) { m_Parameters[name] = true; }
-        public void ResetTrigger(string name) { m_Parameters[name] = false; }
 
         /// <summary>A new controller starts in its default state.</summary>
         public RuntimeAnimatorController runtimeAnimatorController

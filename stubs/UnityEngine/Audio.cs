@@ -1,14 +1,9 @@
 // Stand-in for the engine's audio: an AudioSource that keeps its play/pause state (no sound).
 namespace UnityEngine
 {
-    public partial class AudioClip : Object
-    {
-    }
-
     public partial class AudioSource : Behaviour
     {
         bool m_Paused;
-        public AudioClip clip;
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; m_Paused = false; }

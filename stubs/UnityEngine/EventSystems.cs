@@ -6,8 +6,6 @@ namespace UnityEngine.EventSystems
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
@@ -26,15 +24,9 @@ namespace UnityEngine.EventSystems
         public Vector2 delta;
         public InputButton button;
         public Camera pressEventCamera;
-        public Camera enterEventCamera;
-        public GameObject pointerPress;
-        public GameObject pointerDrag;
         public GameObject pointerEnter;
-        public int clickCount;
         public bool dragging;
-        public bool eligibleForClick;
         public PointerEventData() { }
-        public PointerEventData(EventSystem eventSystem) { }
     }
 
     public partial class EventSystem : UIBehaviour

@@ -24,10 +24,9 @@ namespace UnityEngine
         public static bool Echo;
         public static bool QuitRequested { get { return Application.s_QuitRequested; } }
 
-        public static void KeyDown(KeyCode key) { Input.s_KeysDown.Add(key); Input.s_KeysHeld.Add(key); }
-        public static void KeyUp(KeyCode key) { Input.s_KeysUp.Add(key); Input.s_KeysHeld.Remove(key); }
-        public static void MouseDown(int button = 0) { Input.s_MouseDown[button] = true; Input.s_MouseHeld[button] = true; }
-        public static void MouseUp(int button = 0) { Input.s_MouseUp[button] = true; Input.s_MouseHeld[button] = false; }
+        public static void KeyDown(KeyCode key) { Input.s_KeysDown.Add(key); }
+        public static void MouseDown(int button = 0) { Input.s_MouseDown[button] = true; }
+        public static void MouseUp(int button = 0) { Input.s_MouseUp[button] = true; }
         public static void MousePosition(Vector3 position) { Input.s_MousePosition = position; }
         public static void SetScreen(int width, int height) { Screen.s_Width = width; Screen.s_Height = height; }
 
@@ -42,10 +41,8 @@ namespace UnityEngine
         /// rendering, end-of-frame coroutines, then the objects destroyed in the frame go.</summary>
         public static void Frame(float deltaTime)
         {
-            Time.s_UnscaledDeltaTime = deltaTime;
             Time.s_DeltaTime = deltaTime * Time.timeScale;
             Time.s_Time += Time.s_DeltaTime;
-            Time.s_UnscaledTime += deltaTime;
             Time.s_FrameCount++;
             ProcessDestroys();
             SendJavaMessages(false);
@@ -71,7 +68,7 @@ namespace UnityEngine
                 foreach (Invocation i in b.m_Invokes.ToArray())
                 {
                     if (Time.time < i.Time || !b.m_Invokes.Contains(i)) continue;
-                    if (i.Repeat > 0f) i.Time += i.Repeat; else b.m_Invokes.Remove(i);
+                    b.m_Invokes.Remove(i);
                     if (!CallMessage(b, i.Method, null, false))
                         Debug.LogError("Trying to Invoke method: " + b.GetType().Name + "." + i.Method + " couldn't be called.");
                     if (b.m_Destroyed) break;
@@ -142,10 +139,7 @@ namespace UnityEngine
             Exceptions.Clear();
             Movies.Clear();
             SendJavaMessages(true);
-            ClearStatics();
         }
-
-        static partial void ClearStatics();
 
         internal static void Write(LogType type, object message)
         {
@@ -198,8 +192,7 @@ namespace UnityEngine
         {
             public readonly string Method;
             public float Time;
-            public readonly float Repeat;
-            public Invocation(string method, float time, float repeat) { Method = method; Time = time; Repeat = repeat; }
+            public Invocation(string method, float time) { Method = method; Time = time; }
         }
     }
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return m_InstanceId; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override int GetHashCode() { return m_InstanceId; }
         public override bool Equals(object other) { return other is Object ? this == (Object)other : other == null && !Alive(this); }
@@ -177,7 +176,6 @@ namespace UnityEngine
         public RequireComponent(Type t) { m_Type0 = t; }
     }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.Class)]
     public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
@@ -189,12 +187,6 @@ namespace UnityEngine
     public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class MultilineAttribute : Attribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
-    [AttributeUsage(AttributeTargets.Method)]
-    public class ContextMenu : Attribute { public ContextMenu(string name) { } }
 
     public sealed partial class GameObject : Object
     {
@@ -354,9 +346,6 @@ namespace UnityEngine
             }
             return Host.s_GameObjects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return Host.s_GameObjects.FirstOrDefault(g => g.m_Tag == tag && g.activeInHierarchy); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.s_GameObjects.Where(g => g.m_Tag == tag && g.activeInHierarchy).ToArray(); }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -486,7 +475,6 @@ namespace UnityEngine
         internal bool m_Started;
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
         internal readonly List<Host.Invocation> m_Invokes = new List<Host.Invocation>();
-        public bool useGUILayout = true;
 
         internal override void Enabled()
         {
@@ -534,11 +522,7 @@ namespace UnityEngine
         }
         public void StopAllCoroutines() { foreach (Coroutine c in m_Coroutines.ToArray()) c.Stop(); }
 
-        public void Invoke(string methodName, float time) { m_Invokes.Add(new Host.Invocation(methodName, Time.time + time, -1f)); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            m_Invokes.Add(new Host.Invocation(methodName, Time.time + time, repeatRate));
-        }
+        public void Invoke(string methodName, float time) { m_Invokes.Add(new Host.Invocation(methodName, Time.time + time)); }
         public void CancelInvoke() { m_Invokes.Clear(); }
         public void CancelInvoke(string methodName) { m_Invokes.RemoveAll(i => i.Method == methodName); }
         public bool IsInvoking() { return m_Invokes.Count > 0; }
@@ -552,33 +536,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float m_End;
-        public WaitForSecondsRealtime(float time) { m_End = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_End; } }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
-
     /// <summary>A routine the host steps: after each yield it waits for what was yielded.</summary>
     public sealed class Coroutine : YieldInstruction
     {
@@ -602,7 +559,6 @@ namespace UnityEngine
                 if (m_Wait == null) return true;
                 if (m_Wait is WaitForSeconds) return Time.time >= m_WakeTime;
                 if (m_Wait is Coroutine c) return c.m_Done;
-                if (m_Wait is IEnumerator e) return !e.MoveNext();
                 return true;
             }
         }
@@ -616,7 +572,7 @@ namespace UnityEngine
             if (!more) { Stop(); return; }
             object y = m_Routine.Current;
             if (y is WaitForSeconds w) m_WakeTime = Time.time + w.m_Seconds;
-            else if (y is IEnumerator e && !(y is CustomYieldInstruction)) y = m_Owner.StartCoroutine(e);
+            else if (y is IEnumerator e) y = m_Owner.StartCoroutine(e);
             m_Wait = y;
         }
     }

@@ -40,7 +40,6 @@ namespace UnityEngine
             m_Offsets = new Dictionary<string, Vector2>(source.m_Offsets);
         }
 
-        public bool HasProperty(string name) { return m_Floats.ContainsKey(name) || m_Colors.ContainsKey(name) || m_Textures.ContainsKey(name); }
         public void SetFloat(string name, float value) { m_Floats[name] = value; }
         public float GetFloat(string name) { return m_Floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetColor(string name, Color value) { m_Colors[name] = value; }
@@ -93,8 +92,6 @@ namespace UnityEngine
         bool m_Own;
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
         public Material sharedMaterial
         {
@@ -124,7 +121,6 @@ namespace UnityEngine
     {
         Vector3[] m_Positions = new Vector3[2];
         public float startWidth = 1f, endWidth = 1f;
-        public bool useWorldSpace = true;
         public int positionCount { get { return m_Positions.Length; } set { System.Array.Resize(ref m_Positions, value); } }
         [System.Obsolete] public void SetVertexCount(int count) { positionCount = count; }
         [System.Obsolete] public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
@@ -141,11 +137,9 @@ namespace UnityEngine
         public bool playOnAwake = true;
         public bool loop = true;
         public float duration = 5f;
-        public int particleCount { get { return isPlaying ? 1 : 0; } }
         public float time { get { return !m_Playing ? 0f : m_Paused ? m_PausedAt : Time.time - m_Start; } }
         public bool isPlaying { get { return m_Playing && !m_Paused && (loop || Time.time - m_Start < duration); } }
         public bool isPaused { get { return m_Playing && m_Paused; } }
-        public bool isStopped { get { return !isPlaying && !isPaused; } }
 
         internal override void Enabled()
         {
@@ -173,6 +167,5 @@ namespace UnityEngine
         public void Pause(bool withChildren) { Each(withChildren, p => { if (p.isPlaying) { p.m_PausedAt = Time.time - p.m_Start; p.m_Paused = true; } }); }
         public void Clear() { Clear(true); }
         public void Clear(bool withChildren) { }
-        public bool IsAlive() { return isPlaying; }
     }
 }

@@ -12,18 +12,13 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static float s_DeltaTime, s_UnscaledDeltaTime, s_Time, s_UnscaledTime;
+        internal static float s_DeltaTime, s_Time;
         internal static int s_FrameCount;
         internal static bool s_InFixed;
         static float s_TimeScale = 1f;
 
         public static float deltaTime { get { return s_InFixed ? fixedDeltaTime : s_DeltaTime; } }
-        public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-        public static float smoothDeltaTime { get { return s_DeltaTime; } }
         public static float time { get { return s_Time; } }
-        public static float unscaledTime { get { return s_UnscaledTime; } }
-        public static float realtimeSinceStartup { get { return s_UnscaledTime; } }
-        public static float timeSinceLevelLoad { get { return s_Time; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get { return s_FrameCount; } }
         public static float timeScale
@@ -34,7 +29,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_DeltaTime = s_UnscaledDeltaTime = s_Time = s_UnscaledTime = 0f;
+            s_DeltaTime = s_Time = 0f;
             s_FrameCount = 0; s_TimeScale = 1f; fixedDeltaTime = 0.02f; s_InFixed = false;
         }
     }
@@ -51,32 +46,24 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>(), s_KeysHeld = new HashSet<KeyCode>(), s_KeysUp = new HashSet<KeyCode>();
-        internal static readonly bool[] s_MouseDown = new bool[3], s_MouseHeld = new bool[3], s_MouseUp = new bool[3];
+        internal static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
+        internal static readonly bool[] s_MouseDown = new bool[3], s_MouseUp = new bool[3];
         internal static Vector3 s_MousePosition;
 
         public static Vector3 mousePosition { get { return s_MousePosition; } }
         public static bool GetKeyDown(KeyCode key) { return s_KeysDown.Contains(key); }
-        public static bool GetKey(KeyCode key) { return s_KeysHeld.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return s_MouseDown[button]; }
-        public static bool GetMouseButton(int button) { return s_MouseHeld[button]; }
         public static bool GetMouseButtonUp(int button) { return s_MouseUp[button]; }
-        public static bool anyKeyDown { get { return s_KeysDown.Count > 0 || Array.IndexOf(s_MouseDown, true) >= 0; } }
-        public static bool anyKey { get { return s_KeysHeld.Count > 0 || Array.IndexOf(s_MouseHeld, true) >= 0; } }
-        public static int touchCount { get { return 0; } }
-        public static bool multiTouchEnabled { get; set; }
 
         /// <summary>Ends the frame: what went down or up is only seen in the frame it happened.</summary>
         internal static void EndFrame()
         {
-            s_KeysDown.Clear(); s_KeysUp.Clear();
+            s_KeysDown.Clear();
             for (int i = 0; i < 3; i++) { s_MouseDown[i] = false; s_MouseUp[i] = false; }
         }
         internal static void Reset()
         {
-            EndFrame(); s_KeysHeld.Clear();
-            for (int i = 0; i < 3; i++) s_MouseHeld[i] = false;
+            EndFrame();
             s_MousePosition = Vector3.zero;
         }
     }
@@ -86,8 +73,6 @@ namespace UnityEngine
         internal static int s_Width = 1280, s_Height = 720;
         public static int width { get { return s_Width; } }
         public static int height { get { return s_Height; } }
-        public static float dpi { get { return 96f; } }
-        public static int sleepTimeout { get; set; }
     }
 
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
@@ -96,12 +81,10 @@ namespace UnityEngine
     {
         public static void Log(object message) { Host.Write(LogType.Log, message); }
         public static void Log(object message, Object context) { Host.Write(LogType.Log, message); }
-        public static void LogFormat(string format, params object[] args) { Host.Write(LogType.Log, string.Format(format, args)); }
         public static void LogWarning(object message) { Host.Write(LogType.Warning, message); }
         public static void LogWarning(object message, Object context) { Host.Write(LogType.Warning, message); }
         public static void LogError(object message) { Host.Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Host.Write(LogType.Error, message); }
-        public static void LogErrorFormat(string format, params object[] args) { Host.Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception exception) { Host.Write(LogType.Exception, exception); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
@@ -109,24 +92,17 @@ namespace UnityEngine
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-
     public static class Application
     {
         internal static bool s_QuitRequested;
         public static void Quit() { s_QuitRequested = true; }
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
     }
 
     public static class SystemInfo
     {
         public static bool supportsImageEffects { get { return true; } }
         public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
-        public static string deviceModel { get { return "stand-in"; } }
     }
 
     public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }

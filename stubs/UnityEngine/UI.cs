@@ -12,13 +12,8 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
     public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
-    public abstract class UnityEventBase
-    {
-        public int GetPersistentEventCount() { return 0; }
-    }
-
     [Serializable]
-    public class UnityEvent : UnityEventBase
+    public class UnityEvent
     {
         readonly List<UnityAction> m_Calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { m_Calls.Add(call); }
@@ -28,7 +23,7 @@ namespace UnityEngine.Events
     }
 
     [Serializable]
-    public class UnityEvent<T0> : UnityEventBase
+    public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
@@ -38,7 +33,7 @@ namespace UnityEngine.Events
     }
 
     [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
+    public class UnityEvent<T0, T1>
     {
         readonly List<UnityAction<T0, T1>> m_Calls = new List<UnityAction<T0, T1>>();
         public void AddListener(UnityAction<T0, T1> call) { m_Calls.Add(call); }
@@ -64,7 +59,6 @@ namespace UnityEngine.EventSystems
 namespace UnityEngine
 {
     public partial class Sprite : Object { }
-    public partial class Font : Object { }
 
     public struct Color32
     {
@@ -122,15 +116,7 @@ namespace UnityEngine.UI
         }
         public void AddVert(UIVertex v) { m_Verts.Add(v); }
         public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
-        public void AddUIVertexQuad(UIVertex[] verts)
-        {
-            int start = m_Verts.Count;
-            for (int i = 0; i < 4; i++) AddVert(verts[i]);
-            AddTriangle(start, start + 1, start + 2);
-            AddTriangle(start + 2, start + 3, start);
-        }
         public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Verts[i]; }
-        public void SetUIVertex(UIVertex vertex, int i) { m_Verts[i] = vertex; }
     }
 
     public abstract partial class Graphic : UIBehaviour
@@ -149,7 +135,6 @@ namespace UnityEngine.UI
         public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
         public virtual void SetVerticesDirty() { if (!Host.s_DirtyGraphics.Contains(this)) Host.s_DirtyGraphics.Add(this); }
         public virtual void SetMaterialDirty() { }
-        public virtual void SetNativeSize() { }
         internal void OnRectTransformChanged() { SetVerticesDirty(); }
 
         protected virtual void OnEnable() { SetAllDirty(); }
@@ -174,7 +159,6 @@ namespace UnityEngine.UI
 
     public abstract partial class MaskableGraphic : Graphic
     {
-        public bool maskable = true;
     }
 
     public partial class Image : MaskableGraphic
@@ -186,37 +170,25 @@ namespace UnityEngine.UI
         Type m_Type;
         FillMethod m_FillMethod = FillMethod.Radial360;
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
-        public Sprite overrideSprite { get { return m_Sprite; } set { sprite = value; } }
         public Type type { get { return m_Type; } set { m_Type = value; SetVerticesDirty(); } }
         public FillMethod fillMethod { get { return m_FillMethod; } set { m_FillMethod = value; SetVerticesDirty(); } }
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); SetVerticesDirty(); } }
-        public int fillOrigin;
-        public bool fillClockwise = true;
-        public bool preserveAspect;
     }
 
     public partial class RawImage : MaskableGraphic
     {
         Texture m_Texture;
         public Texture texture { get { return m_Texture; } set { m_Texture = value; SetAllDirty(); } }
-        public Rect uvRect = new Rect(0, 0, 1, 1);
     }
 
-    public enum HorizontalWrapMode { Wrap, Overflow }
-    public enum VerticalWrapMode { Truncate, Overflow }
-
     /// <summary>A label; its preferred size is worked out from the text: half the font size for each
-    /// narrow character, the whole size for each wide one, lines of fontSize * lineSpacing.</summary>
+    /// narrow character, the whole size for each wide one, lines (wrapped at the rect's width) of
+    /// fontSize * lineSpacing.</summary>
     public partial class Text : MaskableGraphic
     {
         string m_Text = "";
-        public Font font;
         public int fontSize = 14;
         public float lineSpacing = 1f;
-        public TextAnchor alignment;
-        public bool supportRichText = true;
-        public HorizontalWrapMode horizontalOverflow = HorizontalWrapMode.Wrap;
-        public VerticalWrapMode verticalOverflow = VerticalWrapMode.Truncate;
         public virtual string text { get { return m_Text; } set { if (m_Text == (value ?? "")) return; m_Text = value ?? ""; SetVerticesDirty(); } }
 
         float CharWidth(char c) { return c < 0x2E80 ? fontSize * 0.5f : fontSize; }
@@ -238,7 +210,7 @@ namespace UnityEngine.UI
         {
             get
             {
-                float limit = horizontalOverflow == HorizontalWrapMode.Wrap && rectTransform != null ? rectTransform.rect.width : float.MaxValue;
+                float limit = rectTransform != null ? rectTransform.rect.width : float.MaxValue;
                 int lines = 0;
                 foreach (string line in m_Text.Split('\n'))
                 {
@@ -272,9 +244,7 @@ namespace UnityEngine.UI
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
         public Transition transition = Transition.ColorTint;
-        public Graphic targetGraphic;
         public bool interactable = true;
-        public bool IsInteractable() { return interactable; }
     }
 
     public partial class Button : Selectable
@@ -371,8 +341,6 @@ namespace UnityEngine
         public RectOffset() { }
         public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
     }
-
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 }
 
 namespace UnityEngine
@@ -384,14 +352,11 @@ namespace UnityEngine
         public RenderMode renderMode;
         public Camera worldCamera;
         public int sortingOrder;
-        public float scaleFactor = 1f;
     }
 
     public partial class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
         public bool interactable = true;
-        public bool blocksRaycasts = true;
-        public bool ignoreParentGroups;
     }
 }

@@ -145,7 +145,7 @@ namespace UnityEngine
         {
             if (m_Woken) return;
             m_Woken = true;
-            if (playOnAwake) Self(p => p.Start());
+            if (playOnAwake) Start();
         }
         void Start()
         {
@@ -153,7 +153,6 @@ namespace UnityEngine
             else if (!isPlaying) m_Start = Time.time;
             m_Playing = true;
         }
-        void Self(System.Action<ParticleSystem> a) { a(this); }
         void Each(bool withChildren, System.Action<ParticleSystem> a)
         {
             if (!withChildren) { a(this); return; }

@@ -98,7 +98,7 @@ namespace UnityEngine
         public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
         {
             hit = new RaycastHit();
-            if (!bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
+            if (bounds.Contains(ray.origin) || !bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
             hit.distance = d;
             hit.point = ray.GetPoint(d);
             hit.collider = this;

@@ -90,6 +90,7 @@ public class LevelTests : World
 
         Box("floor", new Vector3(0, -0.5f, 0), new Vector3(10, 1, 10));
         Box("Wall", new Vector3(-20, -0.5f, 0), new Vector3(10, 1, 10));
+        Box("Untagged", new Vector3(2, 5, 2), new Vector3(2, 2, 2));
         Transform spot = new GameObject("Spot").transform;
         spot.position = new Vector3(2, 0, 2);
         Assert.Equal(spot.position, bm.GetNearPos(spot));

@@ -129,7 +129,6 @@ namespace DG.Tweening
     /// <summary>A DOPath tween: options read at its start.</summary>
     public sealed class PathTweener : Tweener
     {
-        internal bool closePath;
         internal Transform lookAt;
         internal PathTweener(object target, float duration, Func<Tweener, Action<float>> setup) : base(target, duration, setup) { }
     }
@@ -166,8 +165,6 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        /// <summary>Global time scale of all tweens.</summary>
-        public static float timeScale = 1f;
         internal static readonly List<Tween> s_Tweens = new List<Tween>();
         internal static DOTweenComponent s_Component;
 
@@ -213,7 +210,6 @@ namespace DG.Tweening
         {
             foreach (Tween t in s_Tweens) { t.active = false; t.playing = false; }
             s_Tweens.Clear();
-            timeScale = 1f;
         }
 
         /// <summary>One frame: tweens made in this frame start in the next one.</summary>
@@ -232,7 +228,7 @@ namespace DG.Tweening
     /// <summary>The component that runs the tweens.</summary>
     public class DOTweenComponent : MonoBehaviour
     {
-        void Update() { DOTween.Step(Time.deltaTime * DOTween.timeScale); }
+        void Update() { DOTween.Step(Time.deltaTime); }
         void OnDestroy() { if (DOTween.s_Component == this) DOTween.Drop(); }
     }
 
@@ -251,7 +247,7 @@ namespace DG.Tweening
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static Sequence Append(this Sequence s, Tween t) { s.Add(t); return s; }
-        public static PathTweener SetOptions(this PathTweener t, bool closePath) { t.closePath = closePath; return t; }
+        public static PathTweener SetOptions(this PathTweener t, bool closePath) { return t; }
         /// <summary>Keeps the moving transform looking at that transform.</summary>
         public static PathTweener SetLookAt(this PathTweener t, Transform lookAtTransform) { t.lookAt = lookAtTransform; return t; }
     }

@@ -14,16 +14,14 @@ namespace DG.Tweening
             return DOTween.Add(new Tweener(target, duration, setup));
         }
 
-        static Vector3 Snap(Vector3 v, bool snapping) { return snapping ? new Vector3(Mathf.Round(v.x), Mathf.Round(v.y), Mathf.Round(v.z)) : v; }
-
         public static Tweener DOMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
         {
-            return Make(t, duration, tw => { Vector3 s = t.position, e = tw.relative ? s + endValue : endValue; return k => t.position = Snap(Vector3.LerpUnclamped(s, e, k), snapping); });
+            return Make(t, duration, tw => { Vector3 s = t.position, e = tw.relative ? s + endValue : endValue; return k => t.position = Vector3.LerpUnclamped(s, e, k); });
         }
 
         public static Tweener DOLocalMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
         {
-            return Make(t, duration, tw => { Vector3 s = t.localPosition, e = tw.relative ? s + endValue : endValue; return k => t.localPosition = Snap(Vector3.LerpUnclamped(s, e, k), snapping); });
+            return Make(t, duration, tw => { Vector3 s = t.localPosition, e = tw.relative ? s + endValue : endValue; return k => t.localPosition = Vector3.LerpUnclamped(s, e, k); });
         }
 
         public static Tweener DOLocalMoveX(this Transform t, float endValue, float duration, bool snapping = false) { return LocalAxis(t, 0, endValue, duration, snapping); }
@@ -34,7 +32,7 @@ namespace DG.Tweening
             return Make(t, duration, tw =>
             {
                 float s = t.localPosition[axis], e = tw.relative ? s + endValue : endValue;
-                return k => { Vector3 p = t.localPosition; p[axis] = s + (e - s) * k; t.localPosition = Snap(p, snapping); };
+                return k => { Vector3 p = t.localPosition; p[axis] = s + (e - s) * k; t.localPosition = p; };
             });
         }
 
@@ -62,16 +60,14 @@ namespace DG.Tweening
             return Make(t, duration, tw => { Quaternion s = t.localRotation, e = tw.relative ? s * endValue : endValue; return k => t.localRotation = Quaternion.SlerpUnclamped(s, e, k); });
         }
 
-        /// <summary>Turns to look at towards; with an axis constraint only the angle about that axis changes.</summary>
+        /// <summary>Turns to look at towards; with AxisConstraint.Y only the angle about the y axis changes.</summary>
         public static Tweener DOLookAt(this Transform t, Vector3 towards, float duration, AxisConstraint axisConstraint = AxisConstraint.None, Vector3? up = null)
         {
             return Make(t, duration, tw =>
             {
                 Quaternion s = t.rotation;
                 Vector3 se = s.eulerAngles, le = Quaternion.LookRotation(towards - t.position, up ?? Vector3.up).eulerAngles;
-                if (axisConstraint == AxisConstraint.X) le = new Vector3(le.x, se.y, se.z);
-                else if (axisConstraint == AxisConstraint.Y) le = new Vector3(se.x, le.y, se.z);
-                else if (axisConstraint == AxisConstraint.Z) le = new Vector3(se.x, se.y, le.z);
+                if (axisConstraint == AxisConstraint.Y) le = new Vector3(se.x, le.y, se.z);
                 Quaternion e = Quaternion.Euler(le);
                 return k => t.rotation = Quaternion.SlerpUnclamped(s, e, k);
             });
@@ -86,7 +82,6 @@ namespace DG.Tweening
             {
                 var points = new List<Vector3> { t.position };
                 points.AddRange(path);
-                if (pt.closePath) points.Add(t.position);
                 var curve = new PathCurve(points.ToArray(), pathType == PathType.CatmullRom, resolution);
                 return k =>
                 {
@@ -99,7 +94,7 @@ namespace DG.Tweening
 
         public static Tweener DOAnchorPos(this RectTransform t, Vector2 endValue, float duration, bool snapping = false)
         {
-            return Make(t, duration, tw => { Vector2 s = t.anchoredPosition, e = tw.relative ? s + endValue : endValue; return k => t.anchoredPosition = Snap(Vector2.LerpUnclamped(s, e, k), snapping); });
+            return Make(t, duration, tw => { Vector2 s = t.anchoredPosition, e = tw.relative ? s + endValue : endValue; return k => t.anchoredPosition = Vector2.LerpUnclamped(s, e, k); });
         }
 
         public static Tweener DOAnchorPosX(this RectTransform t, float endValue, float duration, bool snapping = false) { return AnchorAxis(t, 0, endValue, duration, snapping); }
@@ -110,13 +105,13 @@ namespace DG.Tweening
             return Make(t, duration, tw =>
             {
                 float s = t.anchoredPosition[axis], e = tw.relative ? s + endValue : endValue;
-                return k => { Vector2 p = t.anchoredPosition; p[axis] = s + (e - s) * k; t.anchoredPosition = Snap(p, snapping); };
+                return k => { Vector2 p = t.anchoredPosition; p[axis] = s + (e - s) * k; t.anchoredPosition = p; };
             });
         }
 
         public static Tweener DOSizeDelta(this RectTransform t, Vector2 endValue, float duration, bool snapping = false)
         {
-            return Make(t, duration, tw => { Vector2 s = t.sizeDelta, e = tw.relative ? s + endValue : endValue; return k => t.sizeDelta = Snap(Vector2.LerpUnclamped(s, e, k), snapping); });
+            return Make(t, duration, tw => { Vector2 s = t.sizeDelta, e = tw.relative ? s + endValue : endValue; return k => t.sizeDelta = Vector2.LerpUnclamped(s, e, k); });
         }
 
         public static Tweener DOColor(this Graphic g, Color endValue, float duration)

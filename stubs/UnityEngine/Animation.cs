@@ -32,7 +32,6 @@ namespace UnityEngine
 
     public partial class AnimationClip : Object
     {
-        public float length = 1f;
     }
 
     public partial class Animator : Behaviour
@@ -40,7 +39,6 @@ namespace UnityEngine
         internal readonly Dictionary<string, object> m_Parameters = new Dictionary<string, object>();
         RuntimeAnimatorController m_Controller;
         AnimatorState m_State;
-        public float speed = 1f;
 
         public void SetFloat(string name, float value) { m_Parameters[name] = value; }
         public float GetFloat(string name) { return m_Parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
@@ -86,12 +84,8 @@ namespace UnityEngine
     public partial class Animation : Behaviour
     {
         string m_Playing;
-        public bool Play(string animation) { m_Playing = animation; return true; }
         public void CrossFade(string animation) { m_Playing = animation; }
-        public void CrossFade(string animation, float fadeLength) { m_Playing = animation; }
         public bool IsPlaying(string name) { return m_Playing == name; }
-        public bool isPlaying { get { return m_Playing != null; } }
-        public void Stop() { m_Playing = null; }
     }
 
     public abstract partial class StateMachineBehaviour : ScriptableObject

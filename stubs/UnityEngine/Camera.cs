@@ -1,5 +1,6 @@
 // Stand-in for the engine's Camera: a pinhole (or orthographic) projection between world and screen
-// points, Camera.main, and the render step that hands OnRenderImage a screen-sized texture.
+// points, Camera.main, and the render step that hands OnRenderImage a screen-sized texture; and
+// RectTransformUtility (screen points to and from RectTransforms).
 using System.Linq;
 using UnityEngine.UI;
 
@@ -10,8 +11,6 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float depth;
-        public RenderTexture targetTexture;
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
         public static Camera main
@@ -57,13 +56,13 @@ namespace UnityEngine
         /// <summary>Each enabled camera renders: OnRenderImage of the enabled components on its object.</summary>
         static partial void RenderImages()
         {
-            foreach (Camera cam in Camera.allCameras.OrderBy(c => c.depth))
+            foreach (Camera cam in Camera.allCameras)
             {
                 foreach (MonoBehaviour b in cam.GetComponents<MonoBehaviour>())
                 {
                     if (!b.isActiveAndEnabled || FindMessage(b.GetType(), "OnRenderImage", 2) == null) continue;
                     RenderTexture source = RenderTexture.GetTemporary(Screen.width, Screen.height);
-                    RenderTexture destination = cam.targetTexture;
+                    RenderTexture destination = null;
                     try { FindMessage(b.GetType(), "OnRenderImage", 2).Invoke(b, new object[] { source, destination }); }
                     catch (System.Reflection.TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
                 }

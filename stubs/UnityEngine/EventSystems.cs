@@ -12,26 +12,17 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData
     {
-        public bool used { get; private set; }
-        public void Use() { used = true; }
     }
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left, Right, Middle }
         public Vector2 position;
         public Vector2 pressPosition;
         public Vector2 delta;
-        public InputButton button;
         public Camera pressEventCamera;
         public GameObject pointerEnter;
         public bool dragging;
         public PointerEventData() { }
-    }
-
-    public partial class EventSystem : UIBehaviour
-    {
-        public static EventSystem current { get { return Object.FindObjectOfType<EventSystem>(); } }
     }
 }
 

@@ -20,8 +20,6 @@ namespace UnityEngine
         public static readonly List<string> Logs = new List<string>();
         /// <summary>Exceptions the engine caught in messages and coroutines (Unity logs them and goes on).</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
-        /// <summary>When set, the log is also written to the console.</summary>
-        public static bool Echo;
         public static bool QuitRequested { get { return Application.s_QuitRequested; } }
 
         public static void KeyDown(KeyCode key) { Input.s_KeysDown.Add(key); }
@@ -146,7 +144,6 @@ namespace UnityEngine
             string line = type + ": " + (message == null ? "Null" : message.ToString());
             Logs.Add(line);
             if (message is Exception ex) Exceptions.Add(ex);
-            if (Echo) Console.WriteLine(line);
         }
 
         static readonly Dictionary<string, MethodInfo> s_Methods = new Dictionary<string, MethodInfo>();

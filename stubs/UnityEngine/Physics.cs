@@ -1,6 +1,7 @@
 // Stand-in for the engine's physics, plain: colliders are boxes in world space (BoxCollider by its
-// center and size; MeshCollider and CharacterController by their bounds), rays and spheres are tested
-// against them. No simulation: trigger and collision messages are sent by the host (SendMessage).
+// center and size, CharacterController by its center, radius and height, MeshCollider a unit box),
+// rays and spheres are tested against them. No simulation: trigger and collision messages are sent
+// by the host (SendMessage).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +12,7 @@ namespace UnityEngine
     {
         Vector3 m_Direction;
         public Vector3 origin;
-        public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
+        public Vector3 direction { get { return m_Direction; } }
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; m_Direction = direction.normalized; }
         public Vector3 GetPoint(float distance) { return origin + m_Direction * distance; }
     }
@@ -21,7 +22,6 @@ namespace UnityEngine
         public Vector3 center;
         public Vector3 extents;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-        public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
         public Vector3 min { get { return center - extents; } }
         public Vector3 max { get { return center + extents; } }
         public void Encapsulate(Vector3 p)
@@ -57,17 +57,13 @@ namespace UnityEngine
             distance = tMin;
             return true;
         }
-        public override string ToString() { return "Center: " + center + ", Extents: " + extents; }
     }
 
     public struct RaycastHit
     {
-        public Vector3 point;
-        public Vector3 normal;
         public float distance;
         public Collider collider;
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
@@ -92,31 +88,14 @@ namespace UnityEngine
                 return b;
             }
         }
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-        public Vector3 ClosestPoint(Vector3 p) { return bounds.ClosestPoint(p); }
 
         public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
         {
             hit = new RaycastHit();
             if (bounds.Contains(ray.origin) || !bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
             hit.distance = d;
-            hit.point = ray.GetPoint(d);
             hit.collider = this;
-            hit.normal = Normal(hit.point);
             return true;
-        }
-        Vector3 Normal(Vector3 p)
-        {
-            Bounds b = bounds;
-            Vector3 q = p - b.center;
-            int axis = 0; float best = -1f;
-            for (int i = 0; i < 3; i++)
-            {
-                float e = b.extents[i] > 0f ? Mathf.Abs(q[i]) / b.extents[i] : 0f;
-                if (e > best) { best = e; axis = i; }
-            }
-            Vector3 n = Vector3.zero; n[axis] = Mathf.Sign(q[axis]);
-            return n;
         }
         internal bool Live { get { return enabled && !m_Destroyed && gameObject.activeInHierarchy; } }
     }
@@ -128,15 +107,8 @@ namespace UnityEngine
         internal override Bounds LocalBox { get { return new Bounds(center, size); } }
     }
 
-    public partial class Mesh : Object
-    {
-        public Bounds bounds = new Bounds(Vector3.zero, Vector3.one);
-    }
-
     public partial class MeshCollider : Collider
     {
-        public Mesh sharedMesh;
-        internal override Bounds LocalBox { get { return sharedMesh != null ? sharedMesh.bounds : new Bounds(Vector3.zero, Vector3.one); } }
     }
 
     public partial class CharacterController : Collider
@@ -144,23 +116,18 @@ namespace UnityEngine
         public Vector3 center;
         public float radius = 0.5f;
         public float height = 2f;
-        public bool isGrounded { get; private set; }
-        public Vector3 velocity { get; private set; }
         internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
 
         /// <summary>Moves by the vector (no collision response).</summary>
         public CollisionFlags Move(Vector3 motion)
         {
             transform.position += motion;
-            velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
             return CollisionFlags.None;
         }
         /// <summary>Moves by the velocity times deltaTime.</summary>
         public bool SimpleMove(Vector3 speed)
         {
             transform.position += speed * Time.deltaTime;
-            velocity = speed;
-            isGrounded = true;
             return true;
         }
     }
@@ -172,9 +139,6 @@ namespace UnityEngine
 
     public partial class Collision
     {
-        public Collider collider;
-        public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
     public struct LayerMask
@@ -186,9 +150,6 @@ namespace UnityEngine
             "Player", "Monster", "Solider", "Wall", "MoveWall", "Shield", "Fly", "Partition",
             "RegionBox", "DragBall", "WeaponEffect",
         };
-        public int value;
-        public static implicit operator int(LayerMask m) { return m.value; }
-        public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
         public static int NameToLayer(string layerName) { return string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(s_Names, layerName); }
     }
 
@@ -228,14 +189,6 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(new Ray(origin, direction), out RaycastHit _, maxDistance, layerMask);
-        }
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(ray, out RaycastHit _, maxDistance, layerMask);
         }
 
         /// <summary>The colliders whose box comes within radius of the position.</summary>

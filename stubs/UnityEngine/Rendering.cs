@@ -1,5 +1,6 @@
-// Stand-in for the engine's rendering assets: Shader, Texture, Material. No pixels: a material is a
-// bag of named properties that the tests can read.
+// Stand-in for the engine's rendering: Shader, Texture, Texture2D, Material, RenderTexture, Graphics
+// (blits), Renderer, MeshRenderer, LineRenderer and ParticleSystem. No pixels: a material is a bag of
+// named properties that the tests can read.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -61,7 +62,6 @@ namespace UnityEngine
     public partial class RenderTexture : Texture
     {
         public Texture blitSource;
-        public Material blitMaterial;
         public Vector2[] blitOffsets = new Vector2[0];
         public bool released;
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
@@ -70,7 +70,7 @@ namespace UnityEngine
         public static void ReleaseTemporary(RenderTexture temp) { temp.released = true; }
     }
 
-    /// <summary>Blits record their source, material and tap offsets in the destination (null is the screen).</summary>
+    /// <summary>Blits record their source and tap offsets in the destination (null is the screen).</summary>
     public static class Graphics
     {
         public static void Blit(Texture source, RenderTexture dest) { Blit(source, dest, null); }
@@ -79,7 +79,6 @@ namespace UnityEngine
         {
             if (dest == null) return;
             dest.blitSource = source;
-            dest.blitMaterial = mat;
             dest.blitOffsets = offsets;
         }
     }
@@ -115,7 +114,6 @@ namespace UnityEngine
     }
 
     public partial class MeshRenderer : Renderer { }
-    public partial class SkinnedMeshRenderer : Renderer { }
 
     public partial class LineRenderer : Renderer
     {
@@ -137,7 +135,6 @@ namespace UnityEngine
         public bool playOnAwake = true;
         public bool loop = true;
         public float duration = 5f;
-        public float time { get { return !m_Playing ? 0f : m_Paused ? m_PausedAt : Time.time - m_Start; } }
         public bool isPlaying { get { return m_Playing && !m_Paused && (loop || Time.time - m_Start < duration); } }
         public bool isPaused { get { return m_Playing && m_Paused; } }
 

@@ -1,5 +1,8 @@
-// Stand-in for UnityEngine.UI and UnityEngine.Events: graphics with their state and meshes (no
-// pixels), Image, Text, Slider, Button, and UnityEvent. Canvases are rebuilt by the host each frame.
+// Stand-in for UnityEngine.UI, UnityEngine.Events and SceneManager: UnityAction and UnityEvent;
+// UIBehaviour; graphics with their state and meshes (no pixels: Graphic, MaskableGraphic, VertexHelper,
+// UIVertex, Color32, Sprite), Image, RawImage, Text; GridLayoutGroup with RectOffset; Selectable,
+// Button, Slider; ScrollRect, Mask, InputField, GraphicRaycaster, CanvasScaler; Canvas and CanvasGroup.
+// Canvases are rebuilt by the host each frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -9,8 +12,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     [Serializable]
     public class UnityEvent
@@ -20,26 +21,6 @@ namespace UnityEngine.Events
         public void RemoveListener(UnityAction call) { m_Calls.Remove(call); }
         public void RemoveAllListeners() { m_Calls.Clear(); }
         public void Invoke() { foreach (UnityAction c in m_Calls.ToArray()) c(); }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0>
-    {
-        readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
-        public void Invoke(T0 arg0) { foreach (UnityAction<T0> c in m_Calls.ToArray()) c(arg0); }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1>
-    {
-        readonly List<UnityAction<T0, T1>> m_Calls = new List<UnityAction<T0, T1>>();
-        public void AddListener(UnityAction<T0, T1> call) { m_Calls.Add(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { m_Calls.Remove(call); }
-        public void RemoveAllListeners() { m_Calls.Clear(); }
-        public void Invoke(T0 arg0, T1 arg1) { foreach (UnityAction<T0, T1> c in m_Calls.ToArray()) c(arg0, arg1); }
     }
 }
 
@@ -69,18 +50,15 @@ namespace UnityEngine
             return new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
         }
         static byte B(float f) { return (byte)Mathf.RoundToInt(Mathf.Clamp01(f) * 255f); }
-        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
     }
 
     public struct UIVertex
     {
         public Vector3 position;
-        public Vector3 normal;
         public Color32 color;
-        public Vector2 uv0;
         public static UIVertex simpleVert
         {
-            get { return new UIVertex { normal = Vector3.back, color = new Color32(255, 255, 255, 255) }; }
+            get { return new UIVertex { color = new Color32(255, 255, 255, 255) }; }
         }
     }
 
@@ -112,7 +90,7 @@ namespace UnityEngine.UI
         public void Clear() { m_Verts.Clear(); m_Indices.Clear(); }
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
         {
-            m_Verts.Add(new UIVertex { position = position, color = color, uv0 = uv0, normal = Vector3.back });
+            m_Verts.Add(new UIVertex { position = position, color = color });
         }
         public void AddVert(UIVertex v) { m_Verts.Add(v); }
         public void AddTriangle(int idx0, int idx1, int idx2) { m_Indices.Add(idx0); m_Indices.Add(idx1); m_Indices.Add(idx2); }
@@ -129,16 +107,14 @@ namespace UnityEngine.UI
 
         public virtual Color color { get { return m_Color; } set { m_Color = value; SetVerticesDirty(); } }
         public static Material defaultGraphicMaterial { get; } = new Material((Shader)null) { name = "Default UI Material" };
-        public virtual Material material { get { return m_Material != null ? m_Material : defaultGraphicMaterial; } set { m_Material = value; SetMaterialDirty(); } }
+        public virtual Material material { get { return m_Material != null ? m_Material : defaultGraphicMaterial; } set { m_Material = value; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
-        public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
+        public virtual void SetAllDirty() { SetVerticesDirty(); }
         public virtual void SetVerticesDirty() { if (!Host.s_DirtyGraphics.Contains(this)) Host.s_DirtyGraphics.Add(this); }
-        public virtual void SetMaterialDirty() { }
         internal void OnRectTransformChanged() { SetVerticesDirty(); }
 
         protected virtual void OnEnable() { SetAllDirty(); }
-        protected virtual void OnDisable() { }
 
         internal void Rebuild() { mesh.Clear(); OnPopulateMesh(mesh); }
 
@@ -183,12 +159,11 @@ namespace UnityEngine.UI
 
     /// <summary>A label; its preferred size is worked out from the text: half the font size for each
     /// narrow character, the whole size for each wide one, lines (wrapped at the rect's width) of
-    /// fontSize * lineSpacing.</summary>
+    /// fontSize.</summary>
     public partial class Text : MaskableGraphic
     {
         string m_Text = "";
         public int fontSize = 14;
-        public float lineSpacing = 1f;
         public virtual string text { get { return m_Text; } set { if (m_Text == (value ?? "")) return; m_Text = value ?? ""; SetVerticesDirty(); } }
 
         float CharWidth(char c) { return c < 0x2E80 ? fontSize * 0.5f : fontSize; }
@@ -223,7 +198,7 @@ namespace UnityEngine.UI
                         w += cw;
                     }
                 }
-                return lines * fontSize * lineSpacing;
+                return lines * fontSize;
             }
         }
     }
@@ -244,7 +219,6 @@ namespace UnityEngine.UI
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
         public Transition transition = Transition.ColorTint;
-        public bool interactable = true;
     }
 
     public partial class Button : Selectable
@@ -255,28 +229,12 @@ namespace UnityEngine.UI
 
     public partial class Slider : Selectable
     {
-        [Serializable] public class SliderEvent : UnityEvent<float> { }
         float m_Value;
-        public float minValue = 0f;
         public float maxValue = 1f;
-        public bool wholeNumbers;
-        public SliderEvent onValueChanged = new SliderEvent();
         public float value
         {
             get { return m_Value; }
-            set
-            {
-                float v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) v = Mathf.Round(v);
-                if (v == m_Value) return;
-                m_Value = v;
-                onValueChanged.Invoke(v);
-            }
-        }
-        public float normalizedValue
-        {
-            get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.InverseLerp(minValue, maxValue, m_Value); }
-            set { this.value = Mathf.Lerp(minValue, maxValue, value); }
+            set { m_Value = Mathf.Clamp(value, 0f, maxValue); }
         }
     }
 
@@ -345,18 +303,13 @@ namespace UnityEngine
 
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
     public partial class Canvas : Behaviour
     {
-        public RenderMode renderMode;
         public Camera worldCamera;
-        public int sortingOrder;
     }
 
     public partial class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
-        public bool interactable = true;
     }
 }

@@ -37,7 +37,7 @@ namespace LuaInterface
         public static LuaTypes lua_type(IntPtr L, int idx)
         {
             LuaState s = LuaState.Of(L);
-            int i = idx < 0 ? s.Stack.Count + idx : s.Base + idx - 1;
+            int i = s.Base + idx - 1;
             if (i < s.Base || i >= s.Stack.Count) return LuaTypes.LUA_TNONE;
             switch (s.Stack[i].Type)
             {
@@ -95,7 +95,6 @@ namespace LuaInterface
         public object this[string key]
         {
             get { return state.ToObject(table.Get(key)); }
-            set { table.Set(key, state.ToDyn(value)); }
         }
 
         public IEnumerator GetEnumerator()
@@ -145,7 +144,7 @@ namespace LuaInterface
 
         public DynValue Slot(int idx)
         {
-            int i = idx < 0 ? Stack.Count + idx : Base + idx - 1;
+            int i = Base + idx - 1;
             return i >= Base && i < Stack.Count ? Stack[i] : DynValue.Nil;
         }
 
@@ -267,7 +266,7 @@ namespace LuaInterface
                     for (int i = 0; i < a.Length; i++) arr.Set(i + 1, ToDyn(a.GetValue(i)));
                     return DynValue.NewTable(arr);
             }
-            if (o is decimal || (o.GetType().IsPrimitive && !(o is char) && !(o is IntPtr)))
+            if (o.GetType().IsPrimitive && !(o is char) && !(o is IntPtr))
                 return DynValue.NewNumber(Convert.ToDouble(o));
             return UserData.Create(o, this);
         }
@@ -296,7 +295,7 @@ namespace LuaInterface
             }
         }
 
-        /// <summary>The value as a t: a table {x, y, z} as a vector, a number as that number type.</summary>
+        /// <summary>The value as a t: a table {x, y, z} as a vector.</summary>
         public object ToObject(DynValue v, Type t)
         {
             if (v.Type == DataType.Table && (t == typeof(UnityEngine.Vector3) || t == typeof(UnityEngine.Vector2)))
@@ -304,10 +303,7 @@ namespace LuaInterface
                 float x = Num(v.Table, "x"), y = Num(v.Table, "y"), z = Num(v.Table, "z");
                 return t == typeof(UnityEngine.Vector3) ? (object)new UnityEngine.Vector3(x, y, z) : new UnityEngine.Vector2(x, y);
             }
-            object o = ToObject(v);
-            if (o is double d && (t.IsPrimitive || t.IsEnum))
-                return t.IsEnum ? Enum.ToObject(t, (long)d) : Convert.ChangeType(d, t);
-            return o;
+            return ToObject(v);
         }
 
         static float Num(Table t, string k) { return (float)(t.Get(k).CastToNumber() ?? 0); }

@@ -26,11 +26,8 @@ public static class Debugger
 
 public class LuaScriptMgr
 {
-    public static LuaScriptMgr Instance { get; private set; }
     readonly LuaState state = new LuaState();
     public IntPtr L { get { return state.L; } }
-
-    public LuaScriptMgr() { Instance = this; }
 
     /// <summary>Binds every wrap (LuaBinder.Bind).</summary>
     public void Start() { LuaBinder.Bind(L); }
@@ -89,12 +86,7 @@ public class LuaScriptMgr
             DynValue v = Slot(L, begin + i);
             Type t = types[i];
             bool ok;
-            if (t == typeof(object)) ok = true;
-            else if (t == typeof(bool)) ok = v.Type == DataType.Boolean;
-            else if (t == typeof(string)) ok = v.Type == DataType.String || v.IsNil();
-            else if (t.IsPrimitive || t.IsEnum) ok = v.Type == DataType.Number || (v.Type == DataType.UserData && t.IsInstanceOfType(v.UserData.Object));
-            else if (t == typeof(LuaFunction)) ok = v.Type == DataType.Function || v.Type == DataType.ClrFunction || v.IsNil();
-            else if (t == typeof(LuaTable) || t == typeof(UnityEngine.Vector3) || t == typeof(UnityEngine.Vector2)) ok = v.Type == DataType.Table || v.IsNil();
+            if (t.IsPrimitive || t.IsEnum) ok = v.Type == DataType.Number || (v.Type == DataType.UserData && t.IsInstanceOfType(v.UserData.Object));
             else ok = v.IsNil() || (v.Type == DataType.UserData && t.IsInstanceOfType(v.UserData.Object));
             if (!ok) return false;
         }
@@ -169,7 +161,6 @@ public class LuaScriptMgr
     {
         DynValue v = Slot(L, p);
         if (v.IsNil()) return null;
-        if (v.Type == DataType.UserData && v.UserData.Object is T[] arr) return arr;
         if (v.Type != DataType.Table) LuaDLL.luaL_error(L, string.Format("expected array at argument {0}", p));
         LuaState s = LuaState.Of(L);
         var r = new T[v.Table.Length];

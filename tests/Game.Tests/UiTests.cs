@@ -39,7 +39,6 @@ public class UiTests : World
     static Transform Canvas(Camera cam)
     {
         GameObject go = Ui("Canvas", null, 0f, 0f, 1280f, 720f, typeof(Canvas), typeof(GraphicRaycaster), typeof(CanvasScaler));
-        go.GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
         go.GetComponent<Canvas>().worldCamera = cam;
         return go.transform;
     }

@@ -37,8 +37,11 @@ public class BootTests : World
         GameObject go = GameObject.Find("GameManager");
         var manager = AppFacade.Instance.GetManager<GameManager>("GameManager");
         Assert.Same(go.GetComponent<GameManager>(), manager);
+        var lua = AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr");
         generator.InitGameMangager();
         Assert.Single(GameObject.FindObjectsOfType<GameManager>());
+        Assert.Single(GameObject.FindObjectsOfType<SDKManager>());
+        Assert.Same(lua, AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr"));
         Assert.Same(manager, AppFacade.Instance.GetManager<GameManager>("GameManager"));
     }
 

@@ -89,7 +89,10 @@ public class CombatTests : World
 
         Material[] mats = line.materials;
         Assert.Equal(0f, mats[0].mainTextureOffset.x);
-        Assert.InRange(mats[1].mainTextureOffset.x, 0.01f, 3f);
+        float x0 = mats[1].mainTextureOffset.x;
+        fx.StopAllCoroutines(); Set(fx, "aniDir", 1f); fx.SetGlobalSpeed(1.5f);
+        Run(0.1f);
+        Assert.Equal(x0 + 2f * 1.5f * 0.1f, mats[1].mainTextureOffset.x, 1e-4f);
 
         GameObject scope = Add("Scope", gun.transform, typeof(LineRenderer), typeof(LaserScope));
         Run(0.1f);

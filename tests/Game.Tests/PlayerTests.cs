@@ -171,7 +171,8 @@ public class PlayerTests : World
         cam.Shake.autoPlay = false;
         cam.Shake.gameObject.SetActive(true);
         int born = 0, landed = 0;
-        cam.OnBornEnd = () => born++;
+        Vector3 bornAt = Vector3.zero;
+        cam.OnBornEnd = () => { born++; bornAt = self.position; };
         cam.OnEliteBornEnd = () => landed++;
         hero.position = new Vector3(2, 0, 0);
         cam.InitCam(false);
@@ -186,7 +187,7 @@ public class PlayerTests : World
         Run(0.55f);
         Assert.Equal(1, born);
         Assert.Equal("Normal True AVG AVg", After(delegate { }));
-        Near(new Vector3(2, 6, -6), self.position, 0.2f);
+        Near(new Vector3(2, 6, -6), bornAt);
         Run(10);
         hero.position = new Vector3(5, 0, 3);
         Host.Frame(0.1f);
@@ -571,11 +572,12 @@ public class PlayerTests : World
         a.GetComponent<AutoRotate>().yaw = 30;
         a.transform.localEulerAngles = new Vector3(10, 50, 20);
         GameObject b = Make("Fan", null, typeof(AutoRotate2));
+        b.transform.rotation = Quaternion.Euler(0, 90, 0);
         a.SetActive(true);
         b.SetActive(true);
         Host.Frame(0.5f);
         Near(new Vector3(30, 50, 0), a.transform.localEulerAngles, 0.01f);
-        Near(new Vector3(0, 0, 325), b.transform.localEulerAngles, 0.01f);
+        Near(new Vector3(325, 90, 0), b.transform.localEulerAngles, 0.01f);
         Assert.Empty(Host.Exceptions);
     }
 

@@ -25,7 +25,7 @@ public class TweenTests : World
     {
         var ctrl = Ui<DoAnchorMoveCtrl>("Panel");
         var rt = (RectTransform)ctrl.transform;
-        ctrl.m_dmsForward = new DoAnchorMoveSetting { m_fDuration = 1f, m_fDelay = 0.5f, m_vec2End = new Vector2(100, 50), m_easeSelf = Lin, onComplete = new UnityEvent() };
+        ctrl.m_dmsForward = new DoAnchorMoveSetting { m_fDuration = 1f, m_fDelay = 0.5f, m_vec2End = new Vector2(100, 50), m_easeSelf = AnimationCurve.Linear(0f, 0f, 2f, 1f), onComplete = new UnityEvent() };
         ctrl.m_dmsBack = new DoAnchorMoveSetting { m_fDuration = 0.5f, m_vec2End = new Vector2(-20, 0), m_easeSelf = Lin, onComplete = new UnityEvent() };
         Assert.Equal(State.Other, ctrl.StateSelf);
         ctrl.gameObject.SetActive(true);
@@ -36,8 +36,8 @@ public class TweenTests : World
         Run(0.45f);
         Assert.Equal(Vector2.zero, rt.anchoredPosition);
         Run(0.55f);
-        Near(50f, rt.anchoredPosition.x, 4f);
-        Near(25f, rt.anchoredPosition.y, 2f);
+        Near(1600f / 30f, rt.anchoredPosition.x);
+        Near(800f / 30f, rt.anchoredPosition.y);
         Assert.Equal(0, done);
         Run(0.6f);
         Assert.Equal(new Vector2(100, 50), rt.anchoredPosition);
@@ -107,7 +107,7 @@ public class TweenTests : World
         Assert.Empty(events);
         Run(0.2f);
         Assert.Equal(new[] { "start" }, events);
-        Assert.InRange(mask.GetComponent<RectTransform>().sizeDelta.x, 11f, 150f);
+        Near(10f + 190f * 0.36f, mask.GetComponent<RectTransform>().sizeDelta.x);
         Assert.Equal(0, forward);
         Run(0.5f);
         Near(0.2f, group.GetComponent<CanvasGroup>().alpha);
@@ -211,7 +211,7 @@ public class TweenTests : World
         Make("Blur", fx.transform, typeof(ImageEffect_RadialBlur)).SetActive(true);
         Make("Shot", fx.transform, typeof(RawImage)).SetActive(true);
         var iec = fx.GetComponent<ImageEffectCtrl>();
-        iec.m_issShow = new[] { new ImageShakeSetting { SampleDist = 0.5f, SampleDisTime = 0.5f, m_easeSelf = Lin }, new ImageShakeSetting { SampleDist = 0f, SampleDisTime = 0.5f, m_easeSelf = Lin } };
+        iec.m_issShow = new[] { new ImageShakeSetting { SampleDist = 0f, SampleDisTime = 0.01f, m_easeSelf = Lin }, new ImageShakeSetting { SampleDist = 0.6f, SampleDisTime = 0.49f, m_easeSelf = Lin }, new ImageShakeSetting { SampleDist = 0f, SampleDisTime = 0.5f, m_easeSelf = Lin } };
         iec.m_issDisapper = new[] { new ImageShakeSetting { SampleDist = 1f, SampleDisTime = 0.6f, m_easeSelf = Lin } };
         fx.SetActive(true);
         win.SetActive(true);
@@ -225,9 +225,12 @@ public class TweenTests : World
         Run(0.45f);
         Assert.False(shot.enabled);
         Assert.Equal(1f, blur.SampleDist);
-        Run(0.3f);
+        Run(0.15f);
+        Assert.False(shot.enabled);
+        Assert.InRange(blur.SampleDist, 0.05f, 0.29f);
+        Run(0.2f);
         Assert.True(shot.enabled);
-        Assert.InRange(blur.SampleDist, 0.5f, 0.9f);
+        Assert.InRange(blur.SampleDist, 0.3f, 0.6f);
         Assert.Equal(new Vector2(0, 300), rmove.anchoredPosition);
         Run(0.5f);
         Assert.InRange(blur.SampleDist, 0.05f, 0.5f);

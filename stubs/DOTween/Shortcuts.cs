@@ -24,10 +24,10 @@ namespace DG.Tweening
             return Make(t, duration, tw => { Vector3 s = t.localPosition, e = tw.relative ? s + endValue : endValue; return k => t.localPosition = Vector3.LerpUnclamped(s, e, k); });
         }
 
-        public static Tweener DOLocalMoveX(this Transform t, float endValue, float duration, bool snapping = false) { return LocalAxis(t, 0, endValue, duration, snapping); }
-        public static Tweener DOLocalMoveY(this Transform t, float endValue, float duration, bool snapping = false) { return LocalAxis(t, 1, endValue, duration, snapping); }
+        public static Tweener DOLocalMoveX(this Transform t, float endValue, float duration, bool snapping = false) { return LocalAxis(t, 0, endValue, duration); }
+        public static Tweener DOLocalMoveY(this Transform t, float endValue, float duration, bool snapping = false) { return LocalAxis(t, 1, endValue, duration); }
 
-        static Tweener LocalAxis(Transform t, int axis, float endValue, float duration, bool snapping)
+        static Tweener LocalAxis(Transform t, int axis, float endValue, float duration)
         {
             return Make(t, duration, tw =>
             {
@@ -97,10 +97,10 @@ namespace DG.Tweening
             return Make(t, duration, tw => { Vector2 s = t.anchoredPosition, e = tw.relative ? s + endValue : endValue; return k => t.anchoredPosition = Vector2.LerpUnclamped(s, e, k); });
         }
 
-        public static Tweener DOAnchorPosX(this RectTransform t, float endValue, float duration, bool snapping = false) { return AnchorAxis(t, 0, endValue, duration, snapping); }
-        public static Tweener DOAnchorPosY(this RectTransform t, float endValue, float duration, bool snapping = false) { return AnchorAxis(t, 1, endValue, duration, snapping); }
+        public static Tweener DOAnchorPosX(this RectTransform t, float endValue, float duration, bool snapping = false) { return AnchorAxis(t, 0, endValue, duration); }
+        public static Tweener DOAnchorPosY(this RectTransform t, float endValue, float duration, bool snapping = false) { return AnchorAxis(t, 1, endValue, duration); }
 
-        static Tweener AnchorAxis(RectTransform t, int axis, float endValue, float duration, bool snapping)
+        static Tweener AnchorAxis(RectTransform t, int axis, float endValue, float duration)
         {
             return Make(t, duration, tw =>
             {

@@ -62,8 +62,7 @@ namespace UnityEngine
                 {
                     if (!b.isActiveAndEnabled || FindMessage(b.GetType(), "OnRenderImage", 2) == null) continue;
                     RenderTexture source = RenderTexture.GetTemporary(Screen.width, Screen.height);
-                    RenderTexture destination = null;
-                    try { FindMessage(b.GetType(), "OnRenderImage", 2).Invoke(b, new object[] { source, destination }); }
+                    try { FindMessage(b.GetType(), "OnRenderImage", 2).Invoke(b, new object[] { source, null }); }
                     catch (System.Reflection.TargetInvocationException ex) { Debug.LogException(ex.InnerException); }
                 }
             }

@@ -28,5 +28,11 @@ public class AnimationTest : MonoBehaviour {
 
     }
 
+    void OnDestroy () {
+        // Drops the static callbacks if they are still this component's.
+        if (StateChange.m_delStart != null && ReferenceEquals(StateChange.m_delStart.Target, this)) StateChange.m_delStart = null;
+        if (StateChange.m_delOver != null && ReferenceEquals(StateChange.m_delOver.Target, this)) StateChange.m_delOver = null;
+    }
+
 
 }

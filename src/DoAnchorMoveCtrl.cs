@@ -39,11 +39,9 @@ public class DoAnchorMoveCtrl : MonoBehaviour,DoAnchorMethod {
                 // listener is added inside this check.
                 if (m_dmsForward.onComplete != null)
                 {
-                    // A new listener is added on every forward play, so the event collects one
-                    // more copy each time.
-                    m_dmsForward.onComplete.AddListener(()=> {
-                        StateSelf = State.Over;
-                                    });
+                    // The listener is taken off before it is added, so the event holds one copy.
+                    m_dmsForward.onComplete.RemoveListener(ig);
+                    m_dmsForward.onComplete.AddListener(ig);
                     tweenForward.OnComplete(m_dmsForward.onComplete.Invoke);
                 }
                 break;

@@ -69,9 +69,7 @@ public class DoColorCtrl : MonoBehaviour {
         else
         {
             m_dcsBack.ImageSelf = GetComponent<RawImage>();
-            // The branch depends on the forward setting's image, so PlayBack needs an earlier
-            // PlayForward or SetEndStage to pick the RawImage.
-            if (m_dcsForWard.ImageSelf == null)
+            if (m_dcsBack.ImageSelf == null)
             {
                 var tween = GetComponent<Image>()
                .DOColor(m_dcsBack.m_cTargetColor, m_dcsBack.m_fDuration)
@@ -99,9 +97,7 @@ public class DoColorCtrl : MonoBehaviour {
         }
         else
         {
-            // Also keyed to the forward image, which is null until a forward call has looked it
-            // up.
-            if (m_dcsForWard.ImageSelf == null)
+            if (GetComponent<RawImage>() == null)
             {
                 GetComponent<Image>().color = m_dcsBack.m_cTargetColor;
             }
@@ -121,7 +117,7 @@ public class DoColorCtrl : MonoBehaviour {
         }
         else
         {
-            if (m_dcsForWard.ImageSelf == null)
+            if (GetComponent<RawImage>() == null)
             {
                 GetComponent<Image>().color = m_dcsForWard.m_cTargetColor;
             }

@@ -21,9 +21,14 @@ public class DoTextCtrl : MonoBehaviour
     public void PlayForward()
     {
         // The start value is parsed from the label's current text. The label must hold an integer,
-        // optionally followed by the end flag, or Convert.ToInt32 throws.
+        // optionally within the affixes an earlier play wrote and followed by the end flag, or
+        // Convert.ToInt32 throws.
         m_dtsForward.TextSelf = GetComponent<Text>();
         string strText = m_dtsForward.TextSelf.text;
+        if (!string.IsNullOrEmpty(m_strPlus) && strText.StartsWith(m_strPlus))
+            strText = strText.Substring(m_strPlus.Length);
+        if (!string.IsNullOrEmpty(m_strPlus2) && strText.EndsWith(m_strPlus2))
+            strText = strText.Substring(0, strText.Length - m_strPlus2.Length);
         if (strText.EndsWith(m_strEndFlag))
         {
             // Split breaks on any single character of the flag, not the whole flag, and keeps the
@@ -33,7 +38,7 @@ public class DoTextCtrl : MonoBehaviour
         }
         else
         {
-            m_dtsForward.m_nStartValue = System.Convert.ToInt32(m_dtsForward.TextSelf.text);
+            m_dtsForward.m_nStartValue = System.Convert.ToInt32(strText);
         }
         // The tween writes into m_nStartValue itself, so after it completes that field holds the
         // end value.

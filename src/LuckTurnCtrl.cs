@@ -16,8 +16,9 @@ public class LuckTurnCtrl : MonoBehaviour
 
     void Start()
     {
-        // Replaces the event in Start, so any listeners assigned before Start are lost.
-        OnPlayOver = new UnityEvent();
+        // Makes the event only when none was assigned, so listeners added before Start stay.
+        if (OnPlayOver == null)
+            OnPlayOver = new UnityEvent();
     }
     public void Play()
     {

@@ -39,6 +39,7 @@ public class ImageEffectCtrl : MonoBehaviour
     {
         // Each show begins from SampleDist 1, so the steps always tween from the same start.
         m_ierbSelf.SampleDist = 1f;
+        if (m_sDisapper != null) m_sDisapper.Kill();
         m_sShow = DOTween.Sequence();
         for (int i = 0; i < m_issShow.Length; i++)
         {
@@ -68,6 +69,7 @@ public class ImageEffectCtrl : MonoBehaviour
 
     private void SetRawImageFalse()
     {
+        if (m_sShow != null) m_sShow.Kill();
         m_sDisapper = DOTween.Sequence();
         for (int i = 0; i < m_issDisapper.Length; i++)
         {
@@ -91,8 +93,9 @@ public class ImageEffectCtrl : MonoBehaviour
     void Play(PlayStyle style)
     {
         if (m_ierbSelf == null) { return; }
-        // Only coroutines are stopped; a forward reveal already scheduled by Invoke stays pending.
+        // Stops a hide waiting in its coroutine and a reveal scheduled by Invoke.
         StopAllCoroutines();
+        CancelInvoke("_SetRawImageTrue2");
         switch (style)
         {
             case PlayStyle.Forward:

@@ -129,6 +129,20 @@ public class TweenTests : World
         Assert.Equal(new[] { "start", "forward", "back" }, events);
         Assert.Equal(Vector3.zero, scale.transform.localScale);
         Assert.Equal(1, forward);
+
+        var fresh = Ui<DoColorCtrl>("Fresh", null, typeof(RawImage));
+        var fr = fresh.GetComponent<RawImage>();
+        fresh.m_dcsForWard = new DoColorSetting { m_cTargetColor = Color.green };
+        fresh.m_dcsBack = new DoColorSetting { m_fDuration = 0.5f, m_cTargetColor = Color.blue, m_easeSelf = Lin };
+        fresh.gameObject.SetActive(true);
+        fresh.PlayBack();
+        Run(0.6f);
+        Assert.Equal(Color.blue, fr.color);
+        fr.color = Color.white;
+        fresh.SetInitStage();
+        Assert.Equal(Color.blue, fr.color);
+        fresh.SetEndStage();
+        Assert.Equal(Color.green, fr.color);
     }
 
     [Fact]
@@ -152,6 +166,11 @@ public class TweenTests : World
         Run(0.6f);
         Assert.Equal("x110!", label.text);
         Assert.Equal(1, over);
+        ctrl.SetForWardEndValue(120);
+        ctrl.PlayForward();
+        Assert.Equal(110, ctrl.m_dtsForward.m_nStartValue);
+        Run(1.3f);
+        Assert.Equal("x120!", label.text);
 
         label.text = "7";
         ctrl.m_strPlus = "";
@@ -159,7 +178,7 @@ public class TweenTests : World
         ctrl.PlayForward();
         Run(1.3f);
         Assert.Equal("9!", label.text);
-        Assert.Equal(2, over);
+        Assert.Equal(3, over);
         ctrl.SetPlusString();
         Assert.Equal("+9", label.text);
     }
@@ -244,6 +263,14 @@ public class TweenTests : World
         Run(0.5f);
         Assert.Equal(1f, blur.SampleDist);
         Assert.False(shot.enabled);
+        iec.m_fDelayBack = 0.1f;
+        iec.PlayForward(); Run(0.2f); iec.PlayBack(); Run(1.6f);
+        Assert.Equal((1f, false), (blur.SampleDist, shot.enabled));
+        iec.PlayForward(); Run(0.6f); iec.PlayBack(); Run(1f);
+        Assert.Equal((1f, false), (blur.SampleDist, shot.enabled));
+        iec.m_issDisapper[0].SampleDisTime = 2f;
+        iec.PlayBack(); Run(0.2f); iec.PlayForward(); Run(2.2f);
+        Assert.Equal((0f, true), (blur.SampleDist, shot.enabled));
     }
 
     [Fact]
@@ -334,11 +361,12 @@ public class TweenTests : World
         ctrl.m_fEndZAix = 30;
         ctrl.m_fDuration = 2f;
         ctrl.m_acRotate = Lin;
+        int over = 0;
+        ctrl.OnPlayOver = new UnityEvent();
+        ctrl.OnPlayOver.AddListener(() => over++);
         wheel.SetActive(true);
         ctrl.gameObject.SetActive(true);
         Run(0.1f);
-        int over = 0;
-        ctrl.OnPlayOver.AddListener(() => over++);
         ctrl.Play();
         float turned = 0f, last = 0f;
         for (int i = 0; i < 70; i++)

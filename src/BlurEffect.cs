@@ -127,10 +127,12 @@ public class BlurEffect : MonoBehaviour
 
         }
 
-        // The final buffer is kept, not released, because the image displays it; the effect then
-        // turns itself off so the capture runs once.
+        // The final buffer is kept, not released, because the image displays it, and the capture
+        // it replaces is released; the effect then turns itself off so the capture runs once.
         if (rawImage)
         {
+            if (rawImage.texture is RenderTexture)
+                RenderTexture.ReleaseTemporary((RenderTexture)rawImage.texture);
             rawImage.texture = buffer0;
             rawImage.color = color;  //展示效果
             enabled = false;

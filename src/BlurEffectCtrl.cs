@@ -31,6 +31,13 @@ public class BlurEffectCtrl :  MonoBehaviour {
         StartCoroutine(RefreshBackground());
     }
 
+    private void OnDestroy()
+    {
+        // The image's last capture is a temporary render texture of the effect's.
+        if (rawImage && rawImage.texture is RenderTexture)
+            RenderTexture.ReleaseTemporary((RenderTexture)rawImage.texture);
+    }
+
 
 	void ScreenshotReady() {
 

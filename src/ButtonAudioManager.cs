@@ -3,13 +3,16 @@ using LuaInterface;
 using UnityEngine.UI;
 public class ButtonAudioManager : MonoBehaviour {
 
+	// Buttons already given the click sound by this object, so none gets it twice.
+	System.Collections.Generic.HashSet<Button> m_bound = new System.Collections.Generic.HashSet<Button>();
 
 	void Awake ()
 	{
 		Button[] childbtns= this.transform.GetComponentsInChildren<Button>(true);
 		foreach (Button b in childbtns) {
 			
-			b.onClick.AddListener (onClickDel(b.gameObject));
+			if (m_bound.Add(b))
+				b.onClick.AddListener (onClickDel(b.gameObject));
 		
 		}
 	}
@@ -28,7 +31,8 @@ public class ButtonAudioManager : MonoBehaviour {
 			foreach (Button b in childbtns) {                          
 			
 				//绑定音效
-				b.onClick.AddListener (onClickDel (b.gameObject));
+				if (m_bound.Add(b))
+					b.onClick.AddListener (onClickDel (b.gameObject));
 			}
 	}
 

@@ -42,9 +42,9 @@ public class ButtonTest : MonoBehaviour {
 
 
     void WaitTime_Run() { 
-        // The target is only pressed when the source click left the canvas raycaster enabled, so a
-        // click lock skips it.
-        if (m_tCanves.GetComponent<GraphicRaycaster>().enabled)
+        // The target is only pressed once it is found and when the source click left the canvas
+        // raycaster enabled, so a click lock skips it.
+        if (m_btnTarget != null && m_tCanves.GetComponent<GraphicRaycaster>().enabled)
         {
             Debug.LogError(m_btnTarget.name + "                 GraphicRaycaster.enabled    " + m_tCanves.GetComponent<GraphicRaycaster>().enabled);
             m_btnTarget.onClick.Invoke(); 

@@ -71,9 +71,9 @@ public class DragButton : MonoBehaviour, IDragHandler, IPointerClickHandler
 
     void GetContenMaxY()
     {
-        // Example: cellSize.y 100, spacing.y 20, mask height 500 gives a row pitch of 120 and 4
-        // visible rows. 22 children with constraintCount 3 make 8 rows, 4 beyond view; with
-        // padding.top 10 the limit is 4*120+10-100 = 390.
+        // The content's height less the mask's. Example: cellSize.y 100, spacing.y 20, mask
+        // height 500 gives a row pitch of 120 and 4 visible rows. 22 children with
+        // constraintCount 3 make 8 rows; with padding.top 10 the limit is 8*120-20+10-500 = 450.
         m_fSingleSize = m_glContent.cellSize.y+m_glContent.spacing.y;
         m_nColumnMaxCnt = Mathf.FloorToInt(m_rtMask.sizeDelta.y / m_fSingleSize);
 
@@ -84,7 +84,7 @@ public class DragButton : MonoBehaviour, IDragHandler, IPointerClickHandler
         }
         else
         {
-            m_fMaxY = rowCnt * m_fSingleSize+m_glContent.padding.top-m_glContent.cellSize.y;
+            m_fMaxY = (rowCnt + m_nColumnMaxCnt) * m_fSingleSize-m_glContent.spacing.y+m_glContent.padding.top+m_glContent.padding.bottom-m_rtMask.sizeDelta.y;
         }
         // When every row fits inside the mask the limit is 0, so the list cannot move.
         if (m_fMaxY<0)
@@ -97,7 +97,8 @@ public class DragButton : MonoBehaviour, IDragHandler, IPointerClickHandler
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        if (transform.GetComponent<Button>() != null)
+        // A release that ends a drag of the list is no click.
+        if (transform.GetComponent<Button>() != null && !eventData.dragging)
         {
             transform.GetComponent<Button>().onClick.Invoke();
         }

@@ -115,9 +115,10 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
         }
         else
         {
-            // Example: 10 children, 2 per row, rows of 100 with a cell height of 90, 4 visible
-            // rows and 20 top padding. That is 5 rows, 1 hidden, so 1*100 + 20 - 90 = 30.
-            m_fMaxY = (nColumnHideCnt * m_fSingleSize) + m_glContent.padding.top - m_glContent.cellSize.y;
+            // The content's height less the mask's. Example: 10 children, 2 per row, rows of 100
+            // with a spacing of 10, a 400-high mask and 20 top padding. That is 5 rows, so
+            // 5*100 - 10 + 20 - 400 = 110.
+            m_fMaxY = ((nColumnHideCnt + m_nColumnMaxCnt) * m_fSingleSize) - m_glContent.spacing.y + m_glContent.padding.top + m_glContent.padding.bottom - m_rtMask.sizeDelta.y;
         }
 
         // 限制不能小于0
@@ -157,7 +158,7 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
             m_goStart = FindClosetIndex(eventData.position).gameObject;
             Button btn = m_goStart.GetComponent<Button>();
 
-            if (btn != null)
+            if (btn != null && !eventData.dragging)
             {
                 btn.onClick.Invoke();
             }
@@ -165,8 +166,7 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
         }
 
         m_goStart = eventData.pointerEnter;
-        // The drag check stops a click from firing when the release ends a drag. The m_bButtonPlus
-        // path above skips this check.
+        // The drag check stops a click from firing when the release ends a drag, on both paths.
         if (m_goStart != null && !eventData.dragging)
         {
             Button btn = m_goStart.GetComponent<Button>();
@@ -211,8 +211,8 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
         RectTransform rtClose = FindClosetIndex().GetComponent<RectTransform>();
         m_rtCloseItem = rtClose;
 
-        // x 索引值 * 单行高度 = 回滚值
-        float offset = m_rtCloseItem.GetSiblingIndex() * m_glContent.cellSize.y;
+        // 行索引值 * 单行间距 = 回滚值
+        float offset = (m_rtCloseItem.GetSiblingIndex() / m_glContent.constraintCount) * m_fSingleSize;
 
         // 转正值
         offset = Mathf.Abs(offset);
@@ -284,9 +284,9 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
         {
             Vector2 point = RectTransformUtility.WorldToScreenPoint(m_camUICam, m_tItems[i].transform.position);
             float fDistance = Vector2.Distance(point, pos);
-            // Distances are used as dictionary keys, so two items at exactly the same screen
-            // distance make Add throw.
-            m_dicItems.Add(fDistance, m_tItems[i]);
+            // Distances are used as dictionary keys; of two items at exactly the same screen
+            // distance the later one is kept.
+            m_dicItems[fDistance] = m_tItems[i];
         }
 
         // 按距离排序

@@ -48,6 +48,8 @@ public class DragenTexture : MonoBehaviour {
             tweenTime = 0f;
             lastTouch = Input.mousePosition.x;
             lastTouchY = Input.mousePosition.y;
+            // A tap released in this same frame must not glide on the last drag's speed.
+            dragOffset = dragOffsetY = 0f;
         }
         if (Input.GetMouseButtonUp(0))
         {

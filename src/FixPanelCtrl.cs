@@ -62,14 +62,13 @@ public class FixPanelCtrl : MonoBehaviour, IPointerDownHandler
         {
             ScreenCorn[i] = RectTransformUtility.WorldToScreenPoint(m_camUICam, (Vector3)WorldCorn[i]);
         }
-        // The level's bounds are in m_rtPanel's local space, but the press is in this object's
-        // space. The test holds only when both spaces match.
+        // The level's bounds and the press are both taken in m_rtPanel's local space.
         Vector2 localMin;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rtPanel, ScreenCorn[0], m_camUICam, out localMin);
         Vector2 localMax;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rtPanel, ScreenCorn[2], m_camUICam, out localMax);
 
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.position, m_camUICam, out m_vec2PressAchPos);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rtPanel, eventData.position, m_camUICam, out m_vec2PressAchPos);
 
         bool includeX = m_vec2PressAchPos.x >= localMin.x && m_vec2PressAchPos.x <= localMax.x;
         bool includeY = m_vec2PressAchPos.y >= localMin.y && m_vec2PressAchPos.y <= localMax.y;
@@ -79,14 +78,14 @@ public class FixPanelCtrl : MonoBehaviour, IPointerDownHandler
     public void OnPointerDown(PointerEventData eventData)
     {
         // Distances are rebuilt on every press; the button drawn nearest to the press in screen
-        // space wins.
+        // space wins, and of two at the same distance the later one.
         m_dicDisBtn.Clear();
 
         for (int i = 0; i < m_baAllBtn.Length; i++)
         {
             Vector3 screenPos = RectTransformUtility.WorldToScreenPoint(m_camUICam, m_baAllBtn[i].transform.position);
             float dis = Vector2.Distance(screenPos, eventData.position);
-            m_dicDisBtn.Add(dis, m_baAllBtn[i]);
+            m_dicDisBtn[dis] = m_baAllBtn[i];
         }
         m_dicDisBtn = m_dicDisBtn.OrderBy((p) => p.Key).ToDictionary(o => o.Key, o => o.Value);
         foreach (KeyValuePair<float,Button> item in m_dicDisBtn)

@@ -248,9 +248,9 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         }
 
         // Corner 0 of GetWorldCorners is bottom-left and corner 2 is top-right, which gives the
-        // two diagonal points used by the tap bounds test.
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rtMask.transform.parent as RectTransform, ScreenConner[0], m_camUICam, out LeftDown);
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(m_rtMask.transform.parent as RectTransform, ScreenConner[2], m_camUICam, out RightUp);
+        // two diagonal points used by the tap bounds test, in this overlay's space as the tap.
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(this.transform as RectTransform, ScreenConner[0], m_camUICam, out LeftDown);
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(this.transform as RectTransform, ScreenConner[2], m_camUICam, out RightUp);
         // The mask is activated only after the bounds are computed, so an early tap cannot be
         // tested against stale corners.
         gameObject.SetActive(true);
@@ -279,8 +279,8 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         AnyKeyReset(true);
         Button btn0 = m_tAnyKey.GetComponent<Button>();
         btn0.transition = Selectable.Transition.None;
-        // A listener is added on every call and none is ever removed here, so repeated "AnyKey"
-        // steps stack up several callbacks on the same button.
+        // The previous step's listener is removed first, so one tap closes the step once.
+        btn0.onClick.RemoveAllListeners();
         btn0.onClick.AddListener(delegate () {
             AnyKeyReset(false);
             Debug.LogError("任意键， 点击了");
@@ -322,6 +322,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
             StopCoroutine(m_cTimeCounter);
             m_cTimeCounter = null;
         }
+        CancelInvoke("Init2");
 
         m_fSaveTime = 0;
         m_nAutoDis = 0;
@@ -381,9 +382,8 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         if (m_bAcceptTouch && m_nIsDarg == 2)
         {
             Vector2 pos;
-            // The press position is converted into this overlay's local space, while LeftDown and
-            // RightUp were computed in the mask's parent space, so the bounds test only holds when
-            // both spaces line up.
+            // The press position is converted into this overlay's local space, where LeftDown and
+            // RightUp were computed.
             RectTransformUtility.ScreenPointToLocalPointInRectangle(transform as RectTransform, eventData.pressPosition, m_camUICam, out pos);
             // Both edges are inclusive, so a tap exactly on the border of the highlighted
             // rectangle still counts as a hit.
@@ -418,9 +418,9 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
     public void SetArrow()
     {
         m_goArrow.transform.SetParent(transform.parent, false);
-        // Placing the arrow one sibling index before this overlay draws it just under the mask; if
-        // this overlay is at index 0, the value becomes -1.
-        m_goArrow.transform.SetSiblingIndex(transform.GetSiblingIndex() - 1);
+        // Placing the arrow at the sibling index just before this overlay draws it just under the
+        // mask, whether it was appended after the overlay or already stood before it.
+        m_goArrow.transform.SetSiblingIndex(m_goArrow.transform.GetSiblingIndex() < transform.GetSiblingIndex() ? transform.GetSiblingIndex() - 1 : transform.GetSiblingIndex());
         m_goArrow.GetComponent<RectTransform>().anchoredPosition = m_vec2ArrowPos;
         m_goArrow.SetActive(true);
     }
@@ -526,10 +526,10 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
             Debug.LogError("SetFingerDotweenDuration target is null");
             return;
         }
-        // If parsing fails, TryParse writes 0 to t, so an unparseable string sets the duration to
-        // 0 rather than the default of 1.
+        // An unparseable string sets the default of 1.
         float t = 1f;
-        float.TryParse(str, out t);
+        if (!float.TryParse(str, out t))
+            t = 1f;
         m_fFMDuration = t;
     }
 

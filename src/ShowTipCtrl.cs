@@ -92,8 +92,8 @@ public class ShowTipCtrl : MonoBehaviour
         {
             RectTransform temp = m_rtaChild[i];
             // Later tips travel one step less: with m_fMaxOffset 4 and m_fOffsetY 500, tip 0 rises
-            // 2000 and tip 1 rises 1500.
-            float offsetY = temp.anchoredPosition.y + m_fOffsetY * MaxOffset;
+            // 2000 and tip 1 rises 1500. The target is local, as the move.
+            float offsetY = temp.localPosition.y + m_fOffsetY * MaxOffset;
             Tweener twn = temp.DOLocalMoveY(offsetY, m_fDuration).SetEase(m_acCurve);
             twn.SetDelay(i * m_fOffset);
             twn.OnStart(() =>
@@ -138,7 +138,7 @@ public class ShowTipCtrl : MonoBehaviour
         float MaxOffset = m_fMaxOffset;
         RectTransform temp = m_rtaChild[0];
         temp.gameObject.SetActive(true);
-        float offsetY = temp.anchoredPosition.y + m_fOffsetY * MaxOffset;
+        float offsetY = temp.localPosition.y + m_fOffsetY * MaxOffset;
         Tweener twn = temp.DOLocalMoveY(offsetY, m_fDuration).SetEase(m_acCurve);
         twn.OnStart(() =>
         {

@@ -189,5 +189,7 @@ public class StoryIntroduceCtrl : MonoBehaviour
     {
         OnMsgShowOver = null;
         m_btnPlay.gameObject.SetActive(false);
+        if (m_cTimeCounter != null)
+            StopCoroutine(m_cTimeCounter);
     }
 }

@@ -20,7 +20,7 @@ public class UITest : MonoBehaviour
 
     /// <summary>
     /// Logs every child of the object named "show" and the active state of that child's first
-    /// child; a child without children throws.
+    /// child, if it has one.
     /// </summary>
     public void BtnFcn()
     {
@@ -39,7 +39,8 @@ public class UITest : MonoBehaviour
             for (int i = 0; i < go.transform.childCount; i++)
             {
                 Debug.LogError(go.transform.GetChild(i).name);
-                Debug.LogError(go.transform.GetChild(i).GetChild(0).name + "        __activeSelf__      " + go.transform.GetChild(i).GetChild(0).gameObject.activeSelf);
+                if (go.transform.GetChild(i).childCount > 0)
+                    Debug.LogError(go.transform.GetChild(i).GetChild(0).name + "        __activeSelf__      " + go.transform.GetChild(i).GetChild(0).gameObject.activeSelf);
             }
         }
     }

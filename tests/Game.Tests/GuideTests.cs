@@ -108,7 +108,7 @@ public class GuideTests : World
     public void GuideMaskTapInsideTheTargetEndsTheStep()
     {
         Scene();
-        var target = Rect("Target", canvas, new Vector2(200, 100), new Vector2(100, 60));
+        var target = Rect("Target", Rect("Panel", canvas, new Vector2(100, -50), new Vector2(400, 400)), new Vector2(100, 150), new Vector2(100, 60));
         Up();
         Assert.False(guide.gameObject.activeSelf);
         guide.SetMaskOffset("10,-5");
@@ -247,7 +247,7 @@ public class GuideTests : World
         Assert.Equal(new Vector2(1, 2), box.anchoredPosition);
         Assert.Equal(new Vector2(300, 80), box.sizeDelta);
         guide.SetFingerDotweenDuration("soon");
-        Assert.Equal(0f, guide.m_fFMDuration);
+        Assert.Equal(1f, guide.m_fFMDuration);
     }
 
     [Fact]
@@ -299,6 +299,17 @@ public class GuideTests : World
         Assert.Equal(1, over);
         Assert.True(Touch);
         foreach (Image i in images) Assert.Equal(Image.Type.Simple, i.type);
+
+        // A touch step closed before its 3 s auto-dismiss leaves the next step open.
+        guide.ShowMask(target, target);
+        guide.m_bCanTouch = true;
+        guide.m_nAutoDis = 1;
+        guide.ShowMessage("Go");
+        Run(0.7f);
+        guide.Init();
+        guide.ShowMask(target, target);
+        Run(3f);
+        Assert.True(guide.gameObject.activeSelf);
     }
 
     [Fact]
@@ -377,8 +388,10 @@ public class GuideTests : World
         story.PlayConversionOver();
         Assert.False(story.m_btnPlay.gameObject.activeSelf);
         Assert.Null(story.OnMsgShowOver);
+        panel.gameObject.SetActive(false);
         Run(1.5f);
         Assert.Equal(2, over);
+        Assert.False(panel.gameObject.activeSelf);
     }
 
     [Fact]

@@ -84,22 +84,25 @@ public class UiTests : World
         var panel = drag.GetComponent<DragPanelCtrl>();
         Assert.False(sr.enabled);
         Assert.Equal(4, panel.m_nColumnMaxCnt);
-        Assert.Equal(530f, panel.m_fMaxY, 3);
-        Assert.Equal(530f, dragButton.m_fMaxY, 3);
+        Assert.Equal(610f, panel.m_fMaxY, 3);
+        Assert.Equal(610f, dragButton.m_fMaxY, 3);
         Assert.False(dragButton.GetComponent<Button>().enabled);
 
-        panel.OnDrag(new PointerEventData { delta = new Vector2(0f, 600f) });
-        Assert.Equal(530f, sr.content.localPosition.y, 3);
+        panel.OnDrag(new PointerEventData { delta = new Vector2(0f, 700f) });
+        Assert.Equal(610f, sr.content.localPosition.y, 3);
         dragButton.OnDrag(new PointerEventData { delta = new Vector2(0f, -1000f) });
         Assert.Equal(0f, sr.content.localPosition.y, 3);
 
         GameObject item7 = sr.content.GetChild(7).gameObject;
         panel.OnPointerClick(new PointerEventData { pointerEnter = item7, dragging = true });
         panel.OnPointerClick(new PointerEventData { pointerEnter = item7 });
+        dragButton.OnPointerClick(new PointerEventData { dragging = true });
         dragButton.OnPointerClick(new PointerEventData());
         panel.m_bButtonPlus = true;
+        panel.OnPointerClick(new PointerEventData { position = new Vector2(720f, 398f), dragging = true });
         panel.OnPointerClick(At(640f + 80f, 360f + 35f + 3f));
-        Assert.Equal(new[] { "Item7", "Item0", "Item3" }, clicks);
+        panel.OnPointerClick(At(640f, 360f + 35f));
+        Assert.Equal(new[] { "Item7", "Item0", "Item3", "Item3" }, clicks);
         Assert.Equal(new Vector2(300f, 400f), ((RectTransform)drag.transform).sizeDelta);
 
         panel.m_bAutoScroll = true;
@@ -108,7 +111,7 @@ public class UiTests : World
         panel.OnEndDrag(At(640f, 460f, cam));
         Assert.Equal("Item5", panel.m_rtCloseItem.name);
         Run(0.2f);
-        Assert.Equal(450f, sr.content.localPosition.y, 3);
+        Assert.Equal(200f, sr.content.localPosition.y, 3);
     }
 
     [Fact]
@@ -179,7 +182,7 @@ public class UiTests : World
         Transform canvas = Canvas(cam);
         GameObject fix = Ui("Fix", canvas, 0f, 0f, 1280f, 720f, typeof(FixPanelCtrl));
         Transform root = Ui("Chapters", fix.transform, 0f, 0f, 1280f, 720f).transform;
-        Transform chapter = Ui("Panel3", root, 0f, 0f, 1280f, 720f).transform;
+        Transform chapter = Ui("Panel3", root, 100f, 0f, 1280f, 720f).transform;
         var clicks = new List<string>();
         foreach (int level in new[] { 12, 13 })
         {
@@ -194,12 +197,12 @@ public class UiTests : World
         ctrl.ErrorMessage = () => error = ctrl.m_strCharter + "-" + ctrl.m_strLevel;
         canvas.gameObject.SetActive(true);
 
-        ctrl.OnPointerDown(At(640f - 200f, 360f + 200f));
+        ctrl.OnPointerDown(At(640f + 100f, 360f + 200f));
         Assert.Contains("Error: Click Null", Host.Logs);
-        ctrl.OnPointerDown(At(640f + 230f, 360f - 40f));
+        ctrl.OnPointerDown(At(640f + 330f, 360f - 40f));
         Assert.Equal("3-13", error);
         Assert.Empty(clicks);
-        ctrl.OnPointerDown(At(640f - 190f, 360f + 45f));
+        ctrl.OnPointerDown(At(640f - 90f, 360f + 45f));
         Assert.Equal(new[] { "Level12" }, clicks);
         Assert.False(fix.activeSelf);
     }
@@ -230,6 +233,9 @@ public class UiTests : World
         canvas.gameObject.SetActive(true);
         Run(0.1f);
         Assert.Null(test.m_btnTarget);
+        test.ButtonClick();
+        Assert.Equal(new[] { "Source" }, log);
+        log.Clear();
         target.gameObject.SetActive(true);
         Run(0.1f);
         Assert.Same(target, test.m_btnTarget);
@@ -418,6 +424,15 @@ public class UiTests : World
 
         Host.Frame(1f / 30f);
         Assert.Same(final, image.texture);
+        bg.SetActive(false);
+        bg.SetActive(true);
+        Run(0.1f);
+        Assert.True(final.released);
+        var second = (RenderTexture)image.texture;
+        Assert.False(second.released);
+        UnityEngine.Object.Destroy(bg);
+        Host.Frame(1f / 30f);
+        Assert.True(second.released);
     }
 
     [Fact]

@@ -15,6 +15,6 @@ public class AutoRotate2 : MonoBehaviour
     void Update()
     {
         // Spins yaw degrees per second about the forward axis, independent of frame rate.
-        transform.Rotate(transform.forward, yaw * Time.deltaTime);
+        transform.Rotate(transform.forward, yaw * Time.deltaTime, Space.World);
     }
 }

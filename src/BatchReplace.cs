@@ -52,7 +52,7 @@ public class BatchReplace : MonoBehaviour
     {
         var parent = tr.GetComponent<Image>();
         DestroyImmediate(parent);
-        for (int i = 0; i < tr.childCount; i++)
+        for (int i = tr.childCount - 1; i >= 0; i--)
         {
             var go = tr.GetChild(i).gameObject;
             DestroyImmediate(go);

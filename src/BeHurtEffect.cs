@@ -91,17 +91,18 @@ public class BeHurtEffect : MonoBehaviour {
         active = true;
         // reset
         this.killTweener();
+        int i = 0;
         foreach (Material mat in rd.materials)
         {
-            // These tweens are not kept in tweeners, so killTweener cannot stop them.
-            TweenExtensions.Play(TweenSettingsExtensions.SetEase<Tweener>(mat.DOFloat(0.55f,"_Strength",0.2f),Ease.Linear));
+            // Kept in tweeners, so EndFreeze can stop them.
+            tweeners[i++] = TweenExtensions.Play(TweenSettingsExtensions.SetEase<Tweener>(mat.DOFloat(0.55f,"_Strength",0.2f),Ease.Linear));
             mat.SetColor("_HurtColor", freezeColor);
         }
 
         
     }
     public void EndFreeze() {  
-        
+        this.killTweener();
         foreach (Material mat in rd.materials)
         {
             mat.SetFloat("_Strength",0f);
@@ -118,13 +119,15 @@ public class BeHurtEffect : MonoBehaviour {
         active = true;
         // reset
         this.killTweener();
+        int i = 0;
         foreach (Material mat in rd.materials) {
-            TweenExtensions.Play(TweenSettingsExtensions.SetEase<Tweener>(mat.DOFloat(0.7f, "_Strength", 0.2f), Ease.Linear));
+            tweeners[i++] = TweenExtensions.Play(TweenSettingsExtensions.SetEase<Tweener>(mat.DOFloat(0.7f, "_Strength", 0.2f), Ease.Linear));
             mat.SetColor("_HurtColor", changeLvColor);
         }
         
     }
     public void EndChangeLevel(){
+        this.killTweener();
         foreach (Material mat in rd.materials)
         {
             mat.SetFloat("_Strength", 0f);

@@ -299,9 +299,8 @@ public class CamControl:MonoBehaviour
 
     public void EliteWarning()
     {
-        // An all-zero quaternion is not a valid rotation. EliteBorn must overwrite it before the
-        // CS_eliteborn slerp gets meaningful input.
-        mEliteBornOri = new Quaternion(0, 0, 0, 0); 
+        // The CS_eliteborn slerp holds the current view until EliteBorn sets the real target.
+        mEliteBornOri = transform.rotation;
 
         Controls = Controls.Set(ControlState.Elite);
 

@@ -19,15 +19,17 @@ public class DynamicDoorOpen : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unlike the other parsers, int.Parse throws on an empty or non-numeric entry in borns, which
-    /// stops the rest of the points from being enabled.
+    /// Like the other parsers, an empty or non-numeric entry in borns is skipped.
     /// </summary>
     public void OnMessage(BatchMessage m) {
         if(m.type == 3 && batch == m.batch) {
             dotween.DOPlay();
             string[] bornIds = borns.Split(',');
+            int v;
             foreach(string id in bornIds) {
-                dynamicMgr.ActiveBorn(int.Parse(id), true);
+                if (int.TryParse(id, out v)) {
+                    dynamicMgr.ActiveBorn(v, true);
+                }
             }
         }
     }

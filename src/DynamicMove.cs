@@ -109,6 +109,7 @@ public class DynamicMove : MonoBehaviour {
                 if (uh != null) {
                     uh.DownDead();
                     downing = false;
+                    break;
                 }
             }
         }

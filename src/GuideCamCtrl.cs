@@ -78,7 +78,7 @@ public class GuideCamCtrl : MonoBehaviour
     public void Play()
     {
         transform.LookAt(m_tTarget);
-        CamTar.Rot = transform.localRotation;
+        CamTar.Rot = m_camMain.transform.localRotation * transform.localRotation;
         // Move target: m_fStopDis short of the target along the line from the camera. Camera at
         // (0,0,0), target at (0,0,30) and stop distance 10 end at (0,0,20).
         Vector3 v_cha = m_tTarget.position - m_camMain.transform.position;

@@ -137,6 +137,7 @@ public class HpBar : MonoBehaviour
         m_curHP = newhp;
 
         DamageEffectStart(realDamage);
+        AutoHide();
     }
     private void SetSliderValue(Slider slider, float value)
     {

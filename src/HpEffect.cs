@@ -32,6 +32,7 @@ public class HpEffect : MonoBehaviour
             if (hp > HpValue)
             {
                 hp = HpValue;
+                active = bottom.fillAmount != HpValue;
             }
             top.fillAmount = hp;
         }
@@ -39,7 +40,7 @@ public class HpEffect : MonoBehaviour
         {
             top.fillAmount = HpValue;
         }
-        // The bottom fill moves both ways, and animation stops only when the bottom reaches
+        // The bottom fill moves both ways, and animation stops once both fills have reached
         // HpValue.
         hp = bottom.fillAmount;
         if(hp<HpValue)
@@ -48,7 +49,7 @@ public class HpEffect : MonoBehaviour
             if(hp>HpValue)
             {
                 hp = HpValue;
-                active = false;
+                active = top.fillAmount < HpValue;
             }
             bottom.fillAmount = hp;
         }else if (hp > HpValue)
@@ -57,7 +58,7 @@ public class HpEffect : MonoBehaviour
             if(hp<HpValue)
             {
                 hp = HpValue;
-                active = false;
+                active = top.fillAmount < HpValue;
             }
             bottom.fillAmount = hp;
         }

@@ -142,15 +142,15 @@ public class LaserRaycast : MonoBehaviour
         right = Vector3.Cross (transform.forward, v3y).normalized;
         RaycastHit hitWallLeft;
         if(Physics.Raycast(transform.position+left*rayWidth*0.1f,transform.forward,out hitWallLeft,mMinDistance,(1<<layerWall)|(1<<layerMoveWall))){
-            if(hitWallLeft.distance<wallHit.distance){
+            if(wallHit.collider==null||hitWallLeft.distance<wallHit.distance){
                 wallHit=hitWallLeft;
                 mMinDistance = wallHit.distance;
             }
         }
         if(Physics.Raycast(transform.position+right*rayWidth*0.1f,transform.forward,out hitWallLeft,mMinDistance,(1<<layerWall)|(1<<layerMoveWall))){
-            if(hitWallLeft.distance<wallHit.distance){
-                mMinDistance = wallHit.distance;
+            if(wallHit.collider==null||hitWallLeft.distance<wallHit.distance){
                 wallHit=hitWallLeft;
+                mMinDistance = wallHit.distance;
             }
         }
         return wallHit;
@@ -204,6 +204,8 @@ public class LaserRaycast : MonoBehaviour
 	{
 		Vector3 pos = transform.position + offset;
 		rayInfos = Physics.RaycastAll (pos, transform.forward, mMinDistance, layerMask);//射线上所有被击中的物体
+		// Nearest first, so the loop stops at the first wall and keeps nothing beyond it.
+		System.Array.Sort(rayInfos, (a, b) => a.distance.CompareTo(b.distance));
 		int len = rayInfos.Length;
 		for(int i=0;i<len;i++){
 			var ray=rayInfos[i];

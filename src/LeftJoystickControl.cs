@@ -96,13 +96,12 @@ public class LeftJoystickControl : MonoBehaviour
     }
 
     /// <summary>
-    /// This checks the Image component, not the CanvasGroup alpha SetVisible changes, so the two
-    /// can disagree.
+    /// Reads the CanvasGroup alpha that SetVisible changes.
     /// </summary>
     public bool GetVisible()
     {
         bool b = false;
-        if(transform.GetComponent<Image>().enabled)
+        if(mCanvasGroup.alpha > 0)
         {
             b = true;
         }

@@ -138,7 +138,8 @@ public class MoveCtrol : MonoBehaviour {
 
     private void OnEndDrag(GameObject go, PointerEventData eventData)
     {
-        StopDrag();
+        if (isDrag)
+            StopDrag();
     }
 
     private void OnBeginDrag(GameObject go, PointerEventData eventData)

@@ -111,8 +111,8 @@ public class PitfallManger : MonoBehaviour
 
 		startTime = Time.time;
 
-		// Random picks happen only after the index reaches groups.Count, which loop prevents by
-		// wrapping it.
+		// Random picks start once the index reaches groups.Count; loop wraps it only outside random
+		// mode.
 		if (random && groupCount >= groups.Count) {
 			int r= Random.Range(0,groups.Count);
 			List<PitfallItem> g = groups[r];		
@@ -122,8 +122,9 @@ public class PitfallManger : MonoBehaviour
 			List<PitfallItem> g =groups[groupCount];
 			pList.AddRange (g);
 			groupCount++;
-			// With 3 groups this gives 0,1,2,0,...; without loop the index stops at 3.
-			if(loop)groupCount%=groups.Count;//循环
+			// With 3 groups this gives 0,1,2,0,...; without loop, or in random mode, the index stops
+			// at 3.
+			if(loop&&!random)groupCount%=groups.Count;//循环
 		}
 		if (pList.Count>0) {
 			Invoke("AcitvePitfall",pList[0].time);			
@@ -163,6 +164,7 @@ public class PitfallManger : MonoBehaviour
 			}
 			groupCount = 0;
 			pList.Clear ();
+			CancelInvoke ();
 			RefreshPitfalls ();
 
 		}

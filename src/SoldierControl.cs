@@ -300,6 +300,7 @@ public class SoldierControl : MonoBehaviour
             Vector3 p2 = limitAreaCenterTrans.position;
 
             Vector3 p3 = p2 - p1;
+            p3.y = 0;
             float rd3 = p3.magnitude;
             // Once the step would end at or beyond the radius, it is pushed back toward the centre
             // by the excess distance, on the horizontal plane only.

@@ -23,7 +23,7 @@ public class Test : MonoBehaviour {
     {
         while (true)
         {
-            func.Call();
+            if (func.Call().Length == 0) yield break;
             table = func.Call()[0] as LuaTable;        
             yield return new WaitForEndOfFrame();
             // Stops when func returns no values; func is called several times per loop, so it

@@ -390,8 +390,11 @@ public class CombatTests : World
         Run(0.2f);
         Assert.Equal(0.9f, hp.m_hpSlider.value, 3);
         Assert.Equal(1f, back.color.a);
+        hp.m_isHideWhenDamaged = true;
         hp.GotDamage(-500);
         Assert.Equal(0, hp.m_curHP);
+        Run(1.5f);
+        Assert.Equal(0f, back.color.a, 3);
     }
 
     [Fact]
@@ -441,6 +444,9 @@ public class CombatTests : World
         Run(0.5f);
         Assert.Equal(0.9f, hp.top.fillAmount);
         Assert.Equal(0.9f, hp.bottom.fillAmount);
+        hp.Play(0.1f); hp.SlideUpdate(); Host.Frame(0.2f);
+        hp.Play(1f); hp.SlideUpdate(); Run(1f);
+        Assert.Equal(1f, hp.top.fillAmount);
     }
 
     [Fact]

@@ -344,6 +344,8 @@ public class LevelTests : World
         under.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
         under.SendMessage("OnTriggerEnter", Player);
         Assert.Equal(11, deaths);
+        mv.Down();
+        Assert.Equal(21, deaths);
     }
 
     [Fact]
@@ -389,6 +391,8 @@ public class LevelTests : World
         Run(0.1f);
         Assert.True(trap(1).activeSelf);
         Assert.False(trap(2).activeSelf);
+        Run(1.9f);
+        Assert.False(trap(3).activeSelf);
         Assert.Empty(Host.Exceptions);
     }
 
@@ -401,7 +405,7 @@ public class LevelTests : World
         pm.preFabe = prefab;
         pm.pitfallGroups = new[] { "1:0" };
         pm.type = 1; pm.batch = 2;
-        pm.loop = false; pm.random = true;
+        pm.random = true;
         pm.pirtfallTime = 0.5f; pm.groupInterval = 0.5f;
         Make("xianjin1", go.transform).SetActive(true);
         go.SetActive(true);
@@ -413,7 +417,7 @@ public class LevelTests : World
         trap.SetActive(false);
         Run(1.1f);
         Assert.True(trap.activeSelf);
-        pm.random = false;
+        pm.random = pm.loop = false;
         trap.SetActive(false);
         Run(1.1f);
         Assert.False(trap.activeSelf);

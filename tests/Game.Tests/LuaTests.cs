@@ -129,5 +129,11 @@ public class LuaTests : World
         Run(0.1f);
         Assert.True(go == null);
         Assert.Equal(1.0, lua["done"]);
+        lua.DoString("function poll() end");
+        go = Make("Quiet", null, typeof(Test));
+        go.SetActive(true);
+        go.GetComponent<Test>().BlindMethod(lua.GetLuaFunction("poll"), lua.GetLuaFunction("cb"));
+        Run(0.1f);
+        Assert.Empty(Host.Exceptions);
     }
 }

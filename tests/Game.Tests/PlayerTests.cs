@@ -194,6 +194,10 @@ public class PlayerTests : World
         Near(new Vector3(5, 6, -2), self.position);
 
         Assert.Equal("Normal, Elite False Avg avg", After(cam.EliteWarning));
+        Assert.False(sc.LeftControl.GetVisible());
+        Vector3 look = self.forward;
+        Run(1.1f);
+        Near(look, self.forward);
         Transform elite = Part<Transform>("Elite");
         elite.position = new Vector3(5, 0, 13);
         elite.rotation = Quaternion.Euler(0, 180, 0);
@@ -499,6 +503,7 @@ public class PlayerTests : World
     {
         GameObject main = Make("MainCamera", null, typeof(Camera));
         main.tag = "MainCamera";
+        main.transform.rotation = Quaternion.Euler(0, 45, 0);
         GameObject go = Make("GuideCam", null, typeof(GuideCamCtrl));
         var guide = go.GetComponent<GuideCamCtrl>();
         guide.m_tTarget = Part<Transform>("Door");
@@ -524,7 +529,7 @@ public class PlayerTests : World
         Run(1.1f);
         Assert.Equal(2, over);
         Near(Vector3.zero, main.transform.position);
-        Near(Vector3.forward, main.transform.forward);
+        Near(Quaternion.Euler(0, 45, 0) * Vector3.forward, main.transform.forward);
         Assert.Empty(Host.Exceptions);
     }
 
@@ -577,7 +582,7 @@ public class PlayerTests : World
         b.SetActive(true);
         Host.Frame(0.5f);
         Near(new Vector3(30, 50, 0), a.transform.localEulerAngles, 0.01f);
-        Near(new Vector3(325, 90, 0), b.transform.localEulerAngles, 0.01f);
+        Near(new Vector3(0, 90, 325), b.transform.localEulerAngles, 0.01f);
         Assert.Empty(Host.Exceptions);
     }
 

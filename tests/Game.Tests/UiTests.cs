@@ -364,6 +364,7 @@ public class UiTests : World
         Transform panel = Ui("Panel", root.transform, 0f, 0f, 100f, 100f).transform;
         GameObject coin = Ui("Coin", panel, 0f, 0f, 10f, 10f, typeof(Image));
         Ui("Shine", coin.transform, 0f, 0f, 10f, 10f);
+        GameObject glow = Ui("Glow", coin.transform, 0f, 0f, 10f, 10f);
         GameObject other = Ui("Gem", panel, 0f, 0f, 10f, 10f, typeof(Image));
         Ui("Shine", other.transform, 0f, 0f, 10f, 10f).SetActive(false);
         root.GetComponent<BatchReplace>().mReplaceItems = new[] { new ReplaceItem { name = "Coin", prefabe = prefab } };
@@ -374,6 +375,7 @@ public class UiTests : World
         Assert.Equal(1, coin.transform.childCount);
         Assert.Equal("CoinFx", coin.transform.GetChild(0).name);
         Assert.NotSame(prefab, coin.transform.GetChild(0).gameObject);
+        Assert.True(glow == null);
         Assert.NotNull(other.GetComponent<Image>());
 
         panel.name = "show";

@@ -110,8 +110,7 @@ namespace SimpleFramework
         {
             // value >> 24 is an arithmetic shift, and the masks drop the copied sign bits. The low
             // byte is shifted as uint so it fits the uint mask 0xff000000.
-            int v = (int)(((0x000000ff) & (value >> 24)) | ((0x0000ff00) & (value >> 8)) | ((0x00ff0000) & (value << 8)) | ((0xff000000) & ((uint)value << 24)));
-            return v;
+            return (int)(((0x000000ff) & (value >> 24)) | ((0x0000ff00) & (value >> 8)) | ((0x00ff0000) & (value << 8)) | ((0xff000000) & ((uint)value << 24)));
         }
 
         private static long swapByteOrder(long value)
@@ -128,8 +127,7 @@ namespace SimpleFramework
 
         private static uint swapByteOrder(uint value)
         {
-            uint v = ((0x000000ff) & (value >> 24)) | ((0x0000ff00) & (value >> 8)) | ((0x00ff0000) & (value << 8)) | ((0xff000000) & (value << 24));
-            return v;
+            return ((0x000000ff) & (value >> 24)) | ((0x0000ff00) & (value >> 8)) | ((0x00ff0000) & (value << 8)) | ((0xff000000) & (value << 24));
         }
 
         private static ushort swapByteOrder(ushort value)

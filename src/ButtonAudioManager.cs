@@ -43,11 +43,9 @@ public class ButtonAudioManager : MonoBehaviour {
 	/// </summary>
 	public static UnityEngine.Events.UnityAction onClickDel(GameObject b)
 	{   
-		UnityEngine.Events.UnityAction del=delegate
+		return delegate
 		{   if(b.gameObject.tag!="BtnNedNotVoice")//增加个标签可以解决问题
-			{LuaFunction extensionLuaFun=AppFacade.Instance.GetManager <LuaScriptMgr>("LuaScriptMgr").GetLuaFunction ("AudioManager.PlayClickAudio");
-			extensionLuaFun.Call (b.gameObject);}
+			{AppFacade.Instance.GetManager <LuaScriptMgr>("LuaScriptMgr").GetLuaFunction ("AudioManager.PlayClickAudio").Call (b.gameObject);}
 		};
-		return del;
 	}
 }

@@ -5,12 +5,12 @@ public class CommonSDK : MonoBehaviour {
 
 	public delegate void OnResultCallback(String jsonParam);
 
-	private static String UNTIFY_CLASS = "com.unity3d.player.UnityPlayer";
+	private static String UNITY_CLASS = "com.unity3d.player.UnityPlayer";
 	/// <summary>
 	/// These statics run when the class is first used and look up the current Android activity, so
 	/// any access outside an Android player fails here.
 	/// </summary>
-	private static AndroidJavaClass unityClass = new AndroidJavaClass(UNTIFY_CLASS);
+	private static AndroidJavaClass unityClass = new AndroidJavaClass(UNITY_CLASS);
 	private static AndroidJavaObject activity = unityClass.GetStatic<AndroidJavaObject>("currentActivity");
 
 
@@ -120,9 +120,7 @@ public class CommonSDK : MonoBehaviour {
 	}
 	//安卓返回值
 	public string GetAndroidArgs(string typeName){
-		string args = string.Empty;
-		args = activity.Call<string>("AndroidValue", typeName);
-		return args;
+		return activity.Call<string>("AndroidValue", typeName);
 	}
 
     public void toastMsg(string msg) {

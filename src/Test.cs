@@ -12,14 +12,14 @@ public class Test : MonoBehaviour {
 
     public void BlindMethod(LuaFunction func,LuaFunction cb) 
     {
-        StartCoroutine(Dosth(func,cb));
+        StartCoroutine(PollUntilRes(func,cb));
     }
 
     /// <summary>
     /// Polls func each end of frame and, once its table reports res as true, calls cb and destroys
     /// this object.
     /// </summary>
-    IEnumerator Dosth(LuaFunction func,LuaFunction cb)
+    IEnumerator PollUntilRes(LuaFunction func,LuaFunction cb)
     {
         while (true)
         {

@@ -25,7 +25,7 @@ public struct ReplaceItem
     public GameObject prefabe;
 }
 
-public delegate void CollisionHandler(Collision arg0);
+public delegate void CollisionHandler(Collision collision);
 public delegate void CollisionsHandler(Collider[] colliders);
 public delegate void TriggerHandler(Collider other);
 public delegate void TriggerExitHandler(Collider other);

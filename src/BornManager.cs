@@ -10,25 +10,25 @@ public class BornManager:MonoBehaviour {
     Transform monsters;
     Random itemBornRandomer;
     //随机坐标
-    List<Born> list1 = new List<Born>();
+    List<Born> randomBorns = new List<Born>();
     //固定坐标
-    List<Born> list2 = new List<Born>();
+    List<Born> fixedBorns = new List<Born>();
     //打断随机
-    List<Born> list4 = new List<Born>();
+    List<Born> timeBreakBorns = new List<Born>();
     //玩家刷新点
-    List<Born> list5 = new List<Born>();
+    List<Born> playerBorns = new List<Born>();
     //道具刷新点
-    List<Born> list6 = new List<Born>();
+    List<Born> itemBorns = new List<Born>();
     //宠物刷新点
-    List<Born> list7 = new List<Born>();
+    List<Born> petBorns = new List<Born>();
     //宠物机器怪刷新点
-    List<Born> list8 = new List<Born>();
+    List<Born> petRobotBorns = new List<Born>();
     //宠物肉盾怪刷新点
-    List<Born> list9 = new List<Born>();
+    List<Born> petTankBorns = new List<Born>();
     //宠物刺客怪刷新点
-    List<Born> list10 = new List<Born>();
+    List<Born> petAssassinBorns = new List<Born>();
     //逃生怪刷新点
-    List<Born> list11 = new List<Born>();
+    List<Born> runAwayBorns = new List<Born>();
     /// <summary>
     /// Only points with id above zero are kept here, so ActiveBorn cannot reach a point with id 0
     /// or below; a repeated id throws in Awake.
@@ -49,32 +49,33 @@ public class BornManager:MonoBehaviour {
             Born br = transform.GetChild(i).GetComponent<Born>();
             if (br.RoleType == 0) {
                 if (br.type == (int)BornType.RandomPoint) {
-                    list1.Add(br);
+                    randomBorns.Add(br);
                 } else if (br.type == (int)BornType.FixedPointIO) {
-                    list2.Add(br);
+                    fixedBorns.Add(br);
                 } else if (br.type == (int)BornType.TimeBreakBorn) {
-                    list4.Add(br);
+                    timeBreakBorns.Add(br);
                 } else if (br.type == (int)BornType.PlayerBorn) {
-                    list5.Add(br);
+                    playerBorns.Add(br);
                 } else if (br.type == (int)BornType.ItemBorn) {
-                    list6.Add(br);
+                    itemBorns.Add(br);
                 }
             } else if (br.RoleType == 1) {
-                list7.Add(br);
+                petBorns.Add(br);
             } else if (br.RoleType == 2) {
-                // Role 2 is split by type: type 4 goes to list9, every other type to list8.
+                // Role 2 is split by type: type 4 goes to petTankBorns, every other type to
+                // petRobotBorns.
                 if (br.type == 4) {
-                    list9.Add(br);
+                    petTankBorns.Add(br);
                 } else {
-                    list8.Add(br);
+                    petRobotBorns.Add(br);
                 }
             } else if (br.RoleType == 3) {
-                list10.Add(br);
+                petAssassinBorns.Add(br);
             } else if (br.RoleType == 4) {
-                list11.Add(br);
+                runAwayBorns.Add(br);
             }
-            // Item and player points (list6, list5) are never removed from their lists by UseBorn,
-            // so they stay selectable.
+            // Item and player points (itemBorns, playerBorns) are never removed from their lists by
+            // UseBorn, so they stay selectable.
             if (br.id > 0) {
                 dic.Add(br.id, br);
             }
@@ -101,24 +102,24 @@ public class BornManager:MonoBehaviour {
     public void UseBorn(Born br) {
         if (br.RoleType == 0) {
             if (br.type == (int)BornType.RandomPoint) {
-                list1.Remove(br);
+                randomBorns.Remove(br);
             } else if (br.type == (int)BornType.FixedPointIO) {
-                list2.Remove(br);
+                fixedBorns.Remove(br);
             } else if (br.type == (int)BornType.TimeBreakBorn) {
-                list4.Remove(br);
+                timeBreakBorns.Remove(br);
             }
         } else if (br.RoleType == 1) {
-            list7.Remove(br);
+            petBorns.Remove(br);
         } else if (br.RoleType == 2) {
             if (br.type == 4) {
-                list9.Remove(br);
+                petTankBorns.Remove(br);
             } else {
-                list8.Remove(br);
+                petRobotBorns.Remove(br);
             }
         }else if(br.RoleType == 3) {
-            list10.Remove(br);
+            petAssassinBorns.Remove(br);
         } else if(br.RoleType == 4) {
-            list11.Remove(br);
+            runAwayBorns.Remove(br);
         }
     }
 
@@ -129,51 +130,51 @@ public class BornManager:MonoBehaviour {
     public void BackBorn(Born br) {
         if (br.RoleType == 0) {
             if (br.type == (int)BornType.RandomPoint) {
-                list1.Add(br);
+                randomBorns.Add(br);
             } else if (br.type == (int)BornType.FixedPointIO) {
-                list2.Add(br);
+                fixedBorns.Add(br);
             } else if (br.type == (int)BornType.TimeBreakBorn) {
-                list4.Add(br);
+                timeBreakBorns.Add(br);
             }
         } else if (br.RoleType == 1) {
-            list7.Add(br);
+            petBorns.Add(br);
         } else if (br.RoleType == 2) {
             if (br.type == 4) {
-                list9.Add(br);
+                petTankBorns.Add(br);
             } else {
-                list8.Add(br);
+                petRobotBorns.Add(br);
             }
         }else if(br.RoleType == 3) {
-            list10.Add(br);
+            petAssassinBorns.Add(br);
         } else if (br.RoleType == 4) {
-            list11.Add(br);
+            runAwayBorns.Add(br);
         }
     }
 
     /// <summary>
-    /// Type 3 draws from a merged copy of list1 and list2; the copy is searched, but the chosen
-    /// point is still removed from its own pool through Use. Types 5, 6 and unknown types return
-    /// null.
+    /// Type 3 draws from a merged copy of randomBorns and fixedBorns; the copy is searched, but the
+    /// chosen point is still removed from its own pool through Use. Types 5, 6 and unknown types
+    /// return null.
     /// </summary>
     public Born GetBorn(int type, float distance, int batch) {
         if (type == 1) {
-            return GetBornType(list1, distance, batch);
+            return GetBornType(randomBorns, distance, batch);
         } else if (type == 2) {
-            return GetBornType(list2, distance, batch);
+            return GetBornType(fixedBorns, distance, batch);
         } else if (type == 3) {
-            List<Born> list = new List<Born>(list1);
-            list.AddRange(list2);
+            List<Born> list = new List<Born>(randomBorns);
+            list.AddRange(fixedBorns);
             return GetBornType(list, distance, batch);
         } else if(type == 4) {
-            return GetBornType(list4, distance, batch);
+            return GetBornType(timeBreakBorns, distance, batch);
         } else if (type == 7) {
-            return GetBornType(list7, distance, batch);
+            return GetBornType(petBorns, distance, batch);
         } else if (type == 8) {
-            return GetBornType(list8, distance, batch);
+            return GetBornType(petRobotBorns, distance, batch);
         } else if (type == 9) {
-            return GetBornType(list9, distance, batch);
+            return GetBornType(petTankBorns, distance, batch);
         } else if(type == 10) {
-            return GetBornType(list10, distance, batch);
+            return GetBornType(petAssassinBorns, distance, batch);
         }
         return null;
     }
@@ -190,9 +191,9 @@ public class BornManager:MonoBehaviour {
             Born b = list[i];
             if (!b.active) continue;
             if (batch > 0 && batch != b.batch) continue;
-            // Pet points in list7 skip the occupancy test, so a pet may spawn on a point where a
+            // Pet points in petBorns skip the occupancy test, so a pet may spawn on a point where a
             // unit already stands.
-            if (!object.ReferenceEquals(list, list7)) {
+            if (!object.ReferenceEquals(list, petBorns)) {
                 if (HasMonster(b.transform)) continue;
             }
             Vector3 d = b.transform.position - player.position;
@@ -236,8 +237,8 @@ public class BornManager:MonoBehaviour {
     public Vector3 GetRunAwayPosition(Vector3 position, float distance) {
         Born br = null;
         float value = int.MaxValue;
-        for (int i = 0; i < list11.Count; i++) {
-            Born b = list11[i];
+        for (int i = 0; i < runAwayBorns.Count; i++) {
+            Born b = runAwayBorns[i];
             if (!b.active) continue;
             Vector3 d = b.transform.position - position;
             float dis = d.magnitude;
@@ -256,14 +257,14 @@ public class BornManager:MonoBehaviour {
 
     public Vector3 GetItemBornPos(Vector3 position) {
         // With no item points the nearest player spawn point is used instead.
-        if (list6.Count <= 0) return GetBornNearPos(position, list5);
-        return GetBornNearPos(position, list6);
+        if (itemBorns.Count <= 0) return GetBornNearPos(position, playerBorns);
+        return GetBornNearPos(position, itemBorns);
     }
 
     //游戏开始时，或玩家重新走到第一关入口时，调用//初始化可用列表，即全部
     public void ResetItemPosLeftIndexs() {
         itemBornLeftIndexs.Clear();
-        for (int i = 0; i < list6.Count; i++) {
+        for (int i = 0; i < itemBorns.Count; i++) {
             itemBornLeftIndexs.Add(i);
         }
         if(itemBornRandomer == null) {
@@ -286,15 +287,15 @@ public class BornManager:MonoBehaviour {
 
     //获取某个索引记录的位置//index为GetRandomItemBornPos()中返回的整数
     public Vector3 GetItemBornPosByIndex(int index) {
-        if(index >= 0 && index < list6.Count) {
-            return list6[index].transform.position;
+        if(index >= 0 && index < itemBorns.Count) {
+            return itemBorns[index].transform.position;
         }
         return Vector3.zero;
     }
 
     //释放某个索引的位置//index为GetRandomItemBornPos()中返回的整数
     public void ReleaseItemPosByIndex(int index) {
-        if (index >= 0 && index < list6.Count) {
+        if (index >= 0 && index < itemBorns.Count) {
             // The Contains check keeps a double release from adding the index twice.
             if (!itemBornLeftIndexs.Contains(index)) {
                 itemBornLeftIndexs.Add(index);
@@ -325,18 +326,18 @@ public class BornManager:MonoBehaviour {
     /// A ray cast down from 5 units above the target keeps its spot only when it first hits a
     /// collider tagged floor; otherwise, or with force, the nearest player spawn point is returned.
     /// </summary>
-    public Vector3 GetNearPos(Transform transform, bool force = false) {
+    public Vector3 GetNearPos(Transform target, bool force = false) {
         if (!force) {
             RaycastHit hit;
-            Vector3 pos = transform.position + new Vector3(0, 5, 0);
-            if (Physics.Raycast(pos, -transform.up, out hit)) {
+            Vector3 pos = target.position + new Vector3(0, 5, 0);
+            if (Physics.Raycast(pos, -target.up, out hit)) {
                 if (hit.collider.tag == "floor") {
-                    return transform.position;
+                    return target.position;
                 }
             }
-            return GetBornNearPos(transform.position, list5);
+            return GetBornNearPos(target.position, playerBorns);
         }
-        return GetBornNearPos(transform.position, list5);
+        return GetBornNearPos(target.position, playerBorns);
     }
 
     public Vector3 GetPlayerPos(bool force) {
@@ -348,11 +349,11 @@ public class BornManager:MonoBehaviour {
     /// player points gives Vector3.zero.
     /// </summary>
     public Vector3 GetPlayerBornPos(int index) {
-        if (list5.Count == 0) return Vector3.zero;
+        if (playerBorns.Count == 0) return Vector3.zero;
         if (index < 0) index = 0;
-        if (list5.Count > index) {
-            return list5[index].transform.position;
+        if (playerBorns.Count > index) {
+            return playerBorns[index].transform.position;
         }
-        return list5[list5.Count - 1].transform.position;
+        return playerBorns[playerBorns.Count - 1].transform.position;
     }
 }

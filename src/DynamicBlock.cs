@@ -14,14 +14,14 @@ public class DynamicBlock : MonoBehaviour {
     List<int> blockIds = new List<int>();
     public bool become = true;
     DOTweenAnimation dotween;
-    BlockManager rm;
+    BlockManager blockMgr;
     bool isClosed;
     public string enableBorns;
     List<int> enableBornIds = new List<int>();
     public string disableBorns;
     List<int> disableBornIds = new List<int>();
     public void Start() {
-        rm = GetComponentInParent<BlockManager>();
+        blockMgr = GetComponentInParent<BlockManager>();
         {
             string[] idStrs = enableBorns.Split(',');
             int v;
@@ -57,19 +57,19 @@ public class DynamicBlock : MonoBehaviour {
 
     public void OnTriggerEnter(Collider other) {
         if (other.gameObject.tag == "Player") {
-            rm.SetBlockRoom(blockId);
+            blockMgr.SetBlockRoom(blockId);
         }
     }
 
     public void OnTriggerExit(Collider other) {
         if (other.gameObject.tag == "Player") {
-            rm.SetBlockRoom(0);
+            blockMgr.SetBlockRoom(0);
         }
     }
 
     public void OnBlockMessage(BatchMessage m) {
         // Both id lists must be non-empty; isClosed makes the animation play only once.
-        if (batchIds.Count > 0 && blockIds.Count > 0 && !isClosed && rm.CanMove(batchIds, blockIds, become)) {
+        if (batchIds.Count > 0 && blockIds.Count > 0 && !isClosed && blockMgr.CanMove(batchIds, blockIds, become)) {
             if (dotween) {
                 dotween.DOPlayById("1");
             }
@@ -83,14 +83,14 @@ public class DynamicBlock : MonoBehaviour {
     /// </summary>
     public void Begin() {
         foreach(int id in disableBornIds) {
-            rm.ActiveBorn(id, false, 0);
+            blockMgr.ActiveBorn(id, false, 0);
         }
     }
 
     public void End() {
         foreach(int id in enableBornIds) {
-            rm.ActiveBorn(id, true, 0);
+            blockMgr.ActiveBorn(id, true, 0);
         }
-        rm.BlockMoved(blockId);
+        blockMgr.BlockMoved(blockId);
     }
 }

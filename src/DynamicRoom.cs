@@ -17,9 +17,9 @@ public class DynamicRoom : MonoBehaviour {
     public UnityEvent onCosed;
 
     public string curBorns = string.Empty;
-    List<int> bornIds1 = new List<int>();
+    List<int> curBornIds = new List<int>();
     public string nextBorns = string.Empty;
-    List<int> bornIds2 = new List<int>();
+    List<int> nextBornIds = new List<int>();
     public void Start() {
         rm = GetComponentInParent<RoomManager>();
         {
@@ -27,13 +27,13 @@ public class DynamicRoom : MonoBehaviour {
             int v;
             foreach (string s in idStrs) {
                 if (int.TryParse(s, out v)) {
-                    bornIds1.Add(v);
+                    curBornIds.Add(v);
                 }
             }
             idStrs = nextBorns.Split(',');
             foreach (string s in idStrs) {
                 if (int.TryParse(s, out v)) {
-                    bornIds2.Add(v);
+                    nextBornIds.Add(v);
                 }
             }
             idStrs = deadBatchs.Split(',');
@@ -66,7 +66,7 @@ public class DynamicRoom : MonoBehaviour {
             }
             isClosed = true;
             rm.CloseRoom(roomId);
-            foreach (int id in bornIds1) {
+            foreach (int id in curBornIds) {
                 rm.ActiveBorn(id, false, 0);
             }
             if(onCosed != null) {
@@ -80,7 +80,7 @@ public class DynamicRoom : MonoBehaviour {
             d.DOPlayById("1");
         }
         isClosed = true;
-        foreach (int id in bornIds2) {
+        foreach (int id in nextBornIds) {
             rm.ActiveBorn(id, false, 0);
         }
     }
@@ -90,7 +90,7 @@ public class DynamicRoom : MonoBehaviour {
             d.DOPlayById("2");
         }
         isClosed = false;
-        foreach (int id in bornIds2) {
+        foreach (int id in nextBornIds) {
             rm.ActiveBorn(id, true, 0);
         }
     }

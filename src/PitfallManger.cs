@@ -115,12 +115,10 @@ public class PitfallManger : MonoBehaviour
 		// mode.
 		if (random && groupCount >= groups.Count) {
 			int r= Random.Range(0,groups.Count);
-			List<PitfallItem> g = groups[r];		
-			pList.AddRange (g);
+			pList.AddRange (groups[r]);
 
 		} else if (groupCount < groups.Count) {
-			List<PitfallItem> g =groups[groupCount];
-			pList.AddRange (g);
+			pList.AddRange (groups[groupCount]);
 			groupCount++;
 			// With 3 groups this gives 0,1,2,0,...; without loop, or in random mode, the index stops
 			// at 3.

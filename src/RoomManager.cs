@@ -37,8 +37,7 @@ public class RoomManager : MonoBehaviour {
         if(m.type == 3)
         {
             deadBatchs.Add(m.batch);
-            BatchMessage msg = new BatchMessage();
-            gameObject.BroadcastMessage("OnRoomMessage", msg, SendMessageOptions.DontRequireReceiver);
+            gameObject.BroadcastMessage("OnRoomMessage", new BatchMessage(), SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -46,8 +45,7 @@ public class RoomManager : MonoBehaviour {
     public void SetCurRoom(int roomId)
     {
         curRoomId = roomId;
-        BatchMessage msg = new BatchMessage();
-        gameObject.BroadcastMessage("OnRoomMessage", msg, SendMessageOptions.DontRequireReceiver);
+        gameObject.BroadcastMessage("OnRoomMessage", new BatchMessage(), SendMessageOptions.DontRequireReceiver);
     }
 
     //陷阱等等需要这个方法进行判断自己是否归旧

@@ -235,8 +235,7 @@ public class CamControl:MonoBehaviour
         {
             float offsetWeight = (FllowTarget.position.z - TargetBoss.position.z) / ThresholdDis * CenterOffset;
             offsetWeight = Mathf.Clamp(offsetWeight, -CenterOffset, CenterOffset);
-            Vector3 centerPos = Vector3.Lerp(FllowTarget.position, TargetBoss.position, 0.5f + offsetWeight);
-            return centerPos;
+            return Vector3.Lerp(FllowTarget.position, TargetBoss.position, 0.5f + offsetWeight);
         }
         return FllowTarget.position;
     }
@@ -317,9 +316,8 @@ public class CamControl:MonoBehaviour
         Vector3[] tPoints = new Vector3[1];
         // Only the z and y parts of EliteBornOffset are used, taken along the elite's own forward
         // and up axes. The x part is ignored.
-        Vector3 b = tr.position + (tr.forward.normalized * EliteBornOffset.z) + (tr.up.normalized * EliteBornOffset.y);
-        tPoints[0] = b;
-        Tween t = self.DOPath(tPoints, EliteBornTime, PathType.CatmullRom, PathMode.Full3D, 10, null).SetOptions(false)
+        tPoints[0] = tr.position + (tr.forward.normalized * EliteBornOffset.z) + (tr.up.normalized * EliteBornOffset.y);
+        self.DOPath(tPoints, EliteBornTime, PathType.CatmullRom, PathMode.Full3D, 10, null).SetOptions(false)
             .SetEase(Ease.Linear);
 
         Vector3 pos = tr.position - tPoints[0];
@@ -350,9 +348,9 @@ public class CamControl:MonoBehaviour
 
         // The duration scales with distance, so speed stays constant: 20 units take EliteBornTime.
         // A zero distance gives a zero-length tween.
-        float spd = (self.position - tPoints[0]).magnitude;
+        float distance = (self.position - tPoints[0]).magnitude;
 
-        self.DOPath(tPoints, EliteBornTime * spd / 20.0f, PathType.CatmullRom, PathMode.Full3D, 10, null).SetOptions(false)
+        self.DOPath(tPoints, EliteBornTime * distance / 20.0f, PathType.CatmullRom, PathMode.Full3D, 10, null).SetOptions(false)
             .SetEase(Ease.Linear).OnComplete(EliteBornLandEnd);
 
         Vector3 pos = lastLookPos - tPoints[0];

@@ -16,7 +16,7 @@ public class JoystickRotation : MonoBehaviour
     /// Reference direction is straight up; only the direction of this vector matters to
     /// Vector2.Angle.
     /// </summary>
-    Vector2 f = new Vector2(0, 30);
+    Vector2 upDirection = new Vector2(0, 30);
     void Start()
     {
         Arrow.SetActive(false);
@@ -50,7 +50,7 @@ public class JoystickRotation : MonoBehaviour
         {
             // Vector2.Angle is unsigned, 0 to 180; the sign is flipped for the right side so the
             // arrow turns clockwise there.
-            float angle = Vector2.Angle(f, v);//求出旋转方向与Y轴的夹角
+            float angle = Vector2.Angle(upDirection, v);//求出旋转方向与Y轴的夹角
             if (v.x > 0)//判断是顺时针还是逆时针旋转
             {
                 angle = -angle;

@@ -90,8 +90,7 @@ public class MoveControl : MonoBehaviour
 
     public Vector3 GetSpeed()
     {
-        Vector3 speedV = mSpeedDir * mSpeedValue;
-        return speedV;
+        return mSpeedDir * mSpeedValue;
     }
 
     /*
@@ -166,9 +165,9 @@ public class MoveControl : MonoBehaviour
    
     public void Move(float dt)
     {
-        Vector3 oriageMove = mSpeedDir * mSpeedValue;
+        Vector3 velocity = mSpeedDir * mSpeedValue;
 
-        if (oriageMove == Vector3.zero)
+        if (velocity == Vector3.zero)
         {
             return;
         }
@@ -177,11 +176,11 @@ public class MoveControl : MonoBehaviour
         {
             // SimpleMove takes a velocity, applies gravity and scales by time itself, so dt is
             // used only on the transform fallback.
-            charactor.SimpleMove((oriageMove * mGlobalSpeed));
+            charactor.SimpleMove((velocity * mGlobalSpeed));
         }
         else
         {
-            transform.position += oriageMove * mGlobalSpeed * dt;
+            transform.position += velocity * mGlobalSpeed * dt;
         }
     }
 

@@ -92,7 +92,7 @@ public class MoveCtrol : MonoBehaviour {
 
     private void OnDrag(GameObject go, PointerEventData eventData)
     {
-        Vector2 pos = eventData.delta;
+        Vector2 delta = eventData.delta;
         if (!enable)
             return;
         totalTime = 0;
@@ -107,8 +107,8 @@ public class MoveCtrol : MonoBehaviour {
         }
 
         // Degrees per pixel: with speed 0.3, a 100-pixel drag turns 30 degrees.
-        deltaX = pos.x * speed;
-        deltaY = pos.y * speed;
+        deltaX = delta.x * speed;
+        deltaY = delta.y * speed;
 
         rotationX += deltaX;
         rotationY += deltaY;

@@ -13,7 +13,7 @@ public class PlayControl : MonoBehaviour
     /// <summary>
     /// Starting forward direction, stored at start.
     /// </summary>
-    private Vector3 or;
+    private Vector3 startForward;
 
     private float speed = 1;
 
@@ -22,7 +22,7 @@ public class PlayControl : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        or = transform.forward;
+        startForward = transform.forward;
         ani = transform.GetComponent<Animation>();
     }
 
@@ -39,11 +39,11 @@ public class PlayControl : MonoBehaviour
 
     public void Move(Vector2 move)
     {
-        Vector3 v2;
-        v2 = transform.position + new Vector3(move.x, 0, move.y);
+        Vector3 targetPos;
+        targetPos = transform.position + new Vector3(move.x, 0, move.y);
         // Turns gradually toward the stick direction at RotateSpeed per second, then moves along
         // the current facing.
-        transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(v2.x - transform.position.x, 0, v2.z - transform.position.z)), RotateSpeed * Time.deltaTime);
+        transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(targetPos.x - transform.position.x, 0, targetPos.z - transform.position.z)), RotateSpeed * Time.deltaTime);
         transform.position = transform.position + transform.forward * Time.deltaTime * speed;
     }
 

@@ -56,10 +56,9 @@ public class BeHurtEffect : MonoBehaviour {
 
             // With two Yoyo loops the value rises to max and returns. With the defaults that is
             // 0.028 s each way, 0.056 s in all.
-            Tweener tweener = mat.DOFloat(max, "_Strength", time)
+            tweeners[i] = mat.DOFloat(max, "_Strength", time)
                 .SetEase(ease).SetLoops(2,LoopType.Yoyo)
                 .OnComplete(Complete);
-            tweeners[i] = tweener;
         }
     }
 
@@ -95,7 +94,7 @@ public class BeHurtEffect : MonoBehaviour {
         foreach (Material mat in rd.materials)
         {
             // Kept in tweeners, so EndFreeze can stop them.
-            tweeners[i++] = TweenExtensions.Play(TweenSettingsExtensions.SetEase<Tweener>(mat.DOFloat(0.55f,"_Strength",0.2f),Ease.Linear));
+            tweeners[i++] = mat.DOFloat(0.55f,"_Strength",0.2f).SetEase(Ease.Linear).Play();
             mat.SetColor("_HurtColor", freezeColor);
         }
 
@@ -121,7 +120,7 @@ public class BeHurtEffect : MonoBehaviour {
         this.killTweener();
         int i = 0;
         foreach (Material mat in rd.materials) {
-            tweeners[i++] = TweenExtensions.Play(TweenSettingsExtensions.SetEase<Tweener>(mat.DOFloat(0.7f, "_Strength", 0.2f), Ease.Linear));
+            tweeners[i++] = mat.DOFloat(0.7f, "_Strength", 0.2f).SetEase(Ease.Linear).Play();
             mat.SetColor("_HurtColor", changeLvColor);
         }
         

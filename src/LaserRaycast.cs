@@ -7,7 +7,7 @@ using System.Collections.Generic;
 public class LaserRaycast : MonoBehaviour
 {
     RaycastHit hitInfo;
-    float mTempWith;
+    float mSideOffset;
     public float maxLength = 1;
     public float rayWidth = 1;
     float m_RayWidthInterval = 1;
@@ -77,12 +77,12 @@ public class LaserRaycast : MonoBehaviour
                 left = Vector3.Cross (v3y, transform.forward).normalized;
                 right = Vector3.Cross (transform.forward, v3y).normalized;
                 hitInfo = TryRaycast (Vector3.zero);
-                mTempWith = m_RayWidthInterval;
-                while (mTempWith < rayWidth * 0.5f)
+                mSideOffset = m_RayWidthInterval;
+                while (mSideOffset < rayWidth * 0.5f)
                 {
-                    hitInfo = TryRaycast (left * mTempWith);
-                    hitInfo = TryRaycast (right * mTempWith);
-                    mTempWith += m_RayWidthInterval;
+                    hitInfo = TryRaycast (left * mSideOffset);
+                    hitInfo = TryRaycast (right * mSideOffset);
+                    mSideOffset += m_RayWidthInterval;
                 }
                 hitInfo = TryRaycast (left * rayWidth * 0.5f);
                 hitInfo = TryRaycast (right * rayWidth * 0.5f);
@@ -111,11 +111,11 @@ public class LaserRaycast : MonoBehaviour
                                         left = Vector3.Cross (v3y, transform.forward).normalized;
                                         right = Vector3.Cross (transform.forward, v3y).normalized;
                                         TryRaycastAll (Vector3.zero);
-                                        mTempWith = m_RayWidthInterval;
-                                        while (mTempWith < rayWidth * 0.5f) {
-                                                TryRaycastAll (left * mTempWith);
-                                                TryRaycastAll (right * mTempWith);
-                                                mTempWith += m_RayWidthInterval;
+                                        mSideOffset = m_RayWidthInterval;
+                                        while (mSideOffset < rayWidth * 0.5f) {
+                                                TryRaycastAll (left * mSideOffset);
+                                                TryRaycastAll (right * mSideOffset);
+                                                mSideOffset += m_RayWidthInterval;
                                         }
                                         TryRaycastAll (left * rayWidth * 0.5f);
                                         TryRaycastAll (right * rayWidth * 0.5f);
@@ -140,16 +140,16 @@ public class LaserRaycast : MonoBehaviour
         }
         left = Vector3.Cross (v3y, transform.forward).normalized;
         right = Vector3.Cross (transform.forward, v3y).normalized;
-        RaycastHit hitWallLeft;
-        if(Physics.Raycast(transform.position+left*rayWidth*0.1f,transform.forward,out hitWallLeft,mMinDistance,(1<<layerWall)|(1<<layerMoveWall))){
-            if(wallHit.collider==null||hitWallLeft.distance<wallHit.distance){
-                wallHit=hitWallLeft;
+        RaycastHit sideHit;
+        if(Physics.Raycast(transform.position+left*rayWidth*0.1f,transform.forward,out sideHit,mMinDistance,(1<<layerWall)|(1<<layerMoveWall))){
+            if(wallHit.collider==null||sideHit.distance<wallHit.distance){
+                wallHit=sideHit;
                 mMinDistance = wallHit.distance;
             }
         }
-        if(Physics.Raycast(transform.position+right*rayWidth*0.1f,transform.forward,out hitWallLeft,mMinDistance,(1<<layerWall)|(1<<layerMoveWall))){
-            if(wallHit.collider==null||hitWallLeft.distance<wallHit.distance){
-                wallHit=hitWallLeft;
+        if(Physics.Raycast(transform.position+right*rayWidth*0.1f,transform.forward,out sideHit,mMinDistance,(1<<layerWall)|(1<<layerMoveWall))){
+            if(wallHit.collider==null||sideHit.distance<wallHit.distance){
+                wallHit=sideHit;
                 mMinDistance = wallHit.distance;
             }
         }

@@ -108,8 +108,7 @@ public class HpBar : MonoBehaviour
         {
             // Turns an absolute target into a signed change, e.g. 70 to 40 passes -30; GotDamage
             // then clamps it.
-            int realDamage = hp - m_curHP;
-            GotDamage(realDamage);
+            GotDamage(hp - m_curHP);
         }
     }
 
@@ -380,11 +379,11 @@ public class HpBar : MonoBehaviour
 
         m_curAutoHideTime += dt;
 
-        float alpha = m_curAutoHideTime / m_autoHideTime;
+        float progress = m_curAutoHideTime / m_autoHideTime;
         for (int i = 0; i < m_allWidgets.Length; ++i)
         {
             Color color = m_allWidgets[i].color;
-            color.a = Mathf.Lerp(1f, 0f, alpha);
+            color.a = Mathf.Lerp(1f, 0f, progress);
             m_allWidgets[i].color = color;
         }
     }

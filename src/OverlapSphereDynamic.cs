@@ -64,11 +64,10 @@ public class OverlapSphereDynamic : MonoBehaviour
     {
         // Wraps a Lua callback so the Lua table is passed as the first argument, then the
         // colliders.
-        CollisionsHandler ch = (Collider[] others) =>
+        onCollisionsHandler = (Collider[] others) =>
         {
             func.Call(tab, others);
         };
-        onCollisionsHandler = ch;
     }
 
     /// <summary>

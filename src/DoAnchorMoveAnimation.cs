@@ -24,8 +24,7 @@ public class DoAnchorMoveAnimation : MonoBehaviour,DoAnchorMethod {
         // the layout.
         SetBackdEndValue(m_srSelf.anchoredPosition.x, m_srSelf.anchoredPosition.y);
         // With x = 100 and offset -400, forward ends at x = -300 with y unchanged.
-        var value = m_srSelf.anchoredPosition.x + m_fHorizontalOffset;
-        SetForwardEndValue(value, m_srSelf.anchoredPosition.y);
+        SetForwardEndValue(m_srSelf.anchoredPosition.x + m_fHorizontalOffset, m_srSelf.anchoredPosition.y);
     }
   
     public void Play(PlayStyle style)
@@ -86,8 +85,7 @@ public class DoAnchorMoveAnimation : MonoBehaviour,DoAnchorMethod {
 
     public void SetForwardEndValue(float x, float y)
     {
-        Vector2 vec2 = new Vector2(x, y);
-        m_dmsForward.m_vec2End = vec2;
+        m_dmsForward.m_vec2End = new Vector2(x, y);
     }
 
     public void SetForwardDelayTime(float delay)
@@ -97,8 +95,7 @@ public class DoAnchorMoveAnimation : MonoBehaviour,DoAnchorMethod {
 
     public void SetBackdEndValue(float x, float y)
     {
-        Vector2 vec2 = new Vector2(x, y);
-        m_dmsBack.m_vec2End = vec2;
+        m_dmsBack.m_vec2End = new Vector2(x, y);
     }
 
     public void SetBackDelayTime(float delay)

@@ -40,8 +40,8 @@ public class DoAnchorMoveCtrl : MonoBehaviour,DoAnchorMethod {
                 if (m_dmsForward.onComplete != null)
                 {
                     // The listener is taken off before it is added, so the event holds one copy.
-                    m_dmsForward.onComplete.RemoveListener(ig);
-                    m_dmsForward.onComplete.AddListener(ig);
+                    m_dmsForward.onComplete.RemoveListener(SetStateOver);
+                    m_dmsForward.onComplete.AddListener(SetStateOver);
                     tweenForward.OnComplete(m_dmsForward.onComplete.Invoke);
                 }
                 break;
@@ -88,8 +88,7 @@ public class DoAnchorMoveCtrl : MonoBehaviour,DoAnchorMethod {
 
     public void SetForwardEndValue(float x, float y)
     {
-        Vector2 vec2 = new Vector2(x, y);
-        m_dmsForward.m_vec2End = vec2;
+        m_dmsForward.m_vec2End = new Vector2(x, y);
     }
     public Vector2 GetForwardEndValue()
     {
@@ -103,8 +102,7 @@ public class DoAnchorMoveCtrl : MonoBehaviour,DoAnchorMethod {
 
     public void SetBackdEndValue(float x, float y)
     {
-        Vector2 vec2 = new Vector2(x, y);
-        m_dmsBack.m_vec2End = vec2;
+        m_dmsBack.m_vec2End = new Vector2(x, y);
     }
 
     public void SetBackDelayTime(float delay)
@@ -117,7 +115,7 @@ public class DoAnchorMoveCtrl : MonoBehaviour,DoAnchorMethod {
         return m_dmsBack.m_vec2End;
     }
 
-    void ig()
+    void SetStateOver()
     {
         StateSelf = State.Over;
     }

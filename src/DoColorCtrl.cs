@@ -27,7 +27,7 @@ public class DoColorCtrl : MonoBehaviour {
         if (m_dcsAll)
         {
             // The getter and setter look up the CanvasGroup on every tween step.
-            var temp = DOTween.To(() => GetComponent<CanvasGroup>().alpha,
+            DOTween.To(() => GetComponent<CanvasGroup>().alpha,
                (x) => {
                    GetComponent<CanvasGroup>().alpha = x;
                }, m_dcsForWard.m_cTargetColor.a, m_dcsForWard.m_fDuration)
@@ -40,14 +40,14 @@ public class DoColorCtrl : MonoBehaviour {
             m_dcsForWard.ImageSelf = GetComponent<RawImage>();
             if (m_dcsForWard.ImageSelf == null)
             {
-                var tween = GetComponent<Image>()
+                GetComponent<Image>()
                .DOColor(m_dcsForWard.m_cTargetColor, m_dcsForWard.m_fDuration)
                .SetDelay(m_dcsForWard.m_fDelay)
                .SetEase(m_dcsForWard.m_easeSelf);
             }
             else
             {
-                var tween = m_dcsForWard.ImageSelf
+                m_dcsForWard.ImageSelf
                .DOColor(m_dcsForWard.m_cTargetColor, m_dcsForWard.m_fDuration)
                .SetDelay(m_dcsForWard.m_fDelay)
                .SetEase(m_dcsForWard.m_easeSelf);
@@ -59,7 +59,7 @@ public class DoColorCtrl : MonoBehaviour {
     {
         if (m_dcsAll)
         {
-            var temp = DOTween.To(() => GetComponent<CanvasGroup>().alpha,
+            DOTween.To(() => GetComponent<CanvasGroup>().alpha,
                 (x) => {
                     GetComponent<CanvasGroup>().alpha = x;
                 }, m_dcsBack.m_cTargetColor.a, m_dcsBack.m_fDuration)
@@ -71,14 +71,14 @@ public class DoColorCtrl : MonoBehaviour {
             m_dcsBack.ImageSelf = GetComponent<RawImage>();
             if (m_dcsBack.ImageSelf == null)
             {
-                var tween = GetComponent<Image>()
+                GetComponent<Image>()
                .DOColor(m_dcsBack.m_cTargetColor, m_dcsBack.m_fDuration)
                .SetDelay(m_dcsBack.m_fDelay)
                .SetEase(m_dcsBack.m_easeSelf);
             }
             else
             {
-                var tween = m_dcsBack.ImageSelf
+                m_dcsBack.ImageSelf
                .DOColor(m_dcsBack.m_cTargetColor, m_dcsBack.m_fDuration)
                .SetDelay(m_dcsBack.m_fDelay)
                .SetEase(m_dcsBack.m_easeSelf);

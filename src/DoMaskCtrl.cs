@@ -21,7 +21,7 @@ public class DoMaskCtrl : MonoBehaviour {
         m_dmsForWard.m_reMask = GetComponent<RectTransform>();
 
         // OnStart fires after the delay, when the size first starts changing.
-        var tween = GetComponent<RectTransform>().DOSizeDelta(m_dmsForWard.m_vec2End, m_dmsForWard.m_fDoMaskDuration)
+        GetComponent<RectTransform>().DOSizeDelta(m_dmsForWard.m_vec2End, m_dmsForWard.m_fDoMaskDuration)
         .SetDelay(m_dmsForWard.m_fDoMaskDelay)
         .OnStart(()=> {
             ForWardStart.Invoke();
@@ -35,7 +35,7 @@ public class DoMaskCtrl : MonoBehaviour {
     {
         m_dmsBack.m_reMask = GetComponent<RectTransform>();
 
-        var tween = GetComponent<RectTransform>().DOSizeDelta(m_dmsBack.m_vec2End, m_dmsBack.m_fDoMaskDuration)
+        GetComponent<RectTransform>().DOSizeDelta(m_dmsBack.m_vec2End, m_dmsBack.m_fDoMaskDuration)
         .SetDelay(m_dmsBack.m_fDoMaskDelay)
         .OnComplete(() => {
             NextBack.Invoke();

@@ -24,7 +24,7 @@ public class DoScaleCtrl : MonoBehaviour
     {
         // OnForward fires only after the forward tween completes, so the delay and duration both
         // pass first. The back tween has no completion callback.
-        var dox = m_srSelf.DOScale(m_dmsForward.m_vec3End, m_dmsForward.m_fDuration)
+        m_srSelf.DOScale(m_dmsForward.m_vec3End, m_dmsForward.m_fDuration)
             .SetDelay(m_dmsForward.m_fDelay)
             .SetEase(m_dmsForward.m_easeSelf)
             .OnComplete(()=> {
@@ -38,7 +38,7 @@ public class DoScaleCtrl : MonoBehaviour
 
     public void PlayBack()
     {
-        var dox = m_srSelf.DOScale(m_dmsBack.m_vec3End, m_dmsBack.m_fDuration)
+        m_srSelf.DOScale(m_dmsBack.m_vec3End, m_dmsBack.m_fDuration)
             .SetDelay(m_dmsBack.m_fDelay)
             .SetEase(m_dmsBack.m_easeSelf);
     }

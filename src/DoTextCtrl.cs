@@ -42,7 +42,7 @@ public class DoTextCtrl : MonoBehaviour
         }
         // The tween writes into m_nStartValue itself, so after it completes that field holds the
         // end value.
-        var dox = DOTween.To(() => m_dtsForward.m_nStartValue,
+        DOTween.To(() => m_dtsForward.m_nStartValue,
             x => m_dtsForward.m_nStartValue = x,
             m_dtsForward.m_nEndValue,
             m_dtsForward.m_fDuration)
@@ -66,10 +66,9 @@ public class DoTextCtrl : MonoBehaviour
                 m_dtsForward.TextSelf.text =strValue;
                 // The width follows preferredWidth every frame so the label fits the current
                 // digits and affixes. The height is kept.
-                float fPreValue = m_dtsForward.TextSelf.preferredWidth;
+                float fPreferredWidth = m_dtsForward.TextSelf.preferredWidth;
                 RectTransform sr = m_dtsForward.TextSelf.GetComponent<RectTransform>();
-                float fOld2Vlaue = sr.sizeDelta.y;
-                sr.sizeDelta = new Vector2(fPreValue, fOld2Vlaue);
+                sr.sizeDelta = new Vector2(fPreferredWidth, sr.sizeDelta.y);
             }
             ).SetEase(m_dtsForward.m_easeSelf)
             .SetDelay(m_dtsForward.m_fDelay)

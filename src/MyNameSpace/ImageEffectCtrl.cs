@@ -43,9 +43,7 @@ public class ImageEffectCtrl : MonoBehaviour
         m_sShow = DOTween.Sequence();
         for (int i = 0; i < m_issShow.Length; i++)
         {
-            float getF = m_issShow[i].SampleDist;
-            float getT = m_issShow[i].SampleDisTime;
-            Tween temp_tween = DOTween.To(() => { return m_ierbSelf.SampleDist; }, x => { m_ierbSelf.SampleDist = x; }, getF, getT);
+            Tween temp_tween = DOTween.To(() => { return m_ierbSelf.SampleDist; }, x => { m_ierbSelf.SampleDist = x; }, m_issShow[i].SampleDist, m_issShow[i].SampleDisTime);
             temp_tween.SetEase(m_issShow[i].m_easeSelf);
             m_sShow.Append(temp_tween);
         }
@@ -73,9 +71,7 @@ public class ImageEffectCtrl : MonoBehaviour
         m_sDisapper = DOTween.Sequence();
         for (int i = 0; i < m_issDisapper.Length; i++)
         {
-            float getF = m_issDisapper[i].SampleDist;
-            float getT = m_issDisapper[i].SampleDisTime;
-            Tween temp_tween = DOTween.To(() => { return m_ierbSelf.SampleDist; }, x => { m_ierbSelf.SampleDist = x; }, getF, getT);
+            Tween temp_tween = DOTween.To(() => { return m_ierbSelf.SampleDist; }, x => { m_ierbSelf.SampleDist = x; }, m_issDisapper[i].SampleDist, m_issDisapper[i].SampleDisTime);
             temp_tween.SetEase(m_issDisapper[i].m_easeSelf);
             m_sDisapper.Append(temp_tween);
         }

@@ -22,11 +22,11 @@ public class BatchReplace : MonoBehaviour
     /// </summary>
     private void Relace(Transform tr)
     {
-        bool flag = false;
+        bool replaced = false;
         for (int i = 0; i < tr.childCount; i++)
         {
             Transform tr_child = tr.GetChild(i);
-            flag = false;
+            replaced = false;
             for (int j = 0; j < mReplaceItems.Length; j++)
             {
                 var item = mReplaceItems[j];
@@ -38,10 +38,10 @@ public class BatchReplace : MonoBehaviour
                     go.name = item.prefabe.name;
                     // false keeps the prefab's local layout instead of its world position.
                     go.transform.SetParent(tr_child,false);
-                    flag = true;
+                    replaced = true;
                 }
             }
-            if (!flag)
+            if (!replaced)
             {
                 Relace(tr_child);
             }
@@ -50,8 +50,8 @@ public class BatchReplace : MonoBehaviour
 
     private void DelChild(Transform tr)
     {
-        var parent = tr.GetComponent<Image>();
-        DestroyImmediate(parent);
+        var image = tr.GetComponent<Image>();
+        DestroyImmediate(image);
         for (int i = tr.childCount - 1; i >= 0; i--)
         {
             var go = tr.GetChild(i).gameObject;

@@ -77,14 +77,14 @@ public class DragButton : MonoBehaviour, IDragHandler, IPointerClickHandler
         m_fSingleSize = m_glContent.cellSize.y+m_glContent.spacing.y;
         m_nColumnMaxCnt = Mathf.FloorToInt(m_rtMask.sizeDelta.y / m_fSingleSize);
 
-        int rowCnt = Mathf.CeilToInt(m_tTargetRoot.childCount / (float)m_glContent.constraintCount) - m_nColumnMaxCnt;
+        int hiddenRowCnt = Mathf.CeilToInt(m_tTargetRoot.childCount / (float)m_glContent.constraintCount) - m_nColumnMaxCnt;
         if (m_bUseSetValue)
         {
             m_fMaxY = m_fSetValue;
         }
         else
         {
-            m_fMaxY = (rowCnt + m_nColumnMaxCnt) * m_fSingleSize-m_glContent.spacing.y+m_glContent.padding.top+m_glContent.padding.bottom-m_rtMask.sizeDelta.y;
+            m_fMaxY = (hiddenRowCnt + m_nColumnMaxCnt) * m_fSingleSize-m_glContent.spacing.y+m_glContent.padding.top+m_glContent.padding.bottom-m_rtMask.sizeDelta.y;
         }
         // When every row fits inside the mask the limit is 0, so the list cannot move.
         if (m_fMaxY<0)

@@ -153,9 +153,9 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
     {
         if (m_bButtonPlus)
         {
-            // FindClosetIndex(pos) returns null only when there are no children, and then
+            // FindClosestItem(pos) returns null only when there are no children, and then
             // .gameObject throws.
-            m_goStart = FindClosetIndex(eventData.position).gameObject;
+            m_goStart = FindClosestItem(eventData.position).gameObject;
             Button btn = m_goStart.GetComponent<Button>();
 
             if (btn != null && !eventData.dragging)
@@ -208,8 +208,7 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
 
         // This returns null when auto scroll is off, but OnEndDrag has already returned in that
         // case.
-        RectTransform rtClose = FindClosetIndex().GetComponent<RectTransform>();
-        m_rtCloseItem = rtClose;
+        m_rtCloseItem = FindClosestItem().GetComponent<RectTransform>();
 
         // 行索引值 * 单行间距 = 回滚值
         float offset = (m_rtCloseItem.GetSiblingIndex() / m_glContent.constraintCount) * m_fSingleSize;
@@ -235,7 +234,7 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
     /// 查找最近的元素
     /// </summary>
     /// <returns></returns>
-    Transform FindClosetIndex()
+    Transform FindClosestItem()
     {
         if (!m_bAutoScroll)
         {
@@ -264,7 +263,7 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
         return m_tItems[nCloseIndex];
     }
 
-    RectTransform FindClosetIndex(Vector2 pos)
+    RectTransform FindClosestItem(Vector2 pos)
     {
         // This resizes this object to the mask so that clicks anywhere inside the mask reach this
         // handler.
@@ -278,7 +277,7 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
             m_tItems[i] = m_tTargetRoot.GetChild(i).GetComponent<RectTransform>();
         }
         
-        Dictionary<float, RectTransform> m_dicItems = new Dictionary<float, RectTransform>();
+        Dictionary<float, RectTransform> itemsByDistance = new Dictionary<float, RectTransform>();
 
         for (int i = 0; i < m_tItems.Length; i++)
         {
@@ -286,13 +285,13 @@ public class DragPanelCtrl : MonoBehaviour, IDragHandler, IPointerDownHandler, I
             float fDistance = Vector2.Distance(point, pos);
             // Distances are used as dictionary keys; of two items at exactly the same screen
             // distance the later one is kept.
-            m_dicItems[fDistance] = m_tItems[i];
+            itemsByDistance[fDistance] = m_tItems[i];
         }
 
         // 按距离排序
-        m_dicItems = m_dicItems.OrderBy(p => p.Key).ToDictionary(p => p.Key, o => o.Value);
+        itemsByDistance = itemsByDistance.OrderBy(p => p.Key).ToDictionary(p => p.Key, o => o.Value);
 
-        foreach (var item in m_dicItems)
+        foreach (var item in itemsByDistance)
         {
             m_rtCloseItem = item.Value;
             return item.Value;

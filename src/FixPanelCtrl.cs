@@ -60,7 +60,7 @@ public class FixPanelCtrl : MonoBehaviour, IPointerDownHandler
         m_rtLevel.GetWorldCorners(WorldCorn);
         for (int i = 0; i < WorldCorn.Length; i++)
         {
-            ScreenCorn[i] = RectTransformUtility.WorldToScreenPoint(m_camUICam, (Vector3)WorldCorn[i]);
+            ScreenCorn[i] = RectTransformUtility.WorldToScreenPoint(m_camUICam, WorldCorn[i]);
         }
         // The level's bounds and the press are both taken in m_rtPanel's local space.
         Vector2 localMin;

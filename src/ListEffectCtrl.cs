@@ -36,11 +36,11 @@ public class ListEffectCtrl : MonoBehaviour
     public Vector2 GetContentPosition(string name)
     {
         Vector2 res = Vector2.zero;
-        RectTransform t_rt = transform.Find(name).GetComponent<RectTransform>();
+        RectTransform child = transform.Find(name).GetComponent<RectTransform>();
         // Adds the grid top padding to the child's y, so a child at 200 with padding 20 gives (0,
         // 220).
-        float yy = t_rt.anchoredPosition.y + GetComponent<GridLayoutGroup>().padding.top;
-        res = new Vector2(0, yy);
+        float y = child.anchoredPosition.y + GetComponent<GridLayoutGroup>().padding.top;
+        res = new Vector2(0, y);
         Debug.LogError(res);
         return res;
     }
@@ -50,23 +50,23 @@ public class ListEffectCtrl : MonoBehaviour
         // Total travel is one cell plus spacing per child, e.g. 5 children of 100 + 10 give 550.
         float maxMove = GetComponent<GridLayoutGroup>().cellSize.y + GetComponent<GridLayoutGroup>().spacing.y;
         maxMove *= cnt;
-        Vector3 temp = new Vector3(scrollRect.content.localPosition.x, maxMove, scrollRect.content.localPosition.z);
-        Vector3 tperr = new Vector3(scrollRect.content.localPosition.x, 0, scrollRect.content.localPosition.z);
+        Vector3 upPos = new Vector3(scrollRect.content.localPosition.x, maxMove, scrollRect.content.localPosition.z);
+        Vector3 downPos = new Vector3(scrollRect.content.localPosition.x, 0, scrollRect.content.localPosition.z);
         ////移动UP
 
 
-        Tweener up = GetComponent<RectTransform>().DOLocalMove(temp, m_lmUp.Duration);
+        Tweener up = GetComponent<RectTransform>().DOLocalMove(upPos, m_lmUp.Duration);
         up.SetEase(m_lmUp.Ac);
         up.SetDelay(m_lmUp.Delay);
 
 
-        Tweener dow = GetComponent<RectTransform>().DOLocalMove(tperr, m_lmDown.Duration);
-        dow.SetEase(m_lmDown.Ac);
-        dow.SetDelay(m_lmDown.Delay);
+        Tweener down = GetComponent<RectTransform>().DOLocalMove(downPos, m_lmDown.Duration);
+        down.SetEase(m_lmDown.Ac);
+        down.SetDelay(m_lmDown.Delay);
 
         // Both tweens drive the same position; their delays and durations decide which one wins at
         // each moment.
         up.Play();
-        dow.Play();
+        down.Play();
     }
 }

@@ -26,7 +26,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
     [HideInInspector]
     public Vector3[] ScreenConner = new Vector3[4];
     //引导区域切片坐标偏移
-    private Vector2 m_vec3MaskOff = Vector2.zero;
+    private Vector2 m_vec2MaskOff = Vector2.zero;
     [Space(30)]
     //累心遮罩
     public RectTransform m_rtMaskPoint;
@@ -183,7 +183,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
     {
         if(isShow == 1)
         {
-            GetComponent<Image>().color = new Color(1, 1, 1, 1);
+            GetComponent<Image>().color = Color.white;
             GetComponent<Image>().material = m_matDEf;
         }
         else if(isShow == 0)
@@ -205,7 +205,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         float.TryParse(arr[0], out x);
         float y = 0;
         float.TryParse(arr[1], out y);
-        m_vec3MaskOff = new Vector2(x, y);
+        m_vec2MaskOff = new Vector2(x, y);
     }
 
     /// <summary>
@@ -233,7 +233,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         Vector2 maskScreenPos = RectTransformUtility.WorldToScreenPoint(m_camUICam, mask.transform.position);
         Vector2 maskPos;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(this.transform as RectTransform, maskScreenPos, m_camUICam, out maskPos);
-        m_rtMaskPoint.anchoredPosition = maskPos + m_vec3MaskOff;
+        m_rtMaskPoint.anchoredPosition = maskPos + m_vec2MaskOff;
 
         //设置指引区域坐标
         Vector2 btnScreenPos = RectTransformUtility.WorldToScreenPoint(m_camUICam, btn.transform.position);
@@ -315,7 +315,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
     {
         // HideMask resets every per-step value, namely offsets, timers, text, finger pose and
         // touch flags, so the next ShowMask starts from defaults.
-        m_vec3MaskOff = Vector2.zero;
+        m_vec2MaskOff = Vector2.zero;
 
         if(m_cTimeCounter != null)
         {
@@ -560,11 +560,11 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         m_rtFingerPoint.gameObject.SetActive(true);
         m_twFinScale = m_rtFingerPoint.DOScale(Vector3.one, m_fFMDuration);
         m_twFinScale.SetEase(m_acFingerScale);
-        Vector2 rightPos = RectTransformUtility.WorldToScreenPoint(m_camUICam, rect.transform.position);
-        Vector2 pos2;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(this.transform as RectTransform, rightPos, m_camUICam, out pos2);
+        Vector2 screenPos = RectTransformUtility.WorldToScreenPoint(m_camUICam, rect.transform.position);
+        Vector2 localPos;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(this.transform as RectTransform, screenPos, m_camUICam, out localPos);
 
-        Vector3 moveTarget = pos2 + m_vec2FinOff;
+        Vector3 moveTarget = localPos + m_vec2FinOff;
         m_twFinMove = m_rtFingerPoint.GetComponent<RectTransform>().DOLocalMove(moveTarget, m_fFMDuration);
         m_twFinMove.OnComplete(delegate () {
             m_rtFingerPoint.GetComponentInChildren<Animator>().enabled = m_bIsPlayFinAni;
@@ -774,7 +774,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
         // The flag is read once at start. With auto-dismiss off the loop body runs only one frame,
         // so it closes the step only if m_fSaveTime has already reached the limit; with it on, the
         // coroutine keeps counting until the limit.
-        bool result = m_nAutoDis == 1;
+        bool autoDismiss = m_nAutoDis == 1;
         //计时器
         do
         {
@@ -790,7 +790,7 @@ public class GuideUIMaskCtrl : MonoBehaviour, IPointerDownHandler
                 yield break;
             }
 
-        } while (result);
+        } while (autoDismiss);
     }
 
     public void Init2()

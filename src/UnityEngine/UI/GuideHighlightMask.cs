@@ -30,7 +30,7 @@ namespace UnityEngine.UI
         public void DoUpdate()
         {
 
-            if ((bool)arrow)
+            if (arrow)
             {
                 if (center != arrow.anchoredPosition || size != arrow.sizeDelta)
                 {

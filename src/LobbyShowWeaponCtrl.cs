@@ -26,11 +26,11 @@ public class LobbyShowWeaponCtrl : MonoBehaviour
     public bool m_bIsPlaying;
 
     [Space(10)]
-    public float m_fDelayTime = 1e-45f;
+    public float m_fDelayTime = float.Epsilon;
 
-    private bool exp;
+    private bool isClip;
 
-    private AnimatorClipInfo[] temp1;
+    private AnimatorClipInfo[] clipInfos;
     void Awake()
     {
         //人物同时显示和一个人模型的时候开启
@@ -50,11 +50,11 @@ public class LobbyShowWeaponCtrl : MonoBehaviour
 
     void Update()
     {
-        temp1 = m_aniSelf.GetCurrentAnimatorClipInfo(0);
+        clipInfos = m_aniSelf.GetCurrentAnimatorClipInfo(0);
 
         // Assumes layer 0 always has a current clip; an empty array throws here.
-        exp = temp1[0].clip.name == "show02";
-        if (exp && !m_bIsPlaying)
+        isClip = clipInfos[0].clip.name == "show02";
+        if (isClip && !m_bIsPlaying)
         {
             m_bIsPlaying = true;
             // m_bIsPlaying is set at once so the effect is scheduled only once per entry into
@@ -62,9 +62,9 @@ public class LobbyShowWeaponCtrl : MonoBehaviour
             Invoke("Play", m_fDelayTime);
         }
 
-        temp1 = m_aniSelf.GetCurrentAnimatorClipInfo(0);
-        exp = temp1[0].clip.name == "show03";
-        if (exp)
+        clipInfos = m_aniSelf.GetCurrentAnimatorClipInfo(0);
+        isClip = clipInfos[0].clip.name == "show03";
+        if (isClip)
         {
             if (m_bIsPlaying)
             {

@@ -34,9 +34,6 @@ public class ScrollRectContentPostionCtl : MonoBehaviour
         mGrid = mGlg.transform.GetComponent<RectTransform>();
         mScrollRect = GetComponent<ScrollRect>();
 
-        // This value is unused.
-        float m_grY = Mathf.Abs(mGrid.anchoredPosition3D.x);
-
         if (isY)
         {
             // The position is set to the bottom first so that anchoredPosition.y reads the maximum
@@ -84,7 +81,7 @@ public class ScrollRectContentPostionCtl : MonoBehaviour
     {
         // The canvas raycaster is off for the 0.3 second tween so that taps can't start
         // overlapping moves. m_grCanves is set only in init(), so init() must run first.
-        Tweener m_twListTween = mGrid.DOLocalMoveX(m_faPosiY[int.Parse(k.ToString())], 0.3f)
+        mGrid.DOLocalMoveX(m_faPosiY[int.Parse(k.ToString())], 0.3f)
             .OnStart(() =>
             {
                 m_grCanves.enabled = false;

@@ -94,7 +94,7 @@ public class ShowModelCtrl : MonoBehaviour
     }
 
     /// <summary> 根据字符串设置 </summary>
-    public void ChangeModelTexture(string isChange)
+    public void ChangeModelTexture(string state)
     {
         if (gameObject.tag == "WeaponShow" || gameObject.tag == "SoldierShow" || gameObject.tag == "WingmanShow" || gameObject.tag == "LobbyWeaponShow")
         {
@@ -106,9 +106,9 @@ public class ShowModelCtrl : MonoBehaviour
 
         // Enum.Parse throws on a string that is not a LockState name. "Def" parses, but it changes
         // neither the texture nor the colour.
-        m_enumState = (LockState)System.Enum.Parse(typeof(LockState), isChange);
+        m_enumState = (LockState)System.Enum.Parse(typeof(LockState), state);
 
-        if (isChange == LockState.Unlock.ToString())
+        if (state == LockState.Unlock.ToString())
         {
             m_matTarget.mainTexture = m_picUnLock;
             m_matTarget.SetColor("_MainColor", m_cUnLock);
@@ -119,7 +119,7 @@ public class ShowModelCtrl : MonoBehaviour
                 transform.GetComponentInChildren<LobbyShowWeaponCtrl>(true).m_bSoldierUnlock = true;
             }
         }
-        else if (isChange == LockState.Lock.ToString())
+        else if (state == LockState.Lock.ToString())
         {
             // Both states use the same texture, so lock and unlock differ only in _MainColor.
             m_matTarget.mainTexture = m_picUnLock;
@@ -133,7 +133,7 @@ public class ShowModelCtrl : MonoBehaviour
     }
 
     /// <summary> 根据枚举设置 </summary>
-    public void ChangeModelTexture(LockState isChange)
+    public void ChangeModelTexture(LockState state)
     {
         if (gameObject.tag == "WeaponShow" || gameObject.tag == "SoldierShow" || gameObject.tag == "WingmanShow" || gameObject.tag == "LobbyWeaponShow")
         {
@@ -143,14 +143,14 @@ public class ShowModelCtrl : MonoBehaviour
             return;
         }
 
-        m_enumState = isChange;
+        m_enumState = state;
 
-        if (isChange == LockState.Unlock)
+        if (state == LockState.Unlock)
         {
             m_matTarget.mainTexture = m_picUnLock;
             m_matTarget.SetColor("_MainColor", m_cUnLock);
         }
-        else if (isChange == LockState.Lock)
+        else if (state == LockState.Lock)
         {
             m_matTarget.mainTexture = m_picUnLock;
             m_matTarget.SetColor("_MainColor", m_cLock);

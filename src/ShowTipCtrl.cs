@@ -49,16 +49,16 @@ public class ShowTipCtrl : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        foreach (var temp in m_rtaChild)
+        foreach (var tip in m_rtaChild)
         {
-            temp.anchoredPosition = m_vec2DefPos;
-            Image[] imagetemp = temp.GetComponentsInChildren<Image>();
-            Text[] texttemp = temp.GetComponentsInChildren<Text>();
-            foreach (var item in imagetemp)
+            tip.anchoredPosition = m_vec2DefPos;
+            Image[] images = tip.GetComponentsInChildren<Image>();
+            Text[] texts = tip.GetComponentsInChildren<Text>();
+            foreach (var item in images)
             {
                 item.color = new Color(1f, 1f, 1f, 0f);
             }
-            foreach (var item in texttemp)
+            foreach (var item in texts)
             {
                 item.color = new Color(1f, 1f, 1f, 0);
             }
@@ -86,28 +86,28 @@ public class ShowTipCtrl : MonoBehaviour
     public void Play()
     {
         Init();
-        float MaxOffset = m_fMaxOffset;
+        float maxOffset = m_fMaxOffset;
         // m_nTipCount must not exceed m_rtaChild.Length or the indexer throws.
         for (int i = 0; i < m_nTipCount; i++)
         {
-            RectTransform temp = m_rtaChild[i];
+            RectTransform tip = m_rtaChild[i];
             // Later tips travel one step less: with m_fMaxOffset 4 and m_fOffsetY 500, tip 0 rises
             // 2000 and tip 1 rises 1500. The target is local, as the move.
-            float offsetY = temp.localPosition.y + m_fOffsetY * MaxOffset;
-            Tweener twn = temp.DOLocalMoveY(offsetY, m_fDuration).SetEase(m_acCurve);
+            float offsetY = tip.localPosition.y + m_fOffsetY * maxOffset;
+            Tweener twn = tip.DOLocalMoveY(offsetY, m_fDuration).SetEase(m_acCurve);
             twn.SetDelay(i * m_fOffset);
             twn.OnStart(() =>
             {
-                FadeSelf(temp,Color.white);
+                FadeSelf(tip,Color.white);
             });
-            Tweener twn2 = twn.OnComplete(() =>
+            twn.OnComplete(() =>
             {
-                FadeSelf(temp, new Color(1f,1f,1f,0f));
+                FadeSelf(tip, new Color(1f,1f,1f,0f));
                 // This runs once per tip, so the listener is called m_nTipCount times per Play.
                 if (OnCheckPlayOver != null)
                     OnCheckPlayOver();
             });
-            MaxOffset--;
+            maxOffset--;
             twn.Play();
         }
     }
@@ -116,15 +116,15 @@ public class ShowTipCtrl : MonoBehaviour
     /// Fades every image and text under the tip toward c over m_fDuration2, shaped by
     /// m_acCurveColor.
     /// </summary>
-    public void FadeSelf(RectTransform temp,Color c)
+    public void FadeSelf(RectTransform tip,Color c)
     {
-        Image[] imagetemp = temp.GetComponentsInChildren<Image>();
-        Text[] texttemp = temp.GetComponentsInChildren<Text>();
-        foreach (var item in imagetemp)
+        Image[] images = tip.GetComponentsInChildren<Image>();
+        Text[] texts = tip.GetComponentsInChildren<Text>();
+        foreach (var item in images)
         {
             item.DOColor(c, m_fDuration2).SetEase(m_acCurveColor);
         }
-        foreach (var item in texttemp)
+        foreach (var item in texts)
         {
             item.DOColor(c, m_fDuration2).SetEase(m_acCurveColor);
         }
@@ -135,23 +135,22 @@ public class ShowTipCtrl : MonoBehaviour
     /// </summary>
     public void PlayMsgQue()
     {
-        float MaxOffset = m_fMaxOffset;
-        RectTransform temp = m_rtaChild[0];
-        temp.gameObject.SetActive(true);
-        float offsetY = temp.localPosition.y + m_fOffsetY * MaxOffset;
-        Tweener twn = temp.DOLocalMoveY(offsetY, m_fDuration).SetEase(m_acCurve);
+        RectTransform tip = m_rtaChild[0];
+        tip.gameObject.SetActive(true);
+        float offsetY = tip.localPosition.y + m_fOffsetY * m_fMaxOffset;
+        Tweener twn = tip.DOLocalMoveY(offsetY, m_fDuration).SetEase(m_acCurve);
         twn.OnStart(() =>
         {
-            FadeSelf(temp, Color.white);
+            FadeSelf(tip, Color.white);
         });
-        Tweener twn2 = twn.OnComplete(() =>
+        twn.OnComplete(() =>
         {
-            FadeSelf(temp, new Color(1f, 1f, 1f, 0f));
+            FadeSelf(tip, new Color(1f, 1f, 1f, 0f));
             // The tip is hidden, dequeued and reset only when a listener is set, so without one
             // the message stays queued.
             if (OnCheckPlayOver != null)
             {
-                temp.gameObject.SetActive(false);
+                tip.gameObject.SetActive(false);
                 MsgQue.Dequeue();
                 m_rtaChild[0].anchoredPosition = m_vec2DefPos;
                 OnCheckPlayOver();

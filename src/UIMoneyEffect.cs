@@ -15,7 +15,7 @@ public class UIMoneyEffect : MonoBehaviour
     public void Play(int i)
     {
         RectTransform transf = GetComponent<RectTransform>();
-        transf.localScale = new Vector3(1f, 1f, 1f);
+        transf.localScale = Vector3.one;
         CanvasGroup group = GetComponent<CanvasGroup>();
         group.alpha = 1;
 

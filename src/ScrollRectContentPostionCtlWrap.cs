@@ -71,17 +71,17 @@ public class ScrollRectContentPostionCtlWrap
 	private static int get_mGridMaxPosY(System.IntPtr L)
 	{
 		// Slot 1 is the value being indexed, which is the instance for normal field access.
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
 		// GetLuaObject gives null when slot 1 is not a wrapped C# object. That happens for the
 		// class table itself, which is a Lua table, or for nil. The two branches only choose a
 		// clearer error message for each case.
-		if (scrollRectContentPostionCtl == null)
+		if (obj == null)
 		{
 			// luaL_error raises a Lua error and does not return, so the Push after this block is
 			// reached only with a non-null instance.
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mGridMaxPosY");
 			}
@@ -90,18 +90,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mGridMaxPosY on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, scrollRectContentPostionCtl.mGridMaxPosY);
+		LuaScriptMgr.Push(L, obj.mGridMaxPosY);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_mGlg(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mGlg");
 			}
@@ -110,20 +110,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mGlg on a nil value");
 			}
 		}
-		// The cast selects the UnityEngine.Object overload of Push. The same cast is used for
-		// mGrid and mScrollRect.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)scrollRectContentPostionCtl.mGlg);
+		LuaScriptMgr.Push(L, obj.mGlg);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_mGrid(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mGrid");
 			}
@@ -132,18 +130,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mGrid on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (UnityEngine.Object)scrollRectContentPostionCtl.mGrid);
+		LuaScriptMgr.Push(L, obj.mGrid);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_mScrollRect(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mScrollRect");
 			}
@@ -152,18 +150,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mScrollRect on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (UnityEngine.Object)scrollRectContentPostionCtl.mScrollRect);
+		LuaScriptMgr.Push(L, obj.mScrollRect);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_mCellDy(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mCellDy");
 			}
@@ -172,18 +170,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mCellDy on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, scrollRectContentPostionCtl.mCellDy);
+		LuaScriptMgr.Push(L, obj.mCellDy);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_mC_sY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mC_sY");
 			}
@@ -192,18 +190,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mC_sY on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, scrollRectContentPostionCtl.mC_sY);
+		LuaScriptMgr.Push(L, obj.mC_sY);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_mDverticalNormalizedPosition(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mDverticalNormalizedPosition");
 			}
@@ -212,18 +210,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mDverticalNormalizedPosition on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, scrollRectContentPostionCtl.mDverticalNormalizedPosition);
+		LuaScriptMgr.Push(L, obj.mDverticalNormalizedPosition);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_isY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name isY");
 			}
@@ -232,18 +230,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index isY on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, scrollRectContentPostionCtl.isY);
+		LuaScriptMgr.Push(L, obj.isY);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_m_faPosiY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name m_faPosiY");
 			}
@@ -254,18 +252,18 @@ public class ScrollRectContentPostionCtlWrap
 		}
 		// The whole float array is pushed as one value. Scripts read the array as a unit rather
 		// than one element per index.
-		LuaScriptMgr.PushArray(L, scrollRectContentPostionCtl.m_faPosiY);
+		LuaScriptMgr.PushArray(L, obj.m_faPosiY);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mGridMaxPosY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mGridMaxPosY");
 			}
@@ -277,18 +275,18 @@ public class ScrollRectContentPostionCtlWrap
 		// Setters run from the __newindex metamethod, whose stack is (instance, key, value), so
 		// the new value is at slot 3 and slot 2 holds the field name. Every setter below follows
 		// this layout.
-		scrollRectContentPostionCtl.mGridMaxPosY = (float)LuaScriptMgr.GetNumber(L, 3);
+		obj.mGridMaxPosY = (float)LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mGlg(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mGlg");
 			}
@@ -299,18 +297,18 @@ public class ScrollRectContentPostionCtlWrap
 		}
 		// The value is checked against GridLayoutGroup. mGrid uses RectTransform and mScrollRect
 		// uses ScrollRect in the same way.
-		scrollRectContentPostionCtl.mGlg = (UnityEngine.UI.GridLayoutGroup)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.UI.GridLayoutGroup));
+		obj.mGlg = (UnityEngine.UI.GridLayoutGroup)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.UI.GridLayoutGroup));
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mGrid(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mGrid");
 			}
@@ -319,18 +317,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mGrid on a nil value");
 			}
 		}
-		scrollRectContentPostionCtl.mGrid = (UnityEngine.RectTransform)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.RectTransform));
+		obj.mGrid = (UnityEngine.RectTransform)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.RectTransform));
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mScrollRect(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mScrollRect");
 			}
@@ -339,18 +337,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mScrollRect on a nil value");
 			}
 		}
-		scrollRectContentPostionCtl.mScrollRect = (UnityEngine.UI.ScrollRect)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.UI.ScrollRect));
+		obj.mScrollRect = (UnityEngine.UI.ScrollRect)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.UI.ScrollRect));
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mCellDy(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mCellDy");
 			}
@@ -359,18 +357,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mCellDy on a nil value");
 			}
 		}
-		scrollRectContentPostionCtl.mCellDy = (float)LuaScriptMgr.GetNumber(L, 3);
+		obj.mCellDy = (float)LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mC_sY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mC_sY");
 			}
@@ -379,18 +377,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mC_sY on a nil value");
 			}
 		}
-		scrollRectContentPostionCtl.mC_sY = (float)LuaScriptMgr.GetNumber(L, 3);
+		obj.mC_sY = (float)LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_mDverticalNormalizedPosition(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name mDverticalNormalizedPosition");
 			}
@@ -399,18 +397,18 @@ public class ScrollRectContentPostionCtlWrap
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index mDverticalNormalizedPosition on a nil value");
 			}
 		}
-		scrollRectContentPostionCtl.mDverticalNormalizedPosition = (float)LuaScriptMgr.GetNumber(L, 3);
+		obj.mDverticalNormalizedPosition = (float)LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_isY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name isY");
 			}
@@ -420,18 +418,18 @@ public class ScrollRectContentPostionCtlWrap
 			}
 		}
 		// GetBoolean reads slot 3 as a Lua boolean and assigns it directly to isY.
-		scrollRectContentPostionCtl.isY = LuaScriptMgr.GetBoolean(L, 3);
+		obj.isY = LuaScriptMgr.GetBoolean(L, 3);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int set_m_faPosiY(System.IntPtr L)
 	{
-		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)luaObject;
-		if (scrollRectContentPostionCtl == null)
+		object o = LuaScriptMgr.GetLuaObject(L, 1);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)o;
+		if (obj == null)
 		{
-			LuaInterface.LuaTypes luaTypes = LuaInterface.LuaDLL.lua_type(L, 1);
-			if (luaTypes == LuaInterface.LuaTypes.LUA_TTABLE)
+			LuaInterface.LuaTypes types = LuaInterface.LuaDLL.lua_type(L, 1);
+			if (types == LuaInterface.LuaTypes.LUA_TTABLE)
 			{
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name m_faPosiY");
 			}
@@ -442,7 +440,7 @@ public class ScrollRectContentPostionCtlWrap
 		}
 		// Assigning replaces the field's array as a whole. There is no way from Lua to set a
 		// single element through this setter.
-		scrollRectContentPostionCtl.m_faPosiY = LuaScriptMgr.GetArrayNumber<float>(L, 3);
+		obj.m_faPosiY = LuaScriptMgr.GetArrayNumber<float>(L, 3);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
@@ -454,8 +452,8 @@ public class ScrollRectContentPostionCtlWrap
 		// Methods take the instance at slot 1, so scripts must call them with colon syntax, as
 		// obj:init(). The class name here is used only in the error raised when slot 1 is not this
 		// component.
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
-		scrollRectContentPostionCtl.init();
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
+		obj.init();
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
@@ -464,29 +462,29 @@ public class ScrollRectContentPostionCtlWrap
 		// The count includes the instance, so 2 means self plus exactly one number. A call with
 		// dot syntax shifts the arguments and fails this check.
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
 		// GetNumber returns a Lua double and the cast narrows it to float. An index such as 3 is
 		// passed as 3.0f, and large or fractional values lose precision.
-		float num = (float)LuaScriptMgr.GetNumber(L, 2);
-		scrollRectContentPostionCtl.SetPositionByIndex(num);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
+		obj.SetPositionByIndex(arg0);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int SetverticalNormalizedPositionByIndex(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
-		float num = (float)LuaScriptMgr.GetNumber(L, 2);
-		scrollRectContentPostionCtl.SetverticalNormalizedPositionByIndex(num);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
+		obj.SetverticalNormalizedPositionByIndex(arg0);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int MoveContent(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		ScrollRectContentPostionCtl scrollRectContentPostionCtl = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
-		float num = (float)LuaScriptMgr.GetNumber(L, 2);
-		scrollRectContentPostionCtl.MoveContent(num);
+		ScrollRectContentPostionCtl obj = (ScrollRectContentPostionCtl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "ScrollRectContentPostionCtl");
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
+		obj.MoveContent(arg0);
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
@@ -495,13 +493,13 @@ public class ScrollRectContentPostionCtlWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// Both operands are read as generic objects first, so comparing with a value of another
 		// type gives false rather than an error, unless both sides become null.
-		UnityEngine.Object obj = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
 		UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
 		// This is Unity's overloaded ==, so an instance that has been destroyed on the Unity side
 		// compares equal to null. The "as" casts turn any value that is not a UnityEngine.Object
 		// into null before the comparison.
-		bool value = obj == obj2;
-		LuaScriptMgr.Push(L, value);
+		bool o = obj1 == obj2;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 	/// <summary>

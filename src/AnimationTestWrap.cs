@@ -146,12 +146,12 @@ public class AnimationTestWrap
 	static int Lua_Eq(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		UnityEngine.Object left = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
-		UnityEngine.Object right = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
 		// Unity's == on UnityEngine.Object also treats a destroyed object as equal to null, and
 		// `as` turns a non-Unity value into null, so two such values compare equal.
-		bool equal = left == right;
-		LuaScriptMgr.Push(L, equal);
+		bool o = obj1 == obj2;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 }

@@ -188,8 +188,8 @@ public class LaserRaycastWrap
     {
         LuaScriptMgr.CheckArgsCount(L, 1);
         LaserRaycast obj = (LaserRaycast)LuaScriptMgr.GetUnityObjectSelf(L, 1, "LaserRaycast");
-        RaycastHit hit = obj.GetHitInfo();
-        LuaScriptMgr.Push(L, hit);
+        RaycastHit o = obj.GetHitInfo();
+        LuaScriptMgr.Push(L, o);
         return 1;
     }
 
@@ -198,9 +198,9 @@ public class LaserRaycastWrap
     {
         LuaScriptMgr.CheckArgsCount(L, 1);
         LaserRaycast obj = (LaserRaycast)LuaScriptMgr.GetUnityObjectSelf(L, 1, "LaserRaycast");
-        RaycastHit[] hits = obj.GetAllHitInfo();
+        RaycastHit[] o = obj.GetAllHitInfo();
         // The array is pushed as a single value, so this returns one result.
-        LuaScriptMgr.PushArray(L, hits);
+        LuaScriptMgr.PushArray(L, o);
         return 1;
     }
 
@@ -209,8 +209,8 @@ public class LaserRaycastWrap
     {
         LuaScriptMgr.CheckArgsCount(L, 1);
         LaserRaycast obj = (LaserRaycast)LuaScriptMgr.GetUnityObjectSelf(L, 1, "LaserRaycast");
-        RaycastHit hit = obj.GetAllHitWallInfo();
-        LuaScriptMgr.Push(L, hit);
+        RaycastHit o = obj.GetAllHitWallInfo();
+        LuaScriptMgr.Push(L, o);
         return 1;
     }
 
@@ -220,12 +220,12 @@ public class LaserRaycastWrap
         LuaScriptMgr.CheckArgsCount(L, 2);
         // A non-Unity argument becomes null through "as". Two such arguments therefore compare
         // equal.
-        UnityEngine.Object arg0 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
-        UnityEngine.Object arg1 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+        UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+        UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
         // This uses Unity's overloaded ==, so a destroyed component compares equal to nil or to
         // another destroyed one.
-        bool isEqual = arg0 == arg1;
-        LuaScriptMgr.Push(L, isEqual);
+        bool o = obj1 == obj2;
+        LuaScriptMgr.Push(L, o);
         return 1;
     }
 }

@@ -229,9 +229,7 @@ public class SoldierControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnFireStart on a nil value");
 			}
 		}
-		// The cast to Delegate selects the Push overload for delegates. Only the five callback
-		// members are pushed this way.
-		LuaScriptMgr.Push(L, (Delegate)obj.OnFireStart);
+		LuaScriptMgr.Push(L, obj.OnFireStart);
 		return 1;
 	}
 
@@ -253,7 +251,7 @@ public class SoldierControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnFireEnd on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (Delegate)obj.OnFireEnd);
+		LuaScriptMgr.Push(L, obj.OnFireEnd);
 		return 1;
 	}
 
@@ -275,7 +273,7 @@ public class SoldierControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnMoveStart on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (Delegate)obj.OnMoveStart);
+		LuaScriptMgr.Push(L, obj.OnMoveStart);
 		return 1;
 	}
 
@@ -297,7 +295,7 @@ public class SoldierControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnMoveEnd on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (Delegate)obj.OnMoveEnd);
+		LuaScriptMgr.Push(L, obj.OnMoveEnd);
 		return 1;
 	}
 
@@ -319,7 +317,7 @@ public class SoldierControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnDownDead on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (Delegate)obj.OnDownDead);
+		LuaScriptMgr.Push(L, obj.OnDownDead);
 		return 1;
 	}
 
@@ -1245,11 +1243,11 @@ public class SoldierControlWrap
 		// The 'as' casts turn any value that is not a UnityEngine.Object into null, so two such
 		// values compare equal. The == below is UnityEngine.Object's operator, under which a
 		// destroyed object also equals null.
-		UnityEngine.Object arg0 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
-		UnityEngine.Object arg1 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
+		UnityEngine.Object obj1 = LuaScriptMgr.GetLuaObject(L, 1) as UnityEngine.Object;
+		UnityEngine.Object obj2 = LuaScriptMgr.GetLuaObject(L, 2) as UnityEngine.Object;
 		// Because of that operator, two handles to the same live component give true here even
 		// when Lua holds them as separate userdata.
-		bool o = arg0 == arg1;
+		bool o = obj1 == obj2;
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}

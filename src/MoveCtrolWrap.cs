@@ -9,7 +9,7 @@ public class MoveCtrolWrap
 {
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] methods = new LuaMethod[]
+		LuaMethod[] regs = new LuaMethod[]
 		{
 			new LuaMethod("SetActive", new LuaCSFunction(SetActive)),
 			new LuaMethod("New", new LuaCSFunction(_CreateMoveCtrol)),
@@ -29,7 +29,7 @@ public class MoveCtrolWrap
 
 		// Passing MonoBehaviour as the base type lets members not listed here resolve through the
 		// base class's registration.
-		LuaScriptMgr.RegisterLib(L, "MoveCtrol", typeof(MoveCtrol), methods, fields, typeof(UnityEngine.MonoBehaviour));
+		LuaScriptMgr.RegisterLib(L, "MoveCtrol", typeof(MoveCtrol), regs, fields, typeof(UnityEngine.MonoBehaviour));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -340,8 +340,8 @@ public class MoveCtrolWrap
 		// Expects self plus one boolean.
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		MoveCtrol obj = (MoveCtrol)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveCtrol");
-		bool b = LuaScriptMgr.GetBoolean(L, 2);
-		obj.SetActive(b);
+		bool arg0 = LuaScriptMgr.GetBoolean(L, 2);
+		obj.SetActive(arg0);
 		return 0;
 	}
 

@@ -12,7 +12,7 @@ public class SimpleFramework_Manager_SDKManagerWrap
 	{
 		// Each entry binds a Lua-visible name to a wrapper below. Renaming a string here changes
 		// the Lua API without changing the C# method.
-		LuaMethod[] methods = new LuaMethod[] 
+		LuaMethod[] regs = new LuaMethod[] 
         {
             new LuaMethod("Getuuid", Getuuid),
             new LuaMethod("GetGameid", GetGameid),
@@ -76,7 +76,7 @@ public class SimpleFramework_Manager_SDKManagerWrap
 
 		// The type passed last is the base type. Lua lookups that miss on SDKManager fall through
 		// to what View registers.
-		LuaScriptMgr.RegisterLib(L, "SimpleFramework.Manager.SDKManager", typeof(SimpleFramework.Manager.SDKManager), methods, fields, typeof(View));
+		LuaScriptMgr.RegisterLib(L, "SimpleFramework.Manager.SDKManager", typeof(SimpleFramework.Manager.SDKManager), regs, fields, typeof(View));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

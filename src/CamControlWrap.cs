@@ -1045,9 +1045,9 @@ public class CamControlWrap
 
 		// The Lua type of the assigned value decides how it is converted. Slot 2, the member name,
 		// is never read.
-		LuaTypes funcType4 = LuaDLL.lua_type(L, 3);
+		LuaTypes funcType = LuaDLL.lua_type(L, 3);
 
-		if (funcType4 != LuaTypes.LUA_TFUNCTION)
+		if (funcType != LuaTypes.LUA_TFUNCTION)
 		{
 			// Any value that is not a Lua function is read as a .NET UnityAction, such as a
 			// delegate pushed from C#. Either branch replaces the previous handler; nothing is
@@ -1082,9 +1082,9 @@ public class CamControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnEliteBornEnd on a nil value");
 		}
 
-		LuaTypes funcType4 = LuaDLL.lua_type(L, 3);
+		LuaTypes funcType = LuaDLL.lua_type(L, 3);
 
-		if (funcType4 != LuaTypes.LUA_TFUNCTION)
+		if (funcType != LuaTypes.LUA_TFUNCTION)
 		{
 			obj.OnEliteBornEnd = (UnityEngine.Events.UnityAction)LuaScriptMgr.GetNetObject(L, 3, typeof(UnityEngine.Events.UnityAction));
 		}
@@ -1115,9 +1115,9 @@ public class CamControlWrap
 				LuaDLL.luaL_error(L, "attempt to index OnTimeOverEnd on a nil value");
 		}
 
-		LuaTypes funcType4 = LuaDLL.lua_type(L, 3);
+		LuaTypes funcType = LuaDLL.lua_type(L, 3);
 
-		if (funcType4 != LuaTypes.LUA_TFUNCTION)
+		if (funcType != LuaTypes.LUA_TFUNCTION)
 		{
 			obj.OnTimeOverEnd = (UnityEngine.Events.UnityAction)LuaScriptMgr.GetNetObject(L, 3, typeof(UnityEngine.Events.UnityAction));
 		}
@@ -1183,7 +1183,7 @@ public class CamControlWrap
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		// Self is taken from slot 1 and must be a CamControl. Method arguments start at slot 2.
 		CamControl obj = (CamControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "CamControl");
-		System.Boolean arg0 = LuaScriptMgr.GetBoolean(L, 2);
+		bool arg0 = LuaScriptMgr.GetBoolean(L, 2);
 		obj.InitCam(arg0);
 		return 0;
 	}
@@ -1237,7 +1237,7 @@ public class CamControlWrap
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		CamControl obj = (CamControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "CamControl");
 		UnityEngine.Transform arg0 = (UnityEngine.Transform)LuaScriptMgr.GetUnityObject(L, 2, typeof(UnityEngine.Transform));
-		System.Single arg1 = (float)LuaScriptMgr.GetNumber(L, 3);
+		float arg1 = (float)LuaScriptMgr.GetNumber(L, 3);
 		obj.SetCameraFollowBoss(arg0,arg1);
 		return 0;
 	}

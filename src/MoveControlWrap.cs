@@ -651,7 +651,7 @@ public class MoveControlWrap
 		// Resolves index 1 as the receiver. "MoveControl" is the type name used when index 1 does
 		// not hold one.
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single arg0 = (System.Single)LuaScriptMgr.GetNumber(L, 2);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
 		obj.SetSpeedValue(arg0);
 		return 0;
 	}
@@ -662,7 +662,7 @@ public class MoveControlWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
 		// The float is pushed to Lua as a number.
-		System.Single o = obj.GetSpeedValue();
+		float o = obj.GetSpeedValue();
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
@@ -694,7 +694,7 @@ public class MoveControlWrap
 		// order must match the C# parameters of SetSpeed.
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single arg0 = (System.Single)LuaScriptMgr.GetNumber(L, 2);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
 		UnityEngine.Vector3 arg1 = LuaScriptMgr.GetVector3(L, 3);
 		obj.SetSpeed(arg0, arg1);
 		return 0;
@@ -715,7 +715,7 @@ public class MoveControlWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single arg0 = (System.Single)LuaScriptMgr.GetNumber(L, 2);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
 		obj.SetGlobalSpeed(arg0);
 		return 0;
 	}
@@ -726,7 +726,7 @@ public class MoveControlWrap
 		// 2 is the receiver plus one number, which is passed to Move as a float.
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single arg0 = (System.Single)LuaScriptMgr.GetNumber(L, 2);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
 		obj.Move(arg0);
 		return 0;
 	}
@@ -736,7 +736,7 @@ public class MoveControlWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Boolean o = obj.IsMoveing();
+		bool o = obj.IsMoveing();
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
@@ -768,9 +768,9 @@ public class MoveControlWrap
 		// SetAcceleration in that order.
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single arg0 = (System.Single)LuaScriptMgr.GetNumber(L, 2);
-		System.Single arg1 = (System.Single)LuaScriptMgr.GetNumber(L, 3);
-		System.Single arg2 = (System.Single)LuaScriptMgr.GetNumber(L, 4);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
+		float arg1 = (float)LuaScriptMgr.GetNumber(L, 3);
+		float arg2 = (float)LuaScriptMgr.GetNumber(L, 4);
 		obj.SetAcceleration(arg0, arg1, arg2);
 		return 0;
 	}
@@ -780,7 +780,7 @@ public class MoveControlWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single o = obj.GetAcceleration();
+		float o = obj.GetAcceleration();
 		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
@@ -810,7 +810,7 @@ public class MoveControlWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		MoveControl obj = (MoveControl)LuaScriptMgr.GetUnityObjectSelf(L, 1, "MoveControl");
-		System.Single arg0 = (System.Single)LuaScriptMgr.GetNumber(L, 2);
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
 		obj.SetClosingSpeed(arg0);
 		return 0;
 	}

@@ -7,10 +7,6 @@ using LuaInterface;
 /// </summary>
 public class HpBarWrap
 {
-	public HpBarWrap()
-	{
-	}
-
 	/// <summary>
 	/// Cached once and returned by GetClassType, so every call gives scripts the same Type object.
 	/// </summary>

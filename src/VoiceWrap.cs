@@ -1,9 +1,5 @@
 public class VoiceWrap
 {
-	public VoiceWrap()
-	{
-	}
-
 	private static System.Type classType = typeof(Voice);
 
 	public static void Register(System.IntPtr L)
